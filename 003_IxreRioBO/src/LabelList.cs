@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace IxreRio.BO
+{
+    /// <summary>
+    /// A list of label layouts
+    /// </summary>
+    public class LabelList : List<DalritroLabel>
+    {
+    }
+}

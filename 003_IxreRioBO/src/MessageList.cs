@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace IxreRio.BO
+{
+    /// <summary>
+    /// A list of messages
+    /// </summary>
+    public class MessageList : List<DalritroMessage>
+    {
+    }
+}

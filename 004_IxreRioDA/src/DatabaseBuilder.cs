@@ -10,6 +10,16 @@ namespace IxreRio.DA
 {
   public static class DatabaseBuilder
   {
+    /// <summary>
+    /// Result codes: the default-data row total of AddDefaultData, and the failure code of
+    /// AddDefaultData and DBHelpers.ExecuteCmd.
+    /// </summary>
+    public enum SQLExecutionResult
+    {
+      SuccessWithDefaultData = 47,
+      Failed = -99
+    }
+
     #region BuildServerDB_
     /// <summary>
     /// Builds the main schema and its default rows in one transaction on a fresh connection, then
@@ -37,9 +47,9 @@ namespace IxreRio.DA
           {
             using(cmd = DBHelpers.GetCommand(conn , CommandType.Text , null , trans))
             {
-              // Only MicrosoftSQLServer selects the T-SQL script. Every other DatabaseType value
+              // Only MSSQL selects the T-SQL script. Every other DatabaseType value
               // gets the MySQL script.
-              cmd.CommandText = databaseType == DatabaseType.MicrosoftSQLServer ? MSSQLBuildScript : MySQLBuildScript;
+              cmd.CommandText = databaseType == DatabaseType.MSSQL ? MSSQLBuildScript : MySQLBuildScript;
               int result = DBHelpers.ExecuteCmd(cmd , true);
 
               // The code treats -1 as the success result of the multi-statement build batch. A
@@ -160,7 +170,7 @@ namespace IxreRio.DA
           {
             using(cmd = DBHelpers.GetCommand(conn , CommandType.Text , null , trans))
             {
-              cmd.CommandText = databaseType == DatabaseType.MicrosoftSQLServer ? MSSQLArchiveBuildScript : MySQLArchiveBuildScript;
+              cmd.CommandText = databaseType == DatabaseType.MSSQL ? MSSQLArchiveBuildScript : MySQLArchiveBuildScript;
               int result = DBHelpers.ExecuteCmd(cmd , true);
 
               // As in BuildServerDB, the MySQL provider's 0 for a DDL batch counts as success.

@@ -81,11 +81,11 @@ namespace IxreRio.BL
                 {
                     switch (al.DateFieldID)
                     {
-                        case AlertDateField.IntroductionDate:
+                        case AlertDateField.IntroDateTime:
                             tempArray[0] = Translator.GetString("INTRO_DATE", "Introduction date");
                             break;
-                        case AlertDateField.Expiry:
-                        case AlertDateField.PullDate:
+                        case AlertDateField.User19:
+                        case AlertDateField.User20:
                             tempArray[0] = al.DateFieldDisplayName;
                             break;
                     }
@@ -101,13 +101,13 @@ namespace IxreRio.BL
 
                         switch (al.IntervalType)
                         {
-                            case AlertIntervalType.Days:
+                            case AlertIntervalType.Day:
                                 tempArray[1] = Translator.GetString("DAYS", "day(s)");
                                 break;
-                            case AlertIntervalType.Months:
+                            case AlertIntervalType.Month:
                                 tempArray[1] = Translator.GetString("MONTHS", "month(s)");
                                 break;
-                            case AlertIntervalType.Years:
+                            case AlertIntervalType.Year:
                                 tempArray[1] = Translator.GetString("YEARS", "year(s)");
                                 break;
                         }

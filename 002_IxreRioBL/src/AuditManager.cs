@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using IxreRio.BO;
-using IxreRio.BO.Mobile;
+using static IxreRio.BO.Mobile;
 using IxreRio.DA;
 using Gnosis.Globalizer;
 
@@ -32,8 +32,8 @@ namespace IxreRio.BL
             switch (status)
             {
                 // Both not-audited states show the same text to the user.
-                case AuditDetailStatus.NotAudited:
-                case AuditDetailStatus.NotAuditedNoException:
+                case AuditDetailStatus.NotAuditedSamples:
+                case AuditDetailStatus.NotAuditedNoSamples:
                     return Translator.GetString("NOT_AUDITED", "Not audited");
                 case AuditDetailStatus.Scanned: return Translator.GetString("SCANNED", "Scanned");
                 case AuditDetailStatus.NotScanned: return Translator.GetString("NOT_SCANNED", "Not scanned");
@@ -46,13 +46,13 @@ namespace IxreRio.BL
         {
             switch (exception)
             {
-                // None means no exception has been set and shows blank, while NoException shows
+                // NotTested means no exception has been set and shows blank, while None shows
                 // "(None)".
-                case AuditException.None: return null;
-                case AuditException.NoException: return Translator.GetString("NONE_BRACKETS", "(None)");
-                case AuditException.SampleMissingFromDatabase: return Translator.GetString("SAMPLE_NOT_ON_DB", "Sample does not exist on database");
+                case AuditException.NotTested: return null;
+                case AuditException.None: return Translator.GetString("NONE_BRACKETS", "(None)");
+                case AuditException.SampleNotFound: return Translator.GetString("SAMPLE_NOT_ON_DB", "Sample does not exist on database");
                 case AuditException.LocationMismatch:return Translator.GetString("LOCATION_MISMATCH", "Location mismatch");
-                case AuditException.SampleNotScanned: return Translator.GetString("SAMPLE_MISSING", "Sample missing");
+                case AuditException.Missing: return Translator.GetString("SAMPLE_MISSING", "Sample missing");
                 default: return null;
             }
         }
@@ -109,8 +109,8 @@ namespace IxreRio.BL
                         det.Sample = s;
                         det.SystemLocation = l;
                         det.SystemSublocation = s.SubLocationXY;
-                        det.Exception = AuditException.None;
-                        det.Status = AuditDetailStatus.NotAudited;
+                        det.Exception = AuditException.NotTested;
+                        det.Status = AuditDetailStatus.NotAuditedSamples;
 
                         l.AuditDetails.Add(det);
                     }
@@ -154,45 +154,45 @@ namespace IxreRio.BL
 
                     // An empty container with samples expected on record marks every one of them
                     // as not scanned.
-                    if (t.Exception == MobileTransactionException.NoSampleInContainer)
+                    if (t.Exception == MobileTransactionException.NoAuditSamplesPreProcess)
                     {
                         //get not scanned samples in audit locations
                         AuditDetailList tempCheck = AuditDA.GetDetails(t.Audit, t.Location);
                         if(tempCheck.Count > 0)
                         {
-                            t.Exception = MobileTransactionException.NoSubContainerFound;
+                            t.Exception = MobileTransactionException.AuditSamplesMissing;
                             foreach (AuditDetail det in tempCheck)
                             {
                                 exceptionsOccurred = true;
                                 det.ScannedDateTime = t.DateTimeStamp;
                                 det.ScannedUserName = t.UserName;
                                 det.Status = AuditDetailStatus.NotScanned;
-                                det.Exception = AuditException.SampleNotScanned;
+                                det.Exception = AuditException.Missing;
                                 det.ActualLocation = null;
                                 auditDetails.Add(det);
                                 if (Config.LogSampleAudits)
-                                    dataList.Add(HistoryManager.GetItem(det.Sample, SampleHistoryAction.AuditSampleNotScanned, new string[] { auditName }, false));
+                                    dataList.Add(HistoryManager.GetItem(det.Sample, SampleHistoryAction.AuditSampleMissing, new string[] { auditName }, false));
                             }
                         }
                         else
                         {
-                            t.Exception = MobileTransactionException.NoException;
+                            t.Exception = MobileTransactionException.None;
                             //add one to auditdetail list
                             temp.Sample.ID = 0;
                             temp.Sample.Number = Translator.GetString("NO_AUDIT_SAMPLES_ACTUAL", "(No samples found in audit location)");
                             temp.SystemLocation = t.Location;
                             temp.ActualLocation = null;
                             temp.Status = AuditDetailStatus.NotScanned;
-                            temp.Exception = AuditException.NoException;
+                            temp.Exception = AuditException.None;
                             auditDetails.Add(temp);
                         }
                         successfulTransactions.Add(t);
                     }
-                    else if (t.Exception == MobileTransactionException.InvalidSampleNumber)
+                    else if (t.Exception == MobileTransactionException.SampleNotFound)
                     {
                         exceptionsOccurred = true;
                         temp.Status = AuditDetailStatus.Scanned;
-                        temp.Exception = AuditException.SampleMissingFromDatabase;
+                        temp.Exception = AuditException.SampleNotFound;
                         temp.Sample.ID = t.Sample.ID;
                         temp.Sample.Number = t.Sample.Number;
                         temp.SystemLocation = null;
@@ -210,19 +210,19 @@ namespace IxreRio.BL
                             AuditDetail matchedAuditDetail = AuditDA.GetDetail(temp.AuditLocationID, t.Sample.ID);
                             temp.ID = matchedAuditDetail.ID;
                             temp.Status = AuditDetailStatus.Scanned;
-                            temp.Exception = AuditException.NoException;
-                            t.Exception = MobileTransactionException.NoException;
+                            temp.Exception = AuditException.None;
+                            t.Exception = MobileTransactionException.None;
                             if (Config.LogSampleAudits)
-                                dataList.Add(HistoryManager.GetItem(temp.Sample, SampleHistoryAction.AuditSampleAudited, new string[] { auditName }, false));
+                                dataList.Add(HistoryManager.GetItem(temp.Sample, SampleHistoryAction.AuditNoException, new string[] { auditName }, false));
                         }
                         else
                         {
                             exceptionsOccurred = true;
                             temp.Status = AuditDetailStatus.Scanned;
                             temp.Exception = AuditException.LocationMismatch;
-                            t.Exception = MobileTransactionException.AuditedOnBothSystemAndMoved;
+                            t.Exception = MobileTransactionException.AuditLocationMismatch;
                             if (Config.LogSampleAudits)
-                                dataList.Add(HistoryManager.GetItem(temp.Sample, SampleHistoryAction.AuditSampleLocationMismatch, new string[] { auditName, temp.Exception.Description(), temp.ActualLocation.FullPath }, false));
+                                dataList.Add(HistoryManager.GetItem(temp.Sample, SampleHistoryAction.AuditLocationMismatch, new string[] { auditName, temp.Exception.Description(), temp.ActualLocation.FullPath }, false));
                         }
                         successfulTransactions.Add(t);
                         auditDetails.Add(temp);
@@ -240,11 +240,11 @@ namespace IxreRio.BL
                         {
                             exceptionsOccurred = true;
                             sysDetail.Status = AuditDetailStatus.NotScanned;
-                            sysDetail.Exception = AuditException.SampleNotScanned;
+                            sysDetail.Exception = AuditException.Missing;
                             sysDetail.ActualLocation = null;
                             auditDetails.Add(sysDetail);
                             if (Config.LogSampleAudits)
-                                dataList.Add(HistoryManager.GetItem(sysDetail.Sample, SampleHistoryAction.AuditSampleNotScanned, new string[] { auditName }, false));
+                                dataList.Add(HistoryManager.GetItem(sysDetail.Sample, SampleHistoryAction.AuditSampleMissing, new string[] { auditName }, false));
                         }
                     }
                 }

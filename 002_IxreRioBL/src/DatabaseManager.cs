@@ -35,17 +35,17 @@ namespace IxreRio.BL
         {
             switch (databaseType)
             {
-                case DatabaseType.MicrosoftSQL2000:
-                    DBHelpers.CurrentDBProvider = new DBProvider(DBProviderType.MicrosoftSQL2000);
+                case DatabaseType.MSSQL:
+                    DBHelpers.CurrentDBProvider = new DBProvider(DBProviderType.MSSQL);
                     break;
-                case DatabaseType.MicrosoftSQL2005:
-                    DBHelpers.CurrentDBProvider = new DBProvider(DBProviderType.MicrosoftSQL2005);
+                case DatabaseType.MySQL:
+                    DBHelpers.CurrentDBProvider = new DBProvider(DBProviderType.MySQL);
                     break;
                 case DatabaseType.Access:
                     DBHelpers.CurrentDBProvider = new DBProvider(DBProviderType.Access);
                     break;
-                case DatabaseType.SQLite:
-                    DBHelpers.CurrentDBProvider = new DBProvider(DBProviderType.SQLite);
+                case DatabaseType.Local:
+                    DBHelpers.CurrentDBProvider = new DBProvider(DBProviderType.MSSQLCompact40);
                     break;
             }
             // Runs after the switch so the new provider starts with the saved settings rather than
@@ -54,8 +54,8 @@ namespace IxreRio.BL
 		}
 
         /// <summary>
-        /// Reports whether the saved settings are enough to connect with the given type. SQL Server
-        /// needs server, database, user and password all non-empty. Access needs only the local
+        /// Reports whether the saved settings are enough to connect with the given type. SQL Server and MySQL
+        /// need server, database, user and password all non-empty. Access needs only the local
         /// file path. Any other type gives false.
         /// </summary>
         public static bool ConnectionSaved(DatabaseType databaseType)
@@ -63,8 +63,8 @@ namespace IxreRio.BL
             DBConnectionInfo ci = GetSavedConnectionInfo();
             switch (databaseType)
             {
-                case DatabaseType.MicrosoftSQL2000:
-                case DatabaseType.MicrosoftSQL2005:
+                case DatabaseType.MSSQL:
+                case DatabaseType.MySQL:
                     return (!String.IsNullOrEmpty(ci.ServerName) &&
                             !String.IsNullOrEmpty(ci.DatabaseName) &&
                             !String.IsNullOrEmpty(ci.UserName) &&
@@ -82,19 +82,19 @@ namespace IxreRio.BL
         private static DBConnectionInfo GetSavedConnectionInfo()
         {
             DBConnectionInfo ci = new DBConnectionInfo();
-            ci.ServerName = RegistryManager.GetValue(RegistryValue.ServerName, "").ToString();
-            ci.DatabaseName = RegistryManager.GetValue(RegistryValue.DatabaseName, "").ToString();
+            ci.ServerName = RegistryManager.GetValue(RegistryValue.DBServerName, "").ToString();
+            ci.DatabaseName = RegistryManager.GetValue(RegistryValue.DBServerDBName, "").ToString();
             ci.LocalDBPath = RegistryManager.GetValue(RegistryValue.LocalDBPath, "").ToString();
             ci.LocalArchiveDBPath = RegistryManager.GetValue(RegistryValue.LocalArchiveDBPath, "").ToString();
-            ci.UserName = RegistryManager.GetValue(RegistryValue.DatabaseUsername, "").ToString();
+            ci.UserName = RegistryManager.GetValue(RegistryValue.DBServerUserName, "").ToString();
             // A missing password comes back as an empty string. Decrypting that decodes zero
             // bytes.
-            ci.Password = AesEncryptor.DecryptString(RegistryManager.GetValue(RegistryValue.DatabasePassword, "").ToString());
-            ci.ArchiveDatabaseName = RegistryManager.GetValue(RegistryValue.ArchiveDatabaseName, "").ToString();
+            ci.Password = AesEncryptor.DecryptString(RegistryManager.GetValue(RegistryValue.DBPassword, "").ToString());
+            ci.ArchiveDatabaseName = RegistryManager.GetValue(RegistryValue.DBServerArchiveDBName, "").ToString();
             ci.LocalArchiveDBPath = RegistryManager.GetValue(RegistryValue.LocalArchiveDBPath, "").ToString();
             // The flag is stored as text by SaveConnectionInfo, so Convert.ToBoolean parses it
             // here. Any text other than "True" or "False", in any case, throws FormatException.
-            ci.MSSQLUseWinAuth = Convert.ToBoolean(RegistryManager.GetValue(RegistryValue.UseMSWinAuthentication, "false"));
+            ci.MSSQLUseWinAuth = Convert.ToBoolean(RegistryManager.GetValue(RegistryValue.DBServerWinAuth, "false"));
                  
             return ci;
         }
@@ -129,16 +129,16 @@ namespace IxreRio.BL
                                               string password = "",
                                               bool useWinAuth = false)
         {
-            RegistryManager.SetValue(RegistryValue.ServerName, serverName, RegistryValueKind.String);
-            RegistryManager.SetValue(RegistryValue.DatabaseName, dbName, RegistryValueKind.String);
+            RegistryManager.SetValue(RegistryValue.DBServerName, serverName, RegistryValueKind.String);
+            RegistryManager.SetValue(RegistryValue.DBServerDBName, dbName, RegistryValueKind.String);
             RegistryManager.SetValue(RegistryValue.LocalDBPath, localDBPath, RegistryValueKind.String);
             RegistryManager.SetValue(RegistryValue.LocalArchiveDBPath, localArchiveDBPath, RegistryValueKind.String);
-            RegistryManager.SetValue(RegistryValue.ArchiveDatabaseName, archiveDBName, RegistryValueKind.String);
-            RegistryManager.SetValue(RegistryValue.DatabaseUsername, userName, RegistryValueKind.String);
-            RegistryManager.SetValue(RegistryValue.DatabasePassword, AesEncryptor.EncryptString(password), RegistryValueKind.String);
+            RegistryManager.SetValue(RegistryValue.DBServerArchiveDBName, archiveDBName, RegistryValueKind.String);
+            RegistryManager.SetValue(RegistryValue.DBServerUserName, userName, RegistryValueKind.String);
+            RegistryManager.SetValue(RegistryValue.DBPassword, AesEncryptor.EncryptString(password), RegistryValueKind.String);
             // The bool is written as a string such as "True" so that GetSavedConnectionInfo can
             // read it back with Convert.ToBoolean.
-            RegistryManager.SetValue(RegistryValue.UseMSWinAuthentication, useWinAuth, RegistryValueKind.String);
+            RegistryManager.SetValue(RegistryValue.DBServerWinAuth, useWinAuth, RegistryValueKind.String);
 
             // With no provider yet, the settings are only saved, and SetProvider loads them later.
             // Otherwise the live provider gets the plain-text password straight away, without a
@@ -153,15 +153,15 @@ namespace IxreRio.BL
 
         /// <summary>
         /// Each check runs only when the one before it passed, so the first false out value shows
-        /// where the connection fails. Any provider other than SQL Server reports all four as true
+        /// where the connection fails. Any provider other than SQL Server or MySQL reports all four as true
         /// without testing anything. CurrentDBProvider must already be set.
         /// </summary>
         public static bool TestConnection(out bool serverConnected, out bool serverDBExists, out bool serverDBConnected, out bool serverDBBuilt)
         {
             DBConnectionInfo ci = GetSavedConnectionInfo();
 
-            if (DBHelpers.CurrentDBProvider.Type == DBProviderType.MicrosoftSQL2000 ||
-                DBHelpers.CurrentDBProvider.Type == DBProviderType.MicrosoftSQL2005)
+            if (DBHelpers.CurrentDBProvider.Type == DBProviderType.MSSQL ||
+                DBHelpers.CurrentDBProvider.Type == DBProviderType.MySQL)
             {
                 serverConnected = false;
                 serverDBExists = false;

@@ -75,7 +75,7 @@ namespace IxreRio.BL
 				#endregion
 				#region Import
 
-				case SampleHistoryAction.Import:
+				case SampleHistoryAction.ImportNew:
 					item.ActionType = Translator.GetString("IMPORT_SAMPLE_NEW", "Import (new)");
 					item.ActionDetails = Translator.GetString("SAMPLE_IMPORTED_DB", "Sample imported to database") + "\r\n";
 					break;
@@ -92,7 +92,7 @@ namespace IxreRio.BL
 					item.ActionType = Translator.GetString("EDIT", "Edit");
 					break;
 
-				case SampleHistoryAction.EditFromSplit:
+				case SampleHistoryAction.EditDuringSplit:
 					item.ActionType = Translator.GetString("EDIT", "Edit");
 					item.ActionDetails = Translator.GetString("SAMPLE_EDIT_SPLIT", "Sample edited during split") + "\r\n";
 					break;
@@ -100,7 +100,7 @@ namespace IxreRio.BL
 				#endregion
 				#region Sample Movement
 
-				case SampleHistoryAction.Move:
+				case SampleHistoryAction.Movement:
 					item.ActionType = Translator.GetString("MOVEMENT", "Movement");
 					// Callers must pass at least one arg for {0}.
 					item.ActionDetails = Translator.GetString("SAMPLE_MOVED_TO", "Sample moved to {0}", args);
@@ -109,17 +109,17 @@ namespace IxreRio.BL
 				#endregion
 				#region Sample Retiring
 
-				case SampleHistoryAction.Retire:
+				case SampleHistoryAction.Retired:
 					item.ActionType = Translator.GetString("RETIRED", "Retired");
 					item.ActionDetails = Translator.GetString("SAMPLE_RETIRED", "Sample retired");
 					break;
 
-				case SampleHistoryAction.RetireFromSplit:
+				case SampleHistoryAction.RetiredAfterSplit:
 					item.ActionType = Translator.GetString("RETIRED", "Retired");
 					item.ActionDetails = Translator.GetString("SAMPLE_RETIRED_SPLIT", "Sample retired after split");
 					break;
 
-				case SampleHistoryAction.UnRetire:
+				case SampleHistoryAction.Unretired:
 					item.ActionType = Translator.GetString("RETIRED", "Retired");
 					item.ActionDetails = Translator.GetString("SAMPLE_UNRETIRED", "Sample un-retired");
 					break;
@@ -127,12 +127,12 @@ namespace IxreRio.BL
 				#endregion
 				#region Disposing
 
-				case SampleHistoryAction.Dispose:
+				case SampleHistoryAction.Disposed:
 					item.ActionType = Translator.GetString("DISPOSED", "Disposed");
 					item.ActionDetails = Translator.GetString("SAMPLE_DISPOSED", "Sample disposed");
 					break;
 
-				case SampleHistoryAction.DisposeFromSplit:
+				case SampleHistoryAction.DisposedAfterSplit:
 					item.ActionType = Translator.GetString("DISPOSED", "Disposed");
 					item.ActionDetails = Translator.GetString("SAMPLE_DISPOSED_SPLIT", "Sample disposed after split");
 					break;
@@ -145,7 +145,7 @@ namespace IxreRio.BL
 					item.ActionDetails = Translator.GetString("SAMPLE_BOOKED_IN", "Sample booked IN");
 					break;
 
-				case SampleHistoryAction.AutoBookIn:
+				case SampleHistoryAction.BookInAuto:
 					item.ActionType = Translator.GetString("BOOK_IN", "Book In");
 					item.ActionDetails = Translator.GetString("AUTO_BOOK_IN", "Sample automatically booked IN");
 					break;
@@ -172,7 +172,7 @@ namespace IxreRio.BL
 				#endregion
 				#region Mobile Sample Movement
 
-				case SampleHistoryAction.MoveMobile:
+				case SampleHistoryAction.MovementMobile:
 					item.ActionType = Translator.GetString("MOVEMENT_MOBILE", "Movement (Mobile)");
 					// Needs two args, for {0} and {1}.
 					item.ActionDetails = Translator.GetString("SAMPLE_MOVED_TO_MOBILE", "Sample moved to {0} by {1}", args);
@@ -181,7 +181,7 @@ namespace IxreRio.BL
 				#endregion
 				#region Mobile Sample Retiring
 
-				case SampleHistoryAction.RetireMobile:
+				case SampleHistoryAction.RetiredMobile:
 					item.ActionType = Translator.GetString("RETIRED_MOBILE", "Retired (Mobile)");
 					item.ActionDetails = Translator.GetString("SAMPLE_RETIRED_MOBILE", "Sample retired by {0}", args);
 					break;
@@ -189,7 +189,7 @@ namespace IxreRio.BL
 				#endregion
 				#region Mobile Disposing
 
-				case SampleHistoryAction.DisposeMobile:
+				case SampleHistoryAction.DisposedMobile:
 					item.ActionType = Translator.GetString("DISPOSED_MOBILE", "Disposed (Mobile)");
 					item.ActionDetails = Translator.GetString("SAMPLE_DISPOSED_MOBILE", "Sample disposed by {0}", args);
 					break;
@@ -210,7 +210,7 @@ namespace IxreRio.BL
 				#endregion
 				#region Label printed
 
-				case SampleHistoryAction.Label:
+				case SampleHistoryAction.LabelPrinted:
 					item.ActionType = Translator.GetString("LABEL", "Label");
 					item.ActionDetails = Translator.GetString("LABEL_PRINTED", "Label printed") + "\r\n";
 					break;
@@ -218,30 +218,30 @@ namespace IxreRio.BL
 				#endregion
 
 				#region Audited
-				case SampleHistoryAction.Audited:
+				case SampleHistoryAction.AuditNoException:
 					item.ActionType = Translator.GetString("AUDITED", "Audited");
 					item.ActionDetails = Translator.GetString("AUDITED_RESULT_NO_EXCEPTION", "Audit name: {0}, Exception: (None)", args);
 					break;
 
-				case SampleHistoryAction.AuditedLocationMismatch:
+				case SampleHistoryAction.AuditLocationMismatch:
 					item.ActionType = Translator.GetString("AUDITED", "Audited");
 					// Needs three args, for {0} to {2}.
 					item.ActionDetails = Translator.GetString("AUDITED_RESULT_LOC_MISMATCH", "Audit name: {0}, Exception: {1} ({2})", args);
 					break;
 
-				case SampleHistoryAction.AuditedSampleMissing:
+				case SampleHistoryAction.AuditSampleMissing:
 					item.ActionType = Translator.GetString("AUDITED", "Audited");
 					item.ActionDetails = Translator.GetString("AUDITED_RESULT_SAMPLE_MISSING", "Audit name: {0}, Exception: Sample missing", args);
 					break;
 				#endregion
                 #region Location Samples
                 // Uses the same details key as Move, so both read "Sample moved to …".
-                case SampleHistoryAction.MoveLocation:
+                case SampleHistoryAction.LocationMoved:
                     item.ActionType = Translator.GetString("LOCATION_MOVED", "Location moved");
                     item.ActionDetails = Translator.GetString("SAMPLE_MOVED_TO", "Sample moved to {0}", args);
                     break;
 
-                case SampleHistoryAction.RenameLocation:
+                case SampleHistoryAction.LocationRenamed:
                     item.ActionType = Translator.GetString("LOCATION_RENAMED", "Location renamed");
                     item.ActionDetails = Translator.GetString("LOCATION_RENAMED_NEWLOC", "New location: {0}", args);
                     break;

@@ -309,7 +309,7 @@ namespace IxreRio.BL
             foreach (Sample sample in samples)
             {
                 //Qual 5.16 - Add in sublocations - all samples imported into same sublocation
-                if (sample.Location.Type == LocationType.PlateShelf)
+                if (sample.Location.Type == LocationType.Box)
                 {
                     if (sample.Location.HasSubLocations)
                     {

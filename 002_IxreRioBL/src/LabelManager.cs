@@ -45,7 +45,7 @@ namespace IxreRio.BL
 
             switch (el.Type)
             {
-                case LabelElementType.Barcode1D:
+                case LabelElementType.OneDBarcode:
                     OneDBarcode ctl1 = new OneDBarcode
                     {
                         ElementID = el.ID,
@@ -62,7 +62,7 @@ namespace IxreRio.BL
                     ctl1.Redraw(zoomFactor);
                     c = ctl1;
                     break;
-                case LabelElementType.Barcode2D:
+                case LabelElementType.TwoDBarcode:
                     TwoDBarcode ctl2 = new TwoDBarcode
                     {
                         ElementID = el.ID,
@@ -319,7 +319,7 @@ namespace IxreRio.BL
                             float tempTop = elementTop;
                             switch (leb.Rotation)
                             {
-                                case RotationDegrees.Rotate90:
+                                case RotationDegrees.Ninety:
                                     // After rotating, drawing coordinates are in the rotated
                                     // frame, so position is mapped back and offset by the measured
                                     // size so the text keeps the same corner as on screen.
@@ -327,12 +327,12 @@ namespace IxreRio.BL
                                     elementTop = 0 - tempLeft - size.Height;
                                     e.Graphics.RotateTransform(90);
                                     break;
-                                case RotationDegrees.Rotate180:
+                                case RotationDegrees.OneEighty:
                                     elementLeft = 0 - tempLeft - size.Width;
                                     elementTop = 0 - tempTop - size.Height;
                                     e.Graphics.RotateTransform(180);
                                     break;
-                                case RotationDegrees.Rotate270:
+                                case RotationDegrees.TwoSeventy:
                                     elementLeft = 0 - tempTop - size.Width;
                                     elementTop = tempLeft;
                                     e.Graphics.RotateTransform(270);

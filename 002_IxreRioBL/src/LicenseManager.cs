@@ -58,7 +58,7 @@ namespace IxreRio.BL
 				switch ((line.Substring(9)).Trim().ToUpper())
 				{
 					case "LOCAL":
-						license.DatabaseType = DatabaseType.MDSQLCE;
+						license.DatabaseType = DatabaseType.Local;
 						break;
 					case "ACCESS":
 						license.DatabaseType = DatabaseType.Access;

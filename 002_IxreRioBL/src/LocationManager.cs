@@ -89,7 +89,7 @@ namespace IxreRio.BL
                 // A history entry is written only when the name changed; with no oldName given,
                 // any existing location counts as renamed.
                 if (location.Name != oldName)
-                    histItem = HistoryManager.GetItem(SampleHistoryAction.EditSampleLocationName);
+                    histItem = HistoryManager.GetItem(SampleHistoryAction.LocationRenamed);
             }
 
 			return LocationDA.Save(location, origFullPath, histItem);
@@ -110,7 +110,7 @@ namespace IxreRio.BL
 			foreach (Location loc in list)
 				if (loc.Name == moveLocation.Name)
 					return -1;
-			SampleHistoryItem histItem = HistoryManager.GetItem(SampleHistoryAction.MoveSampleLocation);
+			SampleHistoryItem histItem = HistoryManager.GetItem(SampleHistoryAction.LocationMoved);
 			return LocationDA.Move(moveLocation, newLocation, histItem);
 		}
 
@@ -154,7 +154,7 @@ namespace IxreRio.BL
 			try
 			{
 				img = Image.FromFile(imgPath + "root.png");
-				imgList.Images.Add(((int)LocationType.Root).ToString(), img);
+				imgList.Images.Add(((int)LocationType.Dalritro).ToString(), img);
 
 				img = Image.FromFile(imgPath + "building.png");
 				imgList.Images.Add(((int)LocationType.Building).ToString(), img);
@@ -200,18 +200,18 @@ namespace IxreRio.BL
 		{
 			string info = null;
 			
-			if (colSequencing == BoxDimensionSequencing.Number)
-				info = rowSequencing == BoxDimensionSequencing.Number ? "1" : "1:A";
+			if (colSequencing == BoxDimensionSequencing.Numeric)
+				info = rowSequencing == BoxDimensionSequencing.Numeric ? "1" : "1:A";
 			else
-				info = rowSequencing == BoxDimensionSequencing.Number ? "A:1" : "A:A";
+				info = rowSequencing == BoxDimensionSequencing.Numeric ? "A:1" : "A:A";
 			info += " - "; 
 			
 			string alphaCol = "" + (char)(columns + 64);
 			string alphaRow = "" + (char)(rows + 64);
 			
-			if (colSequencing == BoxDimensionSequencing.Number)
+			if (colSequencing == BoxDimensionSequencing.Numeric)
 			{
-				if (rowSequencing == BoxDimensionSequencing.Number)
+				if (rowSequencing == BoxDimensionSequencing.Numeric)
 				{
 					// A single row or column collapses to a plain range, e.g. 1 column by 5 rows
 					// gives "1 - 5", and 1 by 1 gives just "1".
@@ -229,7 +229,7 @@ namespace IxreRio.BL
 			}
 			else
 			{
-				if (rowSequencing == BoxDimensionSequencing.Number)
+				if (rowSequencing == BoxDimensionSequencing.Numeric)
 					info += alphaCol + ":" + rows.ToString();
 				else
 				{

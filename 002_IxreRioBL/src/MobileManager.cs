@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 using Gnosis.Globalizer;
 using IxreRio.BO;
-using IxreRio.BO.Mobile;
+using static IxreRio.BO.Mobile;
 using IxreRio.DA;
 
 namespace IxreRio.BL
@@ -275,7 +275,7 @@ namespace IxreRio.BL
                         // a translated label instead of a real sample.
                         if (tran.NoSamplesInAuditLocation)
                         {
-                            tran.Exception = MobileTransactionException.NoSamplesInAuditLocation;
+                            tran.Exception = MobileTransactionException.NoAuditSamplesPreProcess;
                             tran.Sample = new Sample();
                             tran.Sample.ID = 0;
                             tran.Sample.Number = Translator.GetString("NO_AUDIT_SAMPLES_ACTUAL", "(No samples found in audit location)");
@@ -347,7 +347,7 @@ namespace IxreRio.BL
                 {
                     // Empty audit locations go straight to the audit handling; they have no real
                     // sample to look up.
-                    if (tran.Exception == MobileTransactionException.NoSamplesInAuditLocation)
+                    if (tran.Exception == MobileTransactionException.NoAuditSamplesPreProcess)
                     {
                         auditsProcessed = true;
                         prData.AuditTransactions.Add(tran);
@@ -384,10 +384,10 @@ namespace IxreRio.BL
                     
                     tran.Sample = sample;
                     // Fully locked and disposed samples are rejected before any change is queued.
-                    if (tran.Sample.LockStatus == SampleLockStatus.Fullylocked)
+                    if (tran.Sample.LockStatus == SampleLockStatus.LockedAudit)
                     {
                         exceptionsOccurred = true;
-                        tran.Exception = MobileTransactionException.SampleLockedFully;
+                        tran.Exception = MobileTransactionException.SampleLocked;
                         prData.Results.Add(tran);
                         continue;
                     }
@@ -425,13 +425,13 @@ namespace IxreRio.BL
                                                 (delegate(SubLocation s) { return s.XY == tran.SubLocationXY; }) == null)
                                 {
                                     exceptionsOccurred = true;
-                                    tran.Exception = MobileTransactionException.SubLocationNotFound;
+                                    tran.Exception = MobileTransactionException.SublocationOccupied;
                                     prData.Results.Add(tran);
                                     continue;
                                 }
                             }
 
-                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.EditSampleLocation,
+                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.MovementMobile,
                                                                             new string[] { tran.Location.FullPath, tran.UserName }, false);
 
 
@@ -451,7 +451,7 @@ namespace IxreRio.BL
 
                         case MobileTransactionType.Retire:
 
-                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.EditSampleRetire,
+                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.RetiredMobile,
                                                                         new string[] { tran.UserName }, false);
                             tran.Sample.HistoryItems.Add(item);
                             prData.RetireSamples.Add(tran.Sample);
@@ -461,7 +461,7 @@ namespace IxreRio.BL
 
                         case MobileTransactionType.Dispose:
 
-                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.EditSampleDispose,
+                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.DisposedMobile,
                                                                         new string[] { tran.UserName }, false);
                             // A reason ID of 0 means no reason was given; an ID not in the list is
                             // silently left out of the history text.
@@ -480,7 +480,7 @@ namespace IxreRio.BL
 
                         case MobileTransactionType.BookOut:
 
-                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.EditSampleBookOut,
+                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.BookOutMobile,
                                                                         new string[] { tran.UserName }, false);
                             if (tran.ReasonID != 0)
                             {
@@ -498,7 +498,7 @@ namespace IxreRio.BL
 
                         case MobileTransactionType.BookIn:
 
-                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.EditSampleBookIn,
+                            item = HistoryManager.GetItem(tran.Sample, SampleHistoryAction.BookInMobile,
                                                                        new string[] { tran.UserName }, false);
                             tran.Sample.HistoryItems.Add(item);
                             tran.Sample.BookingStatusText = Translator.GetString("IN", "IN");

@@ -27,17 +27,17 @@ namespace IxreRio.BL
         {
             switch (exception)
             {
-                // None and NoAccess both give null, so callers must handle a null label; only
-                // NoneBrackets produces visible "(None)" text.
-                case BO.MobileTransactionException.None:                return null;
-                case BO.MobileTransactionException.NoneBrackets:         return Gnosis.Globalizer.Translator.GetString("NONE_BRACKETS", "(None)");
-                case BO.MobileTransactionException.SampleNotOnDB:       return Gnosis.Globalizer.Translator.GetString("SAMPLE_NOT_ON_DB", "Sample does not exist on database");
+                // NotTested and NoAccess both give null, so callers must handle a null label; only
+                // None produces visible "(None)" text.
+                case BO.MobileTransactionException.NotTested:                return null;
+                case BO.MobileTransactionException.None:         return Gnosis.Globalizer.Translator.GetString("NONE_BRACKETS", "(None)");
+                case BO.MobileTransactionException.SampleNotFound:       return Gnosis.Globalizer.Translator.GetString("SAMPLE_NOT_ON_DB", "Sample does not exist on database");
                 case BO.MobileTransactionException.SampleLocked:        return Gnosis.Globalizer.Translator.GetString("SAMPLE_LOCKED", "Sample locked for editing");
                 case BO.MobileTransactionException.SampleDisposed:      return Gnosis.Globalizer.Translator.GetString("SAMPLE_DISPOSED", "Sample disposed");
-                case BO.MobileTransactionException.SubLocOccupied:      return Gnosis.Globalizer.Translator.GetString("SUBLOC_OCCUPIED", "Sub-location is occupied");
+                case BO.MobileTransactionException.SublocationOccupied:      return Gnosis.Globalizer.Translator.GetString("SUBLOC_OCCUPIED", "Sub-location is occupied");
                 case BO.MobileTransactionException.LocationNotFound:    return Gnosis.Globalizer.Translator.GetString("LOCATION_NOT_FOUND", "Location does not exist on database");
-                case BO.MobileTransactionException.LocationMismatch:    return Gnosis.Globalizer.Translator.GetString("LOCATION_MISMATCH", "Location mismatch");
-                case BO.MobileTransactionException.SampleMissing:       return Gnosis.Globalizer.Translator.GetString("SAMPLE_MISSING", "Sample missing");
+                case BO.MobileTransactionException.AuditLocationMismatch:    return Gnosis.Globalizer.Translator.GetString("LOCATION_MISMATCH", "Location mismatch");
+                case BO.MobileTransactionException.AuditSampleMissing:       return Gnosis.Globalizer.Translator.GetString("SAMPLE_MISSING", "Sample missing");
                 case BO.MobileTransactionException.NoAccess:            return null;
                 case BO.MobileTransactionException.AuditSamplesMissing: return Gnosis.Globalizer.Translator.GetString("AUDIT_SAMPLES_MISSING", "Audit samples missing");
                 // Values not listed here also give null rather than throwing.

@@ -8,7 +8,7 @@ namespace IxreRio.BL
     public class ReportManager
     {
         /// <summary>
-        /// Both out flags start false. For sample details, an unknown sample or a denied project
+        /// Both out flags start false. For sample history, an unknown sample or a denied project
         /// returns null with hasData false, so callers must check the flags before using the table.
         /// </summary>
         public static DataTable GetDataSource(BuiltInReportID reportID, string searchText, int filterID, DateTime? dateFrom, DateTime? dateTo, out bool hasData, out bool permissionDenied)
@@ -19,7 +19,7 @@ namespace IxreRio.BL
 
             switch (reportID)
             {
-                case BuiltInReportID.SampleDetails:
+                case BuiltInReportID.SampleHistory:
                     BO.Sample sample = SampleDA.GetSingle(searchText);
                     if (sample != null)
                     {

@@ -45,14 +45,14 @@ namespace IxreRio.BL
 
             // The sample's own slot is put back into the available list and the list is re-sorted,
             // so a sub-location picker shows the current slot among the free ones in order.
-            if (sample.Location.Type == LocationType.LabraTray && sample.Location.HasSubLocations && addCurrentSubLoc)
+            if (sample.Location.Type == LocationType.Box && sample.Location.HasSubLocations && addCurrentSubLoc)
             {
                 SubLocation currentSubLoc = new SubLocation(0, sample.Location, sample.SubLocationXY);
                 currentSubLoc.Sample = sample;
                 sample.Location.AvailableSubLocations.Add(currentSubLoc);
                 // Alphanumeric ordering of XY is used only when both axes are lettered; otherwise
                 // slots sort by row (Y) then column (X).
-                if (sample.Location.BoxRowSequencing == BoxDimensionSequencing.Alphabetical && sample.Location.BoxColSequencing == BoxDimensionSequencing.Alphabetical)
+                if (sample.Location.BoxRowSequencing == BoxDimensionSequencing.Alphabetic && sample.Location.BoxColSequencing == BoxDimensionSequencing.Alphabetic)
                 {
                     sample.Location.AvailableSubLocations.SortAlphaNumeric("XY");
                 }
@@ -187,13 +187,13 @@ namespace IxreRio.BL
                     DateTime? fieldDate = null;
                     switch (alert.DateFieldID)
                     {
-                        case AlertDateField.Intro:
+                        case AlertDateField.IntroDateTime:
                             fieldDate = samples[i].IntroDateTime;
                             break;
-                        case AlertDateField.Field1:
+                        case AlertDateField.User19:
                             fieldDate = samples[i].UserFieldDate[0];
                             break;
-                        case AlertDateField.Field2:
+                        case AlertDateField.User20:
                             fieldDate = samples[i].UserFieldDate[1];
                             break;
                     }
@@ -204,13 +204,13 @@ namespace IxreRio.BL
                         DateTime compareDate = ((DateTime)fieldDate).Date;
                         switch (alert.IntervalType)
                         {
-                            case AlertIntervalType.Days:
+                            case AlertIntervalType.Day:
                                 compareDate = compareDate.AddDays(alert.Intervals);
                                 break;
-                            case AlertIntervalType.Months:
+                            case AlertIntervalType.Month:
                                 compareDate = compareDate.AddMonths(alert.Intervals);
                                 break;
-                            case AlertIntervalType.Years:
+                            case AlertIntervalType.Year:
                                 compareDate = compareDate.AddYears(alert.Intervals);
                                 break;
                         }
@@ -399,7 +399,7 @@ namespace IxreRio.BL
                 // Finds the index of the chosen start slot in AvailableSubLocations; if no slot
                 // matches, the index ends up at the list's count and the first copy's lookup
                 // throws.
-                if (sample.Location.Type == LocationType.LabraTray && sample.Location.HasSubLocations)
+                if (sample.Location.Type == LocationType.Box && sample.Location.HasSubLocations)
                 {
                     foreach (SubLocation subLocCounter in sample.Location.AvailableSubLocations)
                     {
@@ -417,7 +417,7 @@ namespace IxreRio.BL
                 for (int i = 0; i < quantity; i++)
                 {
                     Sample newSamp = new Sample(sample);
-                    if (sample.Location.Type == LocationType.LabraTray && sample.Location.HasSubLocations)
+                    if (sample.Location.Type == LocationType.Box && sample.Location.HasSubLocations)
                     {
                         newSamp.SubLocationXY = newSamp.Location.AvailableSubLocations[locSubLocCount].XY;
                         locSubLocCount++;
@@ -446,11 +446,11 @@ namespace IxreRio.BL
             SampleHistoryItem item;
             if (import)
             {
-                item = HistoryManager.GetItem(sample, SampleHistoryAction.Imported);
+                item = HistoryManager.GetItem(sample, SampleHistoryAction.ImportNew);
             }
             else
             {
-                item = HistoryManager.GetItem(sample, SampleHistoryAction.NewSample);
+                item = HistoryManager.GetItem(sample, SampleHistoryAction.New);
             }
 
             item.ActionDetails += Translator.GetString("PROJECT", "Project") + ": " + sample.Project.Name + "\r\n";
@@ -505,7 +505,7 @@ namespace IxreRio.BL
                 sample.BookingStatusText = Translator.GetString("IN", "IN");
                 sample.LastBookInDateTime = DateTime.Today;
                 sample.LastBookOutDateTime = DateTime.Today;
-                sample.HistoryItems.Add(HistoryManager.GetItem(sample, SampleHistoryAction.AutoBookedIn));
+                sample.HistoryItems.Add(HistoryManager.GetItem(sample, SampleHistoryAction.BookInAuto));
             }
             else
             {
@@ -560,7 +560,7 @@ namespace IxreRio.BL
             // The old state is read back from the store before the imported values are saved, so
             // the history records what the import changed.
             Sample oldSample = SampleManager.GetSingle(sample.ID);
-            SampleHistoryItem item = HistoryManager.GetItem(sample, SampleHistoryAction.EditImported);
+            SampleHistoryItem item = HistoryManager.GetItem(sample, SampleHistoryAction.ImportUpdate);
             item.ActionDetails = GetEditActivity(sample, oldSample);
             sample.HistoryItems.Add(item);
         }
@@ -614,7 +614,7 @@ namespace IxreRio.BL
 
             // Children are linked to the parent by its Number, not its ID.
             newSample.ParentID = originalSample.Number;
-            SampleHistoryItem item = HistoryManager.GetItem(originalSample, SampleHistoryAction.Split);
+            SampleHistoryItem item = HistoryManager.GetItem(originalSample, SampleHistoryAction.Child);
             item.ActionDetails += " (" + originalSample.Number + ")\r\n";
             item.ActionDetails += Translator.GetString("PROJECT", "Project") + ": " + newSample.Project.Name + "\r\n";
             item.ActionDetails += Translator.GetString("SAMPLE_TYPE", "Sample type") + ": " + newSample.Type+ "\r\n";
@@ -631,7 +631,7 @@ namespace IxreRio.BL
                 newSample.BookingStatusText = Translator.GetString("IN", "IN");
                 newSample.LastBookInDateTime = DateTime.Today;
                 newSample.LastBookOutDateTime = DateTime.Today;
-                item = HistoryManager.GetItem(newSample.Number, originalSample.Project.Name, originalSample.BatchNumber, SampleHistoryAction.AutoBookedIn);
+                item = HistoryManager.GetItem(newSample.Number, originalSample.Project.Name, originalSample.BatchNumber, SampleHistoryAction.BookInAuto);
                 newSample.HistoryItems.Add(item);
             }
             else
@@ -647,7 +647,7 @@ namespace IxreRio.BL
                 originalSample.BookingStatus = SampleBookingStatus.In;
                 originalSample.BookingStatusText = Translator.GetString("IN", "IN");
                 originalSample.LastBookInDateTime = DateTime.Today;
-                item = HistoryManager.GetItem(originalSample, SampleHistoryAction.AutoBookedIn);
+                item = HistoryManager.GetItem(originalSample, SampleHistoryAction.BookInAuto);
                 // The original's auto book-in item is added to the child's history list, not the
                 // original's.
                 newSample.HistoryItems.Add(item);
@@ -655,7 +655,7 @@ namespace IxreRio.BL
 
             SampleList splitDaughters = new SampleList();
             int locSubLocCount = 0;
-            if ((newSample.Location.Type == LocationType.LabraTray && newSample.Location.HasSubLocations))
+            if ((newSample.Location.Type == LocationType.Box && newSample.Location.HasSubLocations))
             {
                 foreach (SubLocation subLocCounter in newSample.Location.AvailableSubLocations)
                 {
@@ -666,7 +666,7 @@ namespace IxreRio.BL
                     locSubLocCount++;
                 }
             }
-            // One SplitTo item is added to the original for each child, so its history shows
+            // One Parent item is added to the original for each child, so its history shows
             // splitQty entries.
             for (int i = 1; i <= splitQty; i++)
             {
@@ -674,26 +674,26 @@ namespace IxreRio.BL
 
                 // Children take consecutive free slots from the child's chosen slot on, in the
                 // same way as Add.
-                if (newSamp.Location.Type == LocationType.LabraTray && newSamp.Location.HasSubLocations)
+                if (newSamp.Location.Type == LocationType.Box && newSamp.Location.HasSubLocations)
                 {
                     newSamp.SubLocationXY = newSamp.Location.AvailableSubLocations[locSubLocCount].XY;
                     locSubLocCount++;
                 }
 
                 splitDaughters.Add(newSamp);
-                item = HistoryManager.GetItem(originalSample, SampleHistoryAction.SplitTo, true);
+                item = HistoryManager.GetItem(originalSample, SampleHistoryAction.Parent, true);
                 originalSample.HistoryItems.Add(item);
             }
             switch (origAction)
             {
-                case SplitSampleAction.Reduce:
+                case SplitSampleAction.Keep:
                     // Reduce only logs and changes anything when the amount or unit differs; with
                     // both unchanged the original is saved as it is.
                     if (newOrigAmount != originalSample.Amount || newOrigUnit != originalSample.AmountUnit)
                     {
                         originalSample.Amount = newOrigAmount;
                         originalSample.AmountUnit = newOrigUnit;
-                        item = HistoryManager.GetItem(originalSample, SampleHistoryAction.EditAfterSplit);
+                        item = HistoryManager.GetItem(originalSample, SampleHistoryAction.EditDuringSplit);
                         item.ActionDetails += Translator.GetString("AMOUNT", "Amount") + ": " + newOrigAmount.ToString() + "\r\n";
                         item.ActionDetails += Translator.GetString("AMOUNT_UNIT", "Unit of measurement") + ": " + newOrigUnit + "\r\n";
                         originalSample.HistoryItems.Add(item);
@@ -739,7 +739,7 @@ namespace IxreRio.BL
                 SampleHistoryItem historyItem = HistoryManager.GetItem(sample, SampleHistoryAction.Movement, movedDetails);
                 // Slots are handed out in list order from the first free one, one per sample, so
                 // moving more samples than there are free slots throws.
-                if (moveToLoc.Type == LocationType.LabraTray && moveToLoc.HasSubLocations)
+                if (moveToLoc.Type == LocationType.Box && moveToLoc.HasSubLocations)
                 {
                     sample.SubLocationXY = moveToLoc.AvailableSubLocations[sublocCounter].XY;
                     historyItem.ActionDetails += " / " + moveToLoc.AvailableSubLocations[sublocCounter].XY;
@@ -794,12 +794,12 @@ namespace IxreRio.BL
                     if (newStatus == SampleBookingStatus.In)
                     {
                         sample.BookingStatusText = Translator.GetString("IN", "IN");
-                        sample.HistoryItems.Add(HistoryManager.GetItem(sample, SampleHistoryAction.BookedIn));
+                        sample.HistoryItems.Add(HistoryManager.GetItem(sample, SampleHistoryAction.BookIn));
                     }
                     else
                     {
                         sample.BookingStatusText = Translator.GetString("OUT", "OUT");
-                        SampleHistoryItem item = HistoryManager.GetItem(sample, SampleHistoryAction.BookedOut);
+                        SampleHistoryItem item = HistoryManager.GetItem(sample, SampleHistoryAction.BookOut);
                         if (bookOutReason != null)
                         {
                             item.ActionDetails += ". " + Translator.GetString("REASON", "Reason") + ": " + bookOutReason.Text;
@@ -1168,10 +1168,10 @@ namespace IxreRio.BL
 
         #region History
 
-        public static SampleHistoryItemList GetHistory(int sampleID, SampleHistoryFilter filter = SampleHistoryFilter.None)
+        public static SampleHistoryItemList GetHistory(int sampleID, SampleHistoryFilter filter = SampleHistoryFilter.All)
         {
             SampleHistoryItemList completeHistory = SampleDA.GetHistory(sampleID);
-            if (filter == SampleHistoryFilter.None)
+            if (filter == SampleHistoryFilter.All)
             {
                 return completeHistory;
             }
@@ -1184,14 +1184,14 @@ namespace IxreRio.BL
                 // disposal actions.
                 switch (filter)
                 {
-                    case SampleHistoryFilter.Edit:
+                    case SampleHistoryFilter.Edits:
                         if (item.ActionType.Contains("Edit"))
                         {
                             filteredHistory.Add(item);
                         }
                         break;
 
-                    case SampleHistoryFilter.Movement:
+                    case SampleHistoryFilter.Movements:
                         if (item.ActionType.Contains("Movement"))
                         {
                             filteredHistory.Add(item);
@@ -1205,19 +1205,19 @@ namespace IxreRio.BL
                         }
                         break;
 
-                    case SampleHistoryFilter.Retirement:
+                    case SampleHistoryFilter.RetireDispose:
                         if (item.ActionType.Contains("Retired") || item.ActionType.Contains("Disposed"))
                         {
                             filteredHistory.Add(item);
                         }
                         break;
-                    case SampleHistoryFilter.Audit:
+                    case SampleHistoryFilter.Audits:
                         if (item.ActionType.Contains("Audited"))
                         {
                             filteredHistory.Add(item);
                         }
                         break;
-                    case SampleHistoryFilter.Label:
+                    case SampleHistoryFilter.LabelPrints:
                         if (item.ActionType.Contains("Label"))
                         {
                             filteredHistory.Add(item);

@@ -169,7 +169,9 @@ namespace IxreRio.BO
         AuditLocationMismatch,
         AuditSampleMissing,
         NoAuditSamplesPreProcess,
-        AuditSamplesMissing
+        AuditSamplesMissing,
+        NoAccess,
+        Ignored
     }
 
     public enum MobileTransactionFilter
@@ -220,7 +222,10 @@ namespace IxreRio.BO
         Drawer,
         Box,
         Disposed,
-        MySamples
+        MySamples,
+        MyDisposalLocation,
+        NotSelectedLocation,
+        Location
     }
 
     public enum ProjectEditMode
@@ -283,7 +288,9 @@ namespace IxreRio.BO
         RetireBatch,
         Unretire,
         Dispose,
-        DisposeBatch
+        DisposeBatch,
+        Import,
+        Export
     }
 
     /// <summary>

@@ -88,7 +88,7 @@ namespace IxreRio.DA
                             // DateFieldID leaves DateFieldDisplayName unset.
                             switch (alert.DateFieldID)
                             {
-                                case AlertDateField.Date:
+                                case AlertDateField.IntroDateTime:
                                     alert.DateFieldDisplayName = "Introduction date";
                                     break;
                                 case AlertDateField.User19:
@@ -97,10 +97,8 @@ namespace IxreRio.DA
                                     SampleField sf1 = SampleFieldDA.GetList(alert.ProjectID, conn).Find(f => f.ColumnName == "user19");
                                     alert.DateFieldDisplayName = sf1 != null ? sf1.DisplayName : "(Date not found)";
                                     break;
-                                // This branch looks up the same "user19" column as the User19
-                                // case, so both show the same display name.
-                                case AlertDateField.ExpiryDate:
-                                    SampleField sf2 = SampleFieldDA.GetList(alert.ProjectID, conn).Find(f => f.ColumnName == "user19");
+                                case AlertDateField.User20:
+                                    SampleField sf2 = SampleFieldDA.GetList(alert.ProjectID, conn).Find(f => f.ColumnName == "user20");
                                     alert.DateFieldDisplayName = sf2 != null ? sf2.DisplayName : "(Date not found)";
                                     break;
                             }

@@ -521,7 +521,7 @@ namespace IxreRio.DA
 											// Locking runs in the same transaction, so a rollback
 											// also undoes the sample locks.
 											if (audit.LockSamples) {
-												SampleDA.SetLockStatus(detail.Sample, SampleLockStatus.LockedByAudit, conn, trans);
+												SampleDA.SetLockStatus(detail.Sample, SampleLockStatus.LockedAudit, conn, trans);
 											}
 										}
 									}

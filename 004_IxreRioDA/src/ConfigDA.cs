@@ -71,12 +71,12 @@ namespace IxreRio.DA
 
                 // Registry values are read after the connection is closed. An exception while
                 // reading the database skips them too, because they share the same try block.
-                IxreRio.BO.Config.ReportPrinter = Samples.RegistryManager.RegistryManager.GetValue(Samples.RegistryManager.RegistryValue.ReportPrinterName, "").ToString();
+                IxreRio.BO.Config.ReportPrinter = Samples.RegistryManager.RegistryManager.GetValue(Samples.RegistryManager.RegistryValue.ReportPrinter, "").ToString();
                 // The "(Not set)" text is stored to mean no printer chosen and becomes null in
                 // Config.
                 if (IxreRio.BO.Config.ReportPrinter == "(Not set)") IxreRio.BO.Config.ReportPrinter = null;
 
-                IxreRio.BO.Config.LabelPrinter = Samples.RegistryManager.RegistryManager.GetValue(Samples.RegistryManager.RegistryValue.LabelPrinterName, "").ToString();
+                IxreRio.BO.Config.LabelPrinter = Samples.RegistryManager.RegistryManager.GetValue(Samples.RegistryManager.RegistryValue.LabelPrinter, "").ToString();
                 if (IxreRio.BO.Config.LabelPrinter == "(Not set)") IxreRio.BO.Config.LabelPrinter = null;
 
                 // Defaults to 1000 when the registry value is absent. Convert.ToInt32 throws on
@@ -133,8 +133,8 @@ namespace IxreRio.DA
 
                 // Registry writes happen only after the database update ran without throwing.
                 // Values saved here are read back by SetGlobal on this machine.
-                Samples.RegistryManager.RegistryManager.SetValue(Samples.RegistryManager.RegistryValue.ReportPrinterName, IxreRio.BO.Config.ReportPrinter, Microsoft.Win32.RegistryValueKind.String);
-                Samples.RegistryManager.RegistryManager.SetValue(Samples.RegistryManager.RegistryValue.LabelPrinterName, IxreRio.BO.Config.LabelPrinter, Microsoft.Win32.RegistryValueKind.String);
+                Samples.RegistryManager.RegistryManager.SetValue(Samples.RegistryManager.RegistryValue.ReportPrinter, IxreRio.BO.Config.ReportPrinter, Microsoft.Win32.RegistryValueKind.String);
+                Samples.RegistryManager.RegistryManager.SetValue(Samples.RegistryManager.RegistryValue.LabelPrinter, IxreRio.BO.Config.LabelPrinter, Microsoft.Win32.RegistryValueKind.String);
                 Samples.RegistryManager.RegistryManager.SetValue(Samples.RegistryManager.RegistryValue.ListCountWarningLevel, IxreRio.BO.Config.ListCountWarningLevel, Microsoft.Win32.RegistryValueKind.DWord);
             }
             catch (Exception ex)

@@ -151,8 +151,8 @@ namespace IxreRio.DA
             // Reads the saved local file paths from the registry, defaulting to an empty string
             // when a value is absent.
             return new DBConnectionInfo() { 
-                LocalDBPath = RegistryManager.GetValue(RegistryValue.SQLCELocalDBPath, "").ToString(),
-                LocalArchiveDBPath = RegistryManager.GetValue(RegistryValue.SQLCELocalArchiveDBPath, "").ToString()
+                LocalDBPath = RegistryManager.GetValue(RegistryValue.LocalDBPath, "").ToString(),
+                LocalArchiveDBPath = RegistryManager.GetValue(RegistryValue.LocalArchiveDBPath, "").ToString()
             };
         }
 

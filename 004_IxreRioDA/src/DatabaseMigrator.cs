@@ -720,8 +720,8 @@ namespace IxreRio.DA
 														// by it gives the row count, e.g. 96 cells with 12
 														// starting "A" gives 12 columns and 8 rows.
 														bool colSeq = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Contains(firstChar);
-														loc.BoxColSequencing = colSeq ? BoxDimensionSequencing.Numerical : BoxDimensionSequencing.Alpha;
-														loc.BoxRowSequencing = (loc.BoxColSequencing == BoxDimensionSequencing.Numerical) ? BoxDimensionSequencing.Alpha : BoxDimensionSequencing.Numerical;
+														loc.BoxColSequencing = colSeq ? BoxDimensionSequencing.Numeric : BoxDimensionSequencing.Alphabetic;
+														loc.BoxRowSequencing = (loc.BoxColSequencing == BoxDimensionSequencing.Numeric) ? BoxDimensionSequencing.Alphabetic : BoxDimensionSequencing.Numeric;
 														DataRow[] cols = grid.Select("xy Like '" + firstChar + "%'");
 														loc.BoxColumns = cols.Length;
 														// Integer division, so a grid that isn't a full
@@ -739,13 +739,13 @@ namespace IxreRio.DA
 															//No grid
 															loc.BoxColumns = grid.Rows.Count;
 															loc.BoxRows = 1;
-															loc.BoxColSequencing = BoxDimensionSequencing.Numerical;
-															loc.BoxRowSequencing = BoxDimensionSequencing.Numerical;
+															loc.BoxColSequencing = BoxDimensionSequencing.Numeric;
+															loc.BoxRowSequencing = BoxDimensionSequencing.Numeric;
 														}
 														else
 														{
-															loc.BoxColSequencing = BoxDimensionSequencing.Numerical;
-															loc.BoxRowSequencing = BoxDimensionSequencing.Numerical;
+															loc.BoxColSequencing = BoxDimensionSequencing.Numeric;
+															loc.BoxRowSequencing = BoxDimensionSequencing.Numeric;
 
 															// Without XY values, the cells sharing the first
 															// row's columnid form one column group and are used
@@ -1159,7 +1159,7 @@ namespace IxreRio.DA
 												switch (DBHelpers.ToString(importReader, "exception", null))
 												{
 													case "Location mismatch":
-														result.Exception = AuditException.Misplaced;
+														result.Exception = AuditException.LocationMismatch;
 														break;
 													// "Not in system" and unknown values both map to
 													// None.
@@ -1167,7 +1167,7 @@ namespace IxreRio.DA
 														result.Exception = AuditException.None;
 														break;
 													case "OK":
-														result.Exception = AuditException.Found;
+														result.Exception = AuditException.None;
 														break;
 													default:
 														result.Exception = AuditException.None;
@@ -1272,10 +1272,10 @@ namespace IxreRio.DA
 													alert.Type = AlertType.Project;
 													break;
 												case "batch":
-													alert.Type = AlertType.BatchNumber;
+													alert.Type = AlertType.Batch;
 													break;
 												case "sample":
-													alert.Type = AlertType.SampleNumber;
+													alert.Type = AlertType.Sample;
 													break;
 											}
 											alert.Project.Name = DBHelpers.ToString(importReader, "project", null);
@@ -1298,13 +1298,13 @@ namespace IxreRio.DA
 												// user19 and user20. Any other index, including
 												// null, falls back to date of entry.
 												case "19":
-													alert.DateFieldID = AlertDateField.UserDate1;
+													alert.DateFieldID = AlertDateField.User19;
 													break;
 												case "20":
-													alert.DateFieldID = AlertDateField.UserDate2;
+													alert.DateFieldID = AlertDateField.User20;
 													break;
 												default:
-													alert.DateFieldID = AlertDateField.DateOfEntry;
+													alert.DateFieldID = AlertDateField.IntroDateTime;
 													break;
 											}
 
@@ -1948,10 +1948,10 @@ namespace IxreRio.DA
 											switch (DBHelpers.ToString(importReader, "elementtype", null).ToLower())
 											{
 												case "code128":
-													element.Type = LabelElementType.Code128;
+													element.Type = LabelElementType.OneDBarcode;
 													break;
 												case "matrix":
-													element.Type = LabelElementType.Matrix2Bits;
+													element.Type = LabelElementType.TwoDBarcode;
 													break;
 												case "label":
 													element.Type = LabelElementType.Text;
@@ -1964,7 +1964,7 @@ namespace IxreRio.DA
 											int rotation = DBHelpers.ToInt32(importReader, "rotation", 0);
 											// Only 90 degrees is carried over. Every other angle
 											// becomes no rotation.
-											element.Rotation = (rotation == 90) ? RotationDegrees.Rotate90 : RotationDegrees.None;
+											element.Rotation = (rotation == 90) ? RotationDegrees.Ninety : RotationDegrees.Zero;
 											
 											element.PointSize = DBHelpers.ToInt32(importReader, "pointsize", 0);
 											element.Height = (double)DBHelpers.ToInt32(importReader, "height", 0);
@@ -3399,7 +3399,7 @@ namespace IxreRio.DA
 							cmd.Parameters.Clear();
 							// The enum is written as a byte, so FileLinkType values must fit in 0
 							// to 255.
-							DBHelpers.AddParameterWithValue(cmd, "@Type", FileLinkType.SampleFile, DbType.Byte);
+							DBHelpers.AddParameterWithValue(cmd, "@Type", FileLinkType.Sample, DbType.Byte);
 							DBHelpers.AddParameterWithValue(cmd, "@SampleID", file.SampleID, DbType.Int32);
 							DBHelpers.AddParameterWithValue(cmd, "@Path", file.FilePath, DbType.String);
 							DBHelpers.ExecuteCmd(cmd, true);
@@ -3420,7 +3420,7 @@ namespace IxreRio.DA
 						foreach (FileLink file in batchFiles)
 						{
 							cmd.Parameters.Clear();
-							DBHelpers.AddParameterWithValue(cmd, "@Type", FileLinkType.BatchFile, DbType.Byte);
+							DBHelpers.AddParameterWithValue(cmd, "@Type", FileLinkType.Batch, DbType.Byte);
 							DBHelpers.AddParameterWithValue(cmd, "@BatchNo", file.BatchNumber, DbType.String);
 							DBHelpers.AddParameterWithValue(cmd, "@Path", file.FilePath, DbType.String);
 							DBHelpers.ExecuteCmd(cmd, true);

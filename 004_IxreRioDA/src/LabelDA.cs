@@ -751,9 +751,9 @@ namespace IxreRio.DA
                                 element.Top = Convert.ToInt32(dr["y"]);
                                 element.Rotation = (RotationDegrees)Convert.ToInt32(dr["rotation"]);
                                 element.ShowHumanReadable = Convert.ToBoolean(dr["showhumanreadable"]);
-                                // Barcodes carry a point size and font; other element types carry
+                                // Text elements carry a point size and font; other element types carry
                                 // a height instead.
-                                if (element.Type == LabelElementType.Barcode)
+                                if (element.Type == LabelElementType.Text)
                                 {
                                     element.PointSize = dr["pointsize"] is DBNull ? 0 : Convert.ToInt32(dr["pointsize"]);
                                     element.Font = dr["font"] is DBNull ? null : Convert.ToString(dr["font"]);

@@ -151,7 +151,7 @@ namespace IxreRio.DA
         }
 
         /// <summary>
-        /// Returns the first row of type Physical as the root, or null when there is none or the
+        /// Returns the first row of type Dalritro as the root, or null when there is none or the
         /// query fails.
         /// </summary>
         public static Location GetRootLocation()
@@ -166,7 +166,7 @@ namespace IxreRio.DA
                 {
                     using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, strQuery, null))
                     {
-                        DBHelpers.AddParameterWithValue(cmd, "@Type", LocationType.Physical, DbType.Byte);
+                        DBHelpers.AddParameterWithValue(cmd, "@Type", LocationType.Dalritro, DbType.Byte);
 
                         using (DbDataReader rdr = DBHelpers.GetDataReader(cmd))
                         {
@@ -384,7 +384,7 @@ namespace IxreRio.DA
 
                     // When both axes are numbered, each cell is labelled only by its running
                     // position number, so the cells of a 2 x 3 box read 1 to 6.
-                    if (box.BoxColSequencing == BoxDimensionSequencing.Numbers && box.BoxRowSequencing == BoxDimensionSequencing.Numbers)
+                    if (box.BoxColSequencing == BoxDimensionSequencing.Numeric && box.BoxRowSequencing == BoxDimensionSequencing.Numeric)
                     {
                         list.Add(new SubLocation(count, box, count, c, r));
                     }
@@ -392,7 +392,7 @@ namespace IxreRio.DA
                     {
                         // A single row with letters on both axes is labelled by column letter
                         // alone, giving A, B, C and so on, with an empty second axis.
-                        if (box.BoxColSequencing == BoxDimensionSequencing.Letters && box.BoxRowSequencing == BoxDimensionSequencing.Letters && box.BoxRows == 1)
+                        if (box.BoxColSequencing == BoxDimensionSequencing.Alphabetic && box.BoxRowSequencing == BoxDimensionSequencing.Alphabetic && box.BoxRows == 1)
                         {
                             // 65 is the character code of 'A', so column index 0 gives "A" and
                             // index 2 gives "C". Past index 25 the result leaves the range A to Z.
@@ -400,7 +400,7 @@ namespace IxreRio.DA
                             yAxis = string.Empty;
                             list.Add(new SubLocation(count, box, xAxis, yAxis, c, r));
                         }
-                        else if (box.BoxColSequencing == BoxDimensionSequencing.Letters && box.BoxRowSequencing == BoxDimensionSequencing.Letters && box.BoxColumns == 1)
+                        else if (box.BoxColSequencing == BoxDimensionSequencing.Alphabetic && box.BoxRowSequencing == BoxDimensionSequencing.Alphabetic && box.BoxColumns == 1)
                         {
                             xAxis = ((char)(65 + r)).ToString();
                             yAxis = string.Empty;
@@ -413,20 +413,20 @@ namespace IxreRio.DA
                             // at "A" and numbers start at "1". For example, row index 1 with
                             // lettered rows and numbered columns gives yAxis "B", and column index
                             // 2 gives xAxis "3".
-                            if (box.BoxColSequencing == BoxDimensionSequencing.Letters)
+                            if (box.BoxColSequencing == BoxDimensionSequencing.Alphabetic)
                             {
                                 xAxis = ((char)(65 + c)).ToString();
                             }
-                            else if (box.BoxColSequencing == BoxDimensionSequencing.Numbers)
+                            else if (box.BoxColSequencing == BoxDimensionSequencing.Numeric)
                             {
                                 xAxis = (c + 1).ToString();
                             }
 
-                            if (box.BoxRowSequencing == BoxDimensionSequencing.Letters)
+                            if (box.BoxRowSequencing == BoxDimensionSequencing.Alphabetic)
                             {
                                 yAxis = ((char)(65 + r)).ToString();
                             }
-                            else if (box.BoxRowSequencing == BoxDimensionSequencing.Numbers)
+                            else if (box.BoxRowSequencing == BoxDimensionSequencing.Numeric)
                             {
                                 yAxis = (r + 1).ToString();
                             }

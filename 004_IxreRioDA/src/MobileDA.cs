@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using IxreRio.BO;
-using IxreRio.BO.Mobile;
+using static IxreRio.BO.Mobile;
 using System.Data.Common;
 using System.Data;
 
@@ -518,8 +518,8 @@ namespace IxreRio.DA
                             "FROM mobiletransactions LEFT OUTER JOIN audits ON mobiletransactions.auditid = audits.ID ";
                         switch (filter)
                         {
-                            case MobileTransactionFilter.Imported:
-                                // Imported lists every unprocessed row, whatever its date, so
+                            case MobileTransactionFilter.Unprocessed:
+                                // Unprocessed lists every unprocessed row, whatever its date, so
                                 // dateFrom and dateTo are ignored here.
                                 cmd.CommandText += "WHERE processed=0;";
                                 break;
@@ -530,7 +530,7 @@ namespace IxreRio.DA
                                 DBHelpers.AddParameterWithValue(cmd, "@From", dateFrom, DbType.DateTime);
                                 DBHelpers.AddParameterWithValue(cmd, "@To", dateTo, DbType.DateTime);
                                 break;
-                            case MobileTransactionFilter.ExceptionsOnly:
+                            case MobileTransactionFilter.Exceptions:
                                 // Only rows with an exception value above 1 are included.
                                 cmd.CommandText += "WHERE (processed=1 AND exception > 1) AND (datetimestamp BETWEEN @From AND @To)";
                                 DBHelpers.AddParameterWithValue(cmd, "@From", dateFrom, DbType.DateTime);

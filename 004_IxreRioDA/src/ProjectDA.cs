@@ -44,7 +44,7 @@ namespace IxreRio.DA
                 if (project != null)
                 {
                     // Get the project's named users
-                    project.Users = SecurityDA.GetUserList(UserListFilter.Project, projectID, conn, null, trans);
+                    project.Users = SecurityDA.GetUserList(UserListFilter.All, projectID, conn, null, trans);
 
                     // Sample types permitted for this project
                     project.SampleTypes = SampleTypeDA.GetListByProjectID(project.ID, null, conn);

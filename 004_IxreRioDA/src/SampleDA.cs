@@ -4,7 +4,7 @@ using System.Linq;
 using System.Data.Common;
 using System.Data;
 using IxreRio.BO;
-using IxreRio.BO.Mobile;
+using static IxreRio.BO.Mobile;
 using Gnosis.Logging;
 
 namespace IxreRio.DA
@@ -255,7 +255,7 @@ namespace IxreRio.DA
                 {
                     using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, sql))
                     {
-                        if (location.Type == LocationType.DisposedSamples)
+                        if (location.Type == LocationType.Disposed)
                         {
                             DBHelpers.AddParameterWithValue(cmd, "@Disposed", 1, DbType.Boolean);
                         }
@@ -458,7 +458,7 @@ namespace IxreRio.DA
                 {
                     using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, sql))
                     {
-                        if (location.Type == LocationType.DisposedSamples)
+                        if (location.Type == LocationType.Disposed)
                         {
                             DBHelpers.AddParameterWithValue(cmd, "@Disposed", 1, DbType.Boolean);
                         }
@@ -1106,7 +1106,7 @@ namespace IxreRio.DA
                     }
                 }
                 pids += sample.Project.ID.ToString() + "|";
-                if (sample.BookingStatus == SampleBookingStatus.BookedIn)
+                if (sample.BookingStatus == SampleBookingStatus.In)
                 {
                     samples.ContainsBookedIn = true;
                 }
@@ -1822,7 +1822,7 @@ namespace IxreRio.DA
                     using (DbTransaction trans = conn.BeginTransaction())
                     {
                         string sql = string.Empty;
-                        if (inout == SampleBookingStatus.BookedIn)
+                        if (inout == SampleBookingStatus.In)
                         {
                             sql = "UPDATE samples SET bookinout=@Status, bookinouttext=@StatusText, lastbookin=@Date WHERE ID=@SampleID";
                         }

@@ -145,10 +145,10 @@ namespace IxreRio.DA
                             SystemUser user = FillUser(rdr);
 
                             // all users, or only active users please...
-                            if (filter == UserListFilter.All || (filter == UserListFilter.ActiveOnly && !user.Retired))
+                            if (filter == UserListFilter.All || (filter == UserListFilter.Current && !user.Retired))
                                 list.Add(user);
                             // only inactive users please...
-                            if (filter == UserListFilter.InactiveOnly && user.Retired)
+                            if (filter == UserListFilter.Retired && user.Retired)
                                 list.Add(user);
                         }
 

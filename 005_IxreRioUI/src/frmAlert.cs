@@ -170,9 +170,9 @@ namespace IxreRio.UI
                     this.cboInterval.SelectedValue = this.CurrentAlert.IntervalType.ToString();
                 }
 
-                this.radIntroDate.Checked = (this.CurrentAlert.DateFieldID == IxreRio.BO.AlertDateField.IntroDate);
-                this.radUF19.Checked = (this.CurrentAlert.DateFieldID == IxreRio.BO.AlertDateField.UF19);
-                this.radUF20.Checked = (this.CurrentAlert.DateFieldID == IxreRio.BO.AlertDateField.UF20);
+                this.radIntroDate.Checked = (this.CurrentAlert.DateFieldID == IxreRio.BO.AlertDateField.IntroDateTime);
+                this.radUF19.Checked = (this.CurrentAlert.DateFieldID == IxreRio.BO.AlertDateField.User19);
+                this.radUF20.Checked = (this.CurrentAlert.DateFieldID == IxreRio.BO.AlertDateField.User20);
             }
             
             this.DataChanged = false;
@@ -372,7 +372,7 @@ namespace IxreRio.UI
             {
                 this.CurrentAlert.Date = this.dtpDate.Value;
                 this.CurrentAlert.IntervalType = IxreRio.BO.AlertIntervalType.None;
-                this.CurrentAlert.DateFieldID = IxreRio.BO.AlertDateField.Null;
+                this.CurrentAlert.DateFieldID = IxreRio.BO.AlertDateField.None;
             }
             else
             {
@@ -408,15 +408,15 @@ namespace IxreRio.UI
 
                 if (this.radIntroDate.Checked)
                 {
-                    this.CurrentAlert.DateFieldID = IxreRio.BO.AlertDateField.IntroDate;
+                    this.CurrentAlert.DateFieldID = IxreRio.BO.AlertDateField.IntroDateTime;
                 }
                 if (this.radUF19.Checked)
                 {
-                    this.CurrentAlert.DateFieldID = IxreRio.BO.AlertDateField.UF19;
+                    this.CurrentAlert.DateFieldID = IxreRio.BO.AlertDateField.User19;
                 }
                 if (this.radUF20.Checked)
                 {
-                    this.CurrentAlert.DateFieldID = IxreRio.BO.AlertDateField.UF20;
+                    this.CurrentAlert.DateFieldID = IxreRio.BO.AlertDateField.User20;
                 }
 
             }

@@ -208,17 +208,17 @@ namespace IxreRio.UI
                     grdDetails[newIndex, 2] = 0;
                     grdDetails[newIndex, 3] = location.FullPathNoRoot;
                     grdDetails[newIndex, 5] = Translator.GetString("NO_AUDIT_SAMPLES_SYSTEM", "(System shows no samples in audit location)");
-                    grdDetails[newIndex, 9] = AuditDetailStatus.ShowPending.Description();
-                    grdDetails[newIndex, 10] = AuditException.None.Description();
+                    grdDetails[newIndex, 9] = AuditDetailStatus.NotAuditedNoSamples.Description();
+                    grdDetails[newIndex, 10] = AuditException.NotTested.Description();
                 }
                 else
                 {
                     foreach (var detail in location.AuditDetails)
                     {
-                        // OutOfPlace is not counted as an exception: such rows are hidden by
-                        // "Exceptions only" and coloured green, while rows with None keep the
+                        // None (no exception) is not counted as an exception: such rows are hidden by
+                        // "Exceptions only" and coloured green, while rows with NotTested keep the
                         // default style.
-                        var hasException = (detail.Exception != AuditException.None && detail.Exception != AuditException.OutOfPlace);
+                        var hasException = (detail.Exception != AuditException.NotTested && detail.Exception != AuditException.None);
                         if (chkExceptions.Checked == false || hasException) //Only if exceptions only checkbox is unchecked or there is an exception
                         {
                             grdDetails.Rows.Add();
@@ -239,7 +239,7 @@ namespace IxreRio.UI
                             grdDetails[index, 10] = detail.Exception.Description();
                             if (hasException)
                                 grdDetails.Rows[index].Style = grdDetails.Styles["HasException"];
-                            else if (detail.Exception == AuditException.OutOfPlace)
+                            else if (detail.Exception == AuditException.None)
                                 grdDetails.Rows[index].Style = grdDetails.Styles["NoException"];
                         }
                     }

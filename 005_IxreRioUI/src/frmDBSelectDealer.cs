@@ -78,8 +78,8 @@ namespace IxreRio.UI
 
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			// Cancel resets the choice to Unknown so a caller never sees an earlier pick.
-			this.DatabaseType = DatabaseType.Unknown;
+			// Cancel resets the choice to None so a caller never sees an earlier pick.
+			this.DatabaseType = DatabaseType.None;
 			this.DialogResult = DialogResult.Cancel;
 			Close();
 		}

@@ -89,14 +89,14 @@ namespace IxreRio.UI
                 lblSelectLocal.Text = "Select Microsoft Access source databases:";
                 pnlAccess.Visible = true;
                 pnlSQL.Visible = false;
-                SourceDatabaseType = DatabaseType.MicrosoftAccess;
+                SourceDatabaseType = DatabaseType.Access;
             }
             else if (cboSourceDBType.SelectedIndex == 3) // SQL Server Compact
             {
                 lblSelectLocal.Text = "Select SQL Server Compact source databases:";
                 pnlAccess.Visible = true;
                 pnlSQL.Visible = false;
-                SourceDatabaseType = DatabaseType.SQLServerCompact;
+                SourceDatabaseType = DatabaseType.Local;
             }
             else
             {
@@ -105,7 +105,7 @@ namespace IxreRio.UI
 
                 if (cboSourceDBType.SelectedIndex == 1) // SQL Server
                 {
-                    SourceDatabaseType = DatabaseType.SQLServer;
+                    SourceDatabaseType = DatabaseType.MSSQL;
                 }
                 else
                 {
@@ -145,7 +145,7 @@ namespace IxreRio.UI
 
             // An Access source needs only both file paths; its password may be empty. Every other
             // type needs all five server fields, including the password.
-            if (SourceDatabaseType == DatabaseType.MicrosoftAccess)
+            if (SourceDatabaseType == DatabaseType.Access)
             {
                 if (String.IsNullOrEmpty(AccessMainPath)) { retval = false; }
                 if (String.IsNullOrEmpty(AccessArchivePath)) { retval = false; }
@@ -311,7 +311,7 @@ namespace IxreRio.UI
                     return false;
                 }
 
-                if (SourceDatabaseType == DatabaseType.MicrosoftAccess)
+                if (SourceDatabaseType == DatabaseType.Access)
                 {
                     password = AccessPassword;
                 }
@@ -347,7 +347,7 @@ namespace IxreRio.UI
             lblBigSampleCount.Visible = false;
 
             string password;
-            if (SourceDatabaseType == DatabaseType.MicrosoftAccess)
+            if (SourceDatabaseType == DatabaseType.Access)
             {
                 password = AccessPassword;
             }
@@ -457,7 +457,7 @@ namespace IxreRio.UI
 
                 string password;
 
-                if (SourceDatabaseType == DatabaseType.MicrosoftAccess)
+                if (SourceDatabaseType == DatabaseType.Access)
                 {
                     password = AccessPassword;
                 }

@@ -236,7 +236,7 @@ namespace IxreRio.UI
 				LocationOK = false;
 			}
 			// If new samples are to be added to a location with sub locations, check that there are enough free sublocs for them
-			else if (!AllUpdate && SelectedLocation.Type == LocationType.Cryogenic && SelectedLocation.HasSubLocations)
+			else if (!AllUpdate && SelectedLocation.Type == LocationType.Box && SelectedLocation.HasSubLocations)
 			{
 				// Each new sample needs one free sub-location. For example, 12 new rows and 10
 				// free sub-locations fails. Updated samples need none.
@@ -929,7 +929,7 @@ namespace IxreRio.UI
 		/// <param name="e"></param>
 		private void cmdLocation_Click(object sender, EventArgs e)
 		{
-            SelectedLocation = Common.GetLocation(LocationSelectorMode.SelectLocStore, SelectedLocation);
+            SelectedLocation = Common.GetLocation(LocationSelectorMode.ImportSamplesLocation, SelectedLocation);
 			if (SelectedLocation == null)
 				return;
 

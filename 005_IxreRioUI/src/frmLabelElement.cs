@@ -89,11 +89,11 @@ namespace IxreRio.UI
             FillCombos();
 
             // State of element groupboxes depends on element type selected
-            gb1D.Enabled = CurrentElement.Type == LabelElementType.Barcode1D;
-            gb2D.Enabled = CurrentElement.Type == LabelElementType.Barcode2D;
+            gb1D.Enabled = CurrentElement.Type == LabelElementType.OneDBarcode;
+            gb2D.Enabled = CurrentElement.Type == LabelElementType.TwoDBarcode;
             gbText.Enabled = CurrentElement.Type == LabelElementType.Text;
             // 2D elements take no rotation; every other type does.
-            gbRotation.Enabled = !(CurrentElement.Type == LabelElementType.Barcode2D);
+            gbRotation.Enabled = !(CurrentElement.Type == LabelElementType.TwoDBarcode);
 
             // Blanks the display of all three size boxes so the unused ones show nothing; their
             // Value stays at the designer minimum.
@@ -106,14 +106,14 @@ namespace IxreRio.UI
                 // Set defaults by element type
                 switch (CurrentElement.Type)
                 {
-                    case LabelElementType.Barcode1D:
+                    case LabelElementType.OneDBarcode:
                         // Text is set as well as Value because Text was blanked above. Setting
                         // Value to its current value, such as 15 on nudDMSize, does not redraw it,
                         // so the box would stay empty.
                         nudBCHeight.Value = 10;
                         nudBCHeight.Text = "10";
                         break;
-                    case LabelElementType.Barcode2D:
+                    case LabelElementType.TwoDBarcode:
                         nudDMSize.Value = 15;
                         nudDMSize.Text = "15";
                         break;
@@ -259,7 +259,7 @@ namespace IxreRio.UI
 
             switch (CurrentElement.Type)
             {
-                case LabelElementType.Barcode1D:
+                case LabelElementType.OneDBarcode:
                     // Stored heights must lie within the control's 3–50 range (15–45 for 2D), or
                     // setting Value throws.
                     nudBCHeight.Value = (Decimal) CurrentElement.Height;
@@ -267,7 +267,7 @@ namespace IxreRio.UI
 
                     chkShowText.Checked = CurrentElement.ShowHumanReadable;
                     break;
-                case LabelElementType.Barcode2D:
+                case LabelElementType.TwoDBarcode:
                     nudDMSize.Value = (Decimal)CurrentElement.Height;
                     nudDMSize.Text = CurrentElement.Height.ToString();
                     break;
@@ -382,11 +382,11 @@ namespace IxreRio.UI
 
             switch (CurrentElement.Type)
             {
-                case LabelElementType.Barcode1D:
+                case LabelElementType.OneDBarcode:
                     CurrentElement.Height = (Double)nudBCHeight.Value;
                     CurrentElement.ShowHumanReadable = chkShowText.Checked;
                     break;
-                case LabelElementType.Barcode2D:
+                case LabelElementType.TwoDBarcode:
                     CurrentElement.Height = (Double)nudDMSize.Value;
                     break;
                 case LabelElementType.Text:

@@ -41,8 +41,8 @@ namespace IxreRio.UI
 			// batch items use one name, and History uses the other.
 			bool oneSampleSelected = (grdSamples.Rows.Selected.Count == 1);
 			bool singleSampleSelected = oneSampleSelected;
-			bool mySamplesLocationSelected = (selectedLocation.Type == LocationType.MySamplesLocation);
-			bool generalDisposalLocation = (selectedLocation.Type == LocationType.GeneralDisposalLocation);
+			bool mySamplesLocationSelected = (selectedLocation.Type == LocationType.MySamples);
+			bool generalDisposalLocation = (selectedLocation.Type == LocationType.Disposed);
 			bool myDisposalLocation = (selectedLocation.Type == LocationType.MyDisposalLocation);
 			bool firstTimeRun = (selectedLocation.Type == LocationType.NotSelectedLocation);
 			bool locationSelected = (selectedLocation.Type == LocationType.Location);
@@ -61,9 +61,9 @@ namespace IxreRio.UI
 			rbnBtnLocationsMove.Enabled = canPerformActions && !locationSelected;
 			rbnBtnLocationsEdit.Enabled = canPerformActions;
 			rbnBtnLocationsDelete.Enabled = canPerformActions;
-			// Printing a location label also requires Mode to be ApplicationMode.Normal, in
+			// Printing a location label also requires Mode to be ViewMode.Locations, in
 			// addition to the type checks.
-			rbnBtnLocationsPrintLabel.Enabled = Mode == ApplicationMode.Normal && (canPerformActions || firstTimeRun);
+			rbnBtnLocationsPrintLabel.Enabled = Mode == ViewMode.Locations && (canPerformActions || firstTimeRun);
 
 			cmsLocationsExpand.Enabled = canPerformActions || firstTimeRun;
 			cmsLocationsNewSample.Enabled = canPerformActions || firstTimeRun;
@@ -391,7 +391,7 @@ namespace IxreRio.UI
 			{
 				// Parent.Tag is read here, so the selected node must not be a root node.
 				Location parent = (Location)treLocations.SelectedNode.Parent.Tag;
-				string newLocName = Common.GetEditText(SingleItemEditMode.NewLocation, 0, parent);
+				string newLocName = Common.GetEditText(SingleItemEditMode.DuplicateLocation, 0, parent);
 
 				if (newLocName != null)
 				{
@@ -630,7 +630,7 @@ namespace IxreRio.UI
 
 				frmSample newSampleForm = new frmSample();
 				newSampleForm.SelectedLocation = selectedLocation;
-				newSampleForm.Mode = SampleEditMode.New;
+				newSampleForm.Mode = SampleEditMode.Add;
 
 				// An empty project selection converts to 0 or less, so no project is preset.
 				int selectedProjectID = Convert.ToInt32(cboProjectMain.SelectedValue);
@@ -712,11 +712,11 @@ namespace IxreRio.UI
 
 				if (selectedSamples.Count == 1)
 				{
-					newSampleForm.Mode = SampleEditMode.Single;
+					newSampleForm.Mode = SampleEditMode.EditSingle;
 				}
 				else
 				{
-					newSampleForm.Mode = SampleEditMode.Multi;
+					newSampleForm.Mode = SampleEditMode.EditMultiple;
 				}
 
 				newSampleForm.ShowDialog();
@@ -763,7 +763,7 @@ namespace IxreRio.UI
 				}
 				if (!Config.AllowSplitWhenBookedIn)
 				{
-					if (selectedSamples[0].BookingStatus == SampleBookingStatus.BookedIn)
+					if (selectedSamples[0].BookingStatus == SampleBookingStatus.In)
 					{
 						Messaging.ShowExclamation("You must BOOK OUT a sample before you can split it.", "Split Sample", "CANT_SPLIT_BOOKEDIN", "SPLIT_SAMPLE");
 						return;
@@ -808,7 +808,7 @@ namespace IxreRio.UI
 			{
 				// Only general disposal targets that have sub-locations need the sample type
 				// check. SufficientSubLocations showing false cancels the move.
-				if (newLocation.Type == LocationType.GeneralDisposalLocation)
+				if (newLocation.Type == LocationType.Disposed)
 				{
 					// general disposal locations can have sub locations
 					if (newLocation.HasSubLocations)
@@ -859,7 +859,7 @@ namespace IxreRio.UI
 			{
 				Cursor = Cursors.WaitCursor;
 
-				int bookedSampleTotal = SampleManager.BookInOut(selectedSamples, SampleBookingStatus.BookedIn, null);
+				int bookedSampleTotal = SampleManager.BookInOut(selectedSamples, SampleBookingStatus.In, null);
 				if (bookedSampleTotal == selectedSamples.Count)
 				{
 					FillGrid();
@@ -897,7 +897,7 @@ namespace IxreRio.UI
 			{
 				Cursor = Cursors.WaitCursor;
 
-				int bookedSampleTotal = SampleManager.BookInOut(selectedSamples, SampleBookingStatus.BookedOut, selectedReason);
+				int bookedSampleTotal = SampleManager.BookInOut(selectedSamples, SampleBookingStatus.Out, selectedReason);
 				if (bookedSampleTotal == selectedSamples.Count)
 				{
 					FillGrid();

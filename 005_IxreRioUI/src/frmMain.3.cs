@@ -756,7 +756,7 @@ namespace IxreRio.UI
 
             switch ((BuiltInReportID)rbnCboReportsSelect.SelectedItem.Tag)
             {
-                case BuiltInReportID.ChainOfCustody:
+                case BuiltInReportID.SampleHistory:
                     rbnTxtReportsFilter.Label = Translator.GetString("SAMPLE_NUMBER", "Sample number") + ":";
                     this.rbnLblReportsCriteria.Enabled = true;
                     this.rbnLblReportsDateRange.Enabled = true;
@@ -764,8 +764,8 @@ namespace IxreRio.UI
                     this.rbnDtpReportsDateFrom.Enabled = true;
                     this.rbnDtpReportsDateTo.Enabled = true;
                     break;
-                case BuiltInReportID.BatchExpiration:
-                case BuiltInReportID.ConsumablesUsed:
+                case BuiltInReportID.BatchHistory:
+                case BuiltInReportID.ExportBatch:
                     rbnCboReportsFilter.Label = Translator.GetString("BATCH_NUMBER", "Batch number") + ":";
                     this.FillReportsBatchNoCombo();
                     this.rbnLblReportsCriteria.Enabled = true;
@@ -774,8 +774,8 @@ namespace IxreRio.UI
                     this.rbnDtpReportsDateFrom.Enabled = true;
                     this.rbnDtpReportsDateTo.Enabled = true;
                     break;
-                case BuiltInReportID.BatchProcessing:
-                case BuiltInReportID.SampleTransfer:
+                case BuiltInReportID.ProjectHistory:
+                case BuiltInReportID.ExportProject:
                     rbnCboReportsFilter.Label = Translator.GetString("PROJECT", "Project") + ":";
                     this.FillReportsProjectCombo();
                     this.rbnLblReportsCriteria.Enabled = true;
@@ -784,7 +784,7 @@ namespace IxreRio.UI
                     this.rbnDtpReportsDateFrom.Enabled = true;
                     this.rbnDtpReportsDateTo.Enabled = true;
                     break;
-                case BuiltInReportID.CurrentSampleCount:
+                case BuiltInReportID.TechnicianHistory:
                     rbnCboReportsFilter.Label = Translator.GetString("TECHNICIAN", "Technician") + ":";
                     this.FillReportsUserCombo();
                     this.rbnLblReportsCriteria.Enabled = true;
@@ -824,7 +824,7 @@ namespace IxreRio.UI
 
             System.Windows.Forms.DialogResult warningResult = DialogResult.Ignore;
 
-            if (GetSelectedLocation().Type == LocationType.ListMemory && GetSelectedSampleIDs().Count > 1)
+            if (GetSelectedLocation().Type == LocationType.MySamples && GetSelectedSampleIDs().Count > 1)
             {
                 warningResult = Messaging.ShowYesNo("You are performing the same action on multiple items within My Samples.{0}Are you sure you want to do this?",
                     "My Samples Warning", "MULTI_MY_WARNING", "MY_SAMPLES_WARNING", new string[] { "\r\n\r\n" }, null, null, null, MessageBoxIcon.Question);

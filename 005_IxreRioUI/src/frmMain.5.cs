@@ -37,7 +37,7 @@ namespace IxreRio.UI
 
                 switch(reportID)
                 {
-                    case BuiltInReportID.AuditActivity:
+                    case BuiltInReportID.SampleHistory:
                         rbnTxtReportsFilter.Text = rbnTxtReportsFilter.Text.Trim();
                         if (String.IsNullOrEmpty(rbnTxtReportsFilter.Text))
                             return;
@@ -45,23 +45,23 @@ namespace IxreRio.UI
                         filterText = rbnTxtReportsFilter.Text;
                         break;
 
-                    case BuiltInReportID.SpecificSample:
-                    case BuiltInReportID.SpecificLocationContent:
-                    case BuiltInReportID.InvalidSamples:
+                    case BuiltInReportID.BatchHistory:
+                    case BuiltInReportID.ProjectHistory:
+                    case BuiltInReportID.TechnicianHistory:
                         if (String.IsNullOrEmpty(rbnCboReportsFilter.Text))
                             return;
 
                         filterText = rbnCboReportsFilter.Text;
                         break;
 
-                    case BuiltInReportID.Barcodes:
+                    case BuiltInReportID.ExportBatch:
                         if (String.IsNullOrEmpty(rbnCboReportsFilter.Text))
                             return;
 
                         filterText = rbnCboReportsFilter.Text;
                         ExportReport(reportID, filterText);
                         return;
-                    case BuiltInReportID.Export:
+                    case BuiltInReportID.ExportProject:
                         if (String.IsNullOrEmpty(rbnCboReportsFilter.Text))
                             return;
 
@@ -136,7 +136,7 @@ namespace IxreRio.UI
             grdExport.Cols["retired"].Caption = Translator.GetString("RETIRED", "Retired");
             grdExport.Cols["disposed"].Caption = Translator.GetString("DISPOSED", "Disposed");
 
-            if (reportID == BuiltInReportID.Export)
+            if (reportID == BuiltInReportID.ExportProject)
             {
                 Project project = IxreRio.BL.ProjectManager.GetSingle(projectID);
 
@@ -236,7 +236,7 @@ namespace IxreRio.UI
                 {
                     this.SelectedLocation = this.GetSelectedLocation();
 
-                    if (this.SelectedLocation.Type == LocationType.Freezer || this.SelectedLocation.Type == LocationType.Level)
+                    if (this.SelectedLocation.Type == LocationType.Freezer || this.SelectedLocation.Type == LocationType.Shelf)
                         this.treLocations.ContextMenuStrip = null;
                     else
                         this.treLocations.ContextMenuStrip = this.cmsLocations;
@@ -342,7 +342,7 @@ namespace IxreRio.UI
 
         private void cmdSearchLocation_Click(object sender, EventArgs e)
         {
-            Location selectedLocation = Common.GetLocation(LocationSelectorMode.SelectAnyLocation, null, null, null, true);
+            Location selectedLocation = Common.GetLocation(LocationSelectorMode.SearchLocation, null, null, null, true);
             if (selectedLocation != null)
             {
                 this.SearchLocation = selectedLocation;

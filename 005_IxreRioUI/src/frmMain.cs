@@ -457,15 +457,15 @@ namespace IxreRio.UI
       rbnCboReportsSelect.Items.Add(disposedSamplesItem);
 
       var sublocationStatusItem = new C1.Win.C1Ribbon.RibbonButton(Gnosis.Globalizer.Translator.GetString("RPT_SUBLOC_STATUS", "Sub-location status"));
-      sublocationStatusItem.Tag = BuiltInReportID.SublocStatus;
+      sublocationStatusItem.Tag = BuiltInReportID.SublocationStatus;
       rbnCboReportsSelect.Items.Add(sublocationStatusItem);
 
       var exportSamplesBatchItem = new C1.Win.C1Ribbon.RibbonButton(Gnosis.Globalizer.Translator.GetString("RPT_EXPORT_BATCH", "Export samples in batch"));
-      exportSamplesBatchItem.Tag = BuiltInReportID.ExportSamplesBatch;
+      exportSamplesBatchItem.Tag = BuiltInReportID.ExportBatch;
       rbnCboReportsSelect.Items.Add(exportSamplesBatchItem);
 
       var exportSamplesProjectItem = new C1.Win.C1Ribbon.RibbonButton(Gnosis.Globalizer.Translator.GetString("RPT_EXPORT_PROJECT", "Export samples in project"));
-      exportSamplesProjectItem.Tag = BuiltInReportID.ExportSamplesProject;
+      exportSamplesProjectItem.Tag = BuiltInReportID.ExportProject;
       rbnCboReportsSelect.Items.Add(exportSamplesProjectItem);
     }
   }

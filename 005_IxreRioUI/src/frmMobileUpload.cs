@@ -328,7 +328,7 @@ namespace IxreRio.UI
 
 		private void cmdLocation_Click(object sender, System.EventArgs e)
 		{
-			Location loc = Common.GetLocation(LocationSelectorMode.LocationOnly, null , null, null, false);
+			Location loc = Common.GetLocation(LocationSelectorMode.MobileUploadLocation, null , null, null, false);
 
 			if (loc != null)
 			{

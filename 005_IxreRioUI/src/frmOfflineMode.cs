@@ -233,7 +233,7 @@ namespace IxreRio.UI
             // always uses the plain Unprocessed filter.
             IxreRio.BO.MobileTransactionFilter filter = MobileTransactionFilter.Unprocessed;
             if (this.radProcessed.Checked)
-                filter = this.chkExceptions.Checked ? MobileTransactionFilter.ProcessedWithExceptions : MobileTransactionFilter.Processed;
+                filter = this.chkExceptions.Checked ? MobileTransactionFilter.Exceptions : MobileTransactionFilter.Processed;
 
             var tList = MobileManager.GetTransactionList(filter, this.dtpFrom.Value, this.dtpTo.Value);
             // A null list leaves the grid empty and the toolbar buttons as they were.
@@ -256,10 +256,10 @@ namespace IxreRio.UI
                 this.grdHistory[row, Cols.Exception] = tr.Exception.Description();
 
                 // Colouring applies only to processed rows: real exceptions are red, Ignored is
-                // green, and NoException keeps the default style.
+                // green, and None keeps the default style.
                 if (this.radProcessed.Checked)
                 {
-                    if (tr.Exception != MobileTransactionException.NoException && tr.Exception != MobileTransactionException.Ignored)
+                    if (tr.Exception != MobileTransactionException.None && tr.Exception != MobileTransactionException.Ignored)
                         this.grdHistory.Rows[row].Style = this.grdHistory.Styles["HasException"];
                     else if (tr.Exception == MobileTransactionException.Ignored)
                         this.grdHistory.Rows[row].Style = this.grdHistory.Styles["NoException"];

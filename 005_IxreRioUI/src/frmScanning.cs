@@ -68,8 +68,8 @@ namespace IxreRio.UI
 
       var scanningModes = new[]
       {
-        new ListItem<int, string>((int)ScanningMode.Booking_In, "Book In".Translate("BOOK_IN")),
-        new ListItem<int, string>((int)ScanningMode.Booking_Out, "Book Out".Translate("BOOK_OUT")),
+        new ListItem<int, string>((int)ScanningMode.BookIn, "Book In".Translate("BOOK_IN")),
+        new ListItem<int, string>((int)ScanningMode.BookOut, "Book Out".Translate("BOOK_OUT")),
         new ListItem<int, string>((int)ScanningMode.Move, "Move".Translate("MOVE")),
         new ListItem<int, string>((int)ScanningMode.Retire, "Retire".Translate("RETIRE"))
       };
@@ -105,11 +105,11 @@ namespace IxreRio.UI
 
       switch (Mode)
       {
-        case ScanningMode.Booking_In:
+        case ScanningMode.BookIn:
           lblTitle.Text = "Scanning - Book Samples In".Translate("SCANNING_BOOKIN");
           break;
 
-        case ScanningMode.Booking_Out:
+        case ScanningMode.BookOut:
           lblTitle.Text = "Scanning - Book Samples Out".Translate("SCANNING_BOOKOUT");
           break;
 
@@ -182,11 +182,11 @@ namespace IxreRio.UI
         // Only these two lock states reject the scan. Any other lock status is allowed through.
         switch (sample.LockStatus)
         {
-          case SampleLockStatus.LockedByOther:
+          case SampleLockStatus.LockedEdit:
             Common.SetLabel(lblScanError, "Sample is locked by another user", LabelForeColor.Red, "SAMPLE_LOCKED_OTHER_USER");
             return;
 
-          case SampleLockStatus.LockedForAudit:
+          case SampleLockStatus.LockedAudit:
             Common.SetLabel(lblScanError, "Sample is locked for auditing", LabelForeColor.Red, "SAMPLE_LOCKED_AUDIT");
             return;
         }
@@ -203,13 +203,13 @@ namespace IxreRio.UI
           return;
         }
 
-        if (Mode == ScanningMode.Booking_In && sample.BookingStatus == SampleBookingStatus.In)
+        if (Mode == ScanningMode.BookIn && sample.BookingStatus == SampleBookingStatus.In)
         {
           Common.SetLabel(lblScanError, "Sample already booked in", LabelForeColor.Red, "SAMPLE_ALREADY_BOOKEDIN");
           return;
         }
 
-        if (Mode == ScanningMode.Booking_Out && sample.BookingStatus == SampleBookingStatus.Out)
+        if (Mode == ScanningMode.BookOut && sample.BookingStatus == SampleBookingStatus.Out)
         {
           Common.SetLabel(lblScanError, "Sample already booked out", LabelForeColor.Red, "SAMPLE_ALREADY_BOOKEDOUT");
           return;
@@ -286,7 +286,7 @@ namespace IxreRio.UI
       {
         switch (Mode)
         {
-          case ScanningMode.Booking_In:
+          case ScanningMode.BookIn:
             if (SampleManager.BookInOut(Samples, SampleBookingStatus.In, null) == Samples.Count)
             {
               success = true;
@@ -294,7 +294,7 @@ namespace IxreRio.UI
             }
             break;
 
-          case ScanningMode.Booking_Out:
+          case ScanningMode.BookOut:
             if (Config.RequireBookOutReason)
             {
               BookOutReason = Common.GetReason(ReasonType.BookOut);
@@ -320,7 +320,7 @@ namespace IxreRio.UI
 
             // Sub-location capacity is checked only for fridges that have sub-locations. Other
             // location types skip it.
-            if (SelectedLocation.Type == LocationType.Fridge && SelectedLocation.HasSubLocations &&
+            if (SelectedLocation.Type == LocationType.Box && SelectedLocation.HasSubLocations &&
                 !Common.SufficientSubLocations(Samples, SelectedLocation))
             {
               return;
@@ -361,7 +361,7 @@ namespace IxreRio.UI
 
     private void cmdLocation_Click(object sender, EventArgs e)
     {
-      var location = Common.GetLocation(LocationSelectorMode.Select);
+      var location = Common.GetLocation(LocationSelectorMode.MoveSample);
       if (location != null)
       {
         SelectedLocation = location;

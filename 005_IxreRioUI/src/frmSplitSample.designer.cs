@@ -39,7 +39,7 @@ namespace IxreRio.UI
 
 			this.FillSampleTypeCombo();
 
-			IxreRio.BL.SampleManager.SetLockStatus(this.OriginalSample, IxreRio.BO.SampleLockStatus.Locked);
+			IxreRio.BL.SampleManager.SetLockStatus(this.OriginalSample, IxreRio.BO.SampleLockStatus.LockedEdit);
 
 			this.LoadOriginal();
 			this.EnableSave(this, new EventArgs());
@@ -425,7 +425,7 @@ namespace IxreRio.UI
 		private string GetNewUOM()
 		{
 
-			string newUOM = Common.GetEditText(IxreRio.BO.SingleItemEditMode.EditUnitsOfMeasure);
+			string newUOM = Common.GetEditText(IxreRio.BO.SingleItemEditMode.AddUnitOfMeasurement);
 
 			if (newUOM != null)
 			{
@@ -587,7 +587,7 @@ sample.UserFieldNumeric[2] = this.txtUser18.Text.Trim().ToNullableDouble();
 		private void cmdSampleType_Click(object sender, EventArgs e)
 		{
 
-			string strNewItem = Common.GetEditText(IxreRio.BO.SingleItemEditMode.ManageSampleTypes, this.OriginalSampleProject.ID);
+			string strNewItem = Common.GetEditText(IxreRio.BO.SingleItemEditMode.AddSampleType, this.OriginalSampleProject.ID);
 			if (strNewItem != null)
 				if (IxreRio.BL.SampleTypeManager.Add(this.OriginalSampleProject.ID, strNewItem) > 0)
 				{
@@ -601,7 +601,7 @@ sample.UserFieldNumeric[2] = this.txtUser18.Text.Trim().ToNullableDouble();
 		private void cmdLocations_Click(object sender, System.EventArgs e)
 		{
 
-			IxreRio.BO.Location location = Common.GetLocation(IxreRio.BO.LocationSelectorMode.MultipleSelectNoOther, this.SelectedLocation);
+			IxreRio.BO.Location location = Common.GetLocation(IxreRio.BO.LocationSelectorMode.SplitSampleLocation, this.SelectedLocation);
 			if ((location != null))
 			{
 				this.SelectedLocation = location;

@@ -212,7 +212,7 @@ namespace IxreRio
 				cboProjectMain.DataSource = ProjectManager.GetList(Config.CurrentUser.ID, "(All)");
                 // A preselected project is applied only in Normal mode. Search and Alert modes
                 // keep the main combo on its first entry.
-                if (selectedID > 0 && Mode == ViewMode.Normal)
+                if (selectedID > 0 && Mode == ViewMode.Locations)
                 {
                     cboProjectMain.SelectedValue = selectedID;
                 }
@@ -255,7 +255,7 @@ namespace IxreRio
 			{
 				Loading = true;
 				rbnCboReportsFilter.Items.Clear();
-				SystemUserList lstUserList = SecurityManager.GetUserList(UserListFilter.Active);
+				UserList lstUserList = SecurityManager.GetUserList(UserListFilter.Current);
 				foreach (SystemUser objUser in lstUserList)
 				{
 					RibbonButton btnUser = new RibbonButton(objUser.UserName);
@@ -298,8 +298,8 @@ namespace IxreRio
 				cboProjectMain.Enabled = true; ;
                 // In Normal mode this call can change the tree selection to Nodes[0] as a side
                 // effect when nothing is selected. List/grid view stays enabled only for
-                // Samples-type locations.
-                if (Mode == ViewMode.Normal && GetSelectedLocation().Type == LocationType.Samples)
+                // Box-type locations.
+                if (Mode == ViewMode.Locations && GetSelectedLocation().Type == LocationType.Box)
 				{
 					radList.Enabled = true;
 					radGrid.Enabled = true;
@@ -410,7 +410,7 @@ namespace IxreRio
             private Location GetSelectedLocation()
 			{
 				Location objLocation = null;
-                if (Mode == ViewMode.Normal)
+                if (Mode == ViewMode.Locations)
 				{
 					if (treLocations.SelectedNode != null)
 					{
@@ -504,11 +504,11 @@ namespace IxreRio
 					}
 				}
 				// Top-level nodes are expanded only when their image index equals
-				// LocationType.Base. This skips My Samples, which uses image 9 rather than a type
+				// LocationType.Dalritro. This skips My Samples, which uses image 9 rather than a type
 				// value.
 				foreach (TreeNode itemBase in treLocations.Nodes)
 				{
-					if (itemBase.ImageIndex == (int)LocationType.Base)
+					if (itemBase.ImageIndex == (int)LocationType.Dalritro)
 					{
 						itemBase.Expand();
 					}

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using IDAutomation.Windows.Forms.LinearBarCode;
-using IDAutomation.Windows.Forms.DataMatrixBarcode;
 using IxreRio.BO;
 using IxreRio.DA;
 using System.Threading;

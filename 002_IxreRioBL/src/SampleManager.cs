@@ -681,7 +681,7 @@ namespace IxreRio.BL
                 }
 
                 splitDaughters.Add(newSamp);
-                item = HistoryManager.GetItem(originalSample, SampleHistoryAction.Parent, true);
+                item = HistoryManager.GetItem(originalSample, SampleHistoryAction.Parent, updateChildID: true);
                 originalSample.HistoryItems.Add(item);
             }
             switch (origAction)

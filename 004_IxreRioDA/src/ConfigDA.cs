@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
+using Samples = Dalritro.Samples;
 
 namespace IxreRio.DA
 {

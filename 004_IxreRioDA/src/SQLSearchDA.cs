@@ -19,9 +19,9 @@ namespace IxreRio.DA
                 using (DbConnection conn = DBHelpers.GetConnection())
                 {
                     string sql = "SELECT * FROM searches";
-                    using (DbCommand cmd = DBHelpers.GetCommand(conn, System.Data.CommandType.Text, sql, trans: null))
+                    using (DbCommand cmd = DBHelpers.GetCommand(conn, System.Data.CommandType.Text, sql, transaction: null))
                     {
-                        using (DbDataReader rdr = DBHelpers.GetDataReader(cmd, set2FirstRow: true))
+                        using (DbDataReader rdr = DBHelpers.GetDataReader(cmd))
                         {
                             while (rdr.Read())
                             {
@@ -129,7 +129,7 @@ namespace IxreRio.DA
                 using (DbConnection conn = DBHelpers.GetConnection())
                 {
                     string sql = "DELETE FROM searches WHERE ID=@ID;";
-                    using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, sql, trans: null))
+                    using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, sql, transaction: null))
                     {
                         DBHelpers.AddParameterWithValue(cmd, "@ID", id, DbType.String);
                         result = DBHelpers.ExecuteCmd(cmd, true);
@@ -153,7 +153,7 @@ namespace IxreRio.DA
                 {
                     // The ID > 0 filter still removes every row that has a positive ID.
                     string sql = "DELETE FROM searches WHERE ID > 0;";
-                    using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, sql, trans: null))
+                    using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, sql, transaction: null))
                     {
                         result = DBHelpers.ExecuteCmd(cmd, true);
                     }

@@ -10,10 +10,6 @@ using IxreRio.BL;
 
 namespace IxreRio.UI
 {
-    public delegate void EditSampleEventHandler();
-    public delegate void SelectedItemsChangedHandler(List<BoxGridCell> items);
-    public delegate void MoveSamplesEventHandler(List<BoxGridCell> sourceCells, List<BoxGridCell> destCells);
-    public delegate void GridCreatedHandler(TableLayoutPanel container);
 
     public class BoxGridView
     {

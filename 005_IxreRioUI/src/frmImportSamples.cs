@@ -791,7 +791,7 @@ namespace IxreRio.UI
             try
             {
                 msg += "\r\n\r\n" + Translator.GetString("IMPORT_SAMPLES_NOW", "Do you want to import the sample(s) now?");
-                if (Messaging.ShowYesNo(msg, "Import Samples", translatedMessage1: "IMPORT_SAMPLES") == DialogResult.No)
+                if (Messaging.ShowYesNo(msg, "Import Samples", translatorCaptionKey: "IMPORT_SAMPLES") == DialogResult.No)
                 {
                     // Declining restores the state shown before Import was clicked.
                     lblImportStatus.Visible = true;
@@ -815,12 +815,12 @@ namespace IxreRio.UI
                 if (importedCount > 0)
                 {
                     msg = Translator.GetString("IMPORT_SAMPLES_IMPORTED", "{0} sample(s) were successfully imported.", importedCount.ToString());
-                    Messaging.ShowInformation(msg, "Import Samples", translatedMessage1: "IMPORT_SAMPLES");
+                    Messaging.ShowInformation(msg, "Import Samples", translatorCaptionKey: "IMPORT_SAMPLES");
                 }
                 else 
                 {
                     msg = Translator.GetString("IMPORT_SAMPLES_FAILED", "There was a problem. Sample(s) were not imported.", importedCount.ToString());
-                    Messaging.ShowExclamation(msg, "Import Samples", translatedMessage1: "IMPORT_SAMPLES");
+                    Messaging.ShowExclamation(msg, "Import Samples", translatorCaptionKey: "IMPORT_SAMPLES");
                 }
 
                 // Columns are kept, so another file for the same project can be loaded. cmdImport

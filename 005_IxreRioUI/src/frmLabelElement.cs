@@ -6,7 +6,6 @@ using Gnosis.Globalizer;
 using IxreRio.BL;
 using IxreRio.BO;
 using Dalritro.Samples.RegistryManager;
-using IxreRio.UI.Utilities;
 
 namespace IxreRio.UI
 {
@@ -80,7 +79,7 @@ namespace IxreRio.UI
         {
             Loading = true;
 
-            IxreRio.UI.Utilities.Forms.Set(this);
+            Forms.Set(this);
 
             // Adjust form to standard size
             this.Width = NORMAL_WIDTH;

@@ -369,7 +369,7 @@ namespace IxreRio.UI
 
 						// The cached name list is rebuilt after every successful create, copy,
 						// move, rename or delete.
-						LocationNames = LocationManager.GetList(null).NameString;
+						LocationNames = LocationManager.GetList().NameString;
 					}
 				}
 			}
@@ -402,7 +402,7 @@ namespace IxreRio.UI
 					{
 						// Save successful, refresh the tree view
 						FillLocationTree(newLocationID, true);
-						LocationNames = LocationManager.GetList(null).NameString;
+						LocationNames = LocationManager.GetList().NameString;
 					}
 				}
 			}
@@ -446,7 +446,7 @@ namespace IxreRio.UI
 					{
 						// Move successful, refresh the tree view
 						FillLocationTree(movingLocation.ID, false);
-						LocationNames = LocationManager.GetList(null).NameString;
+						LocationNames = LocationManager.GetList().NameString;
 					}
 				}
 			}
@@ -516,7 +516,7 @@ namespace IxreRio.UI
 								treLocations.SelectedNode = nodes[0];
 							}
 
-							LocationNames = LocationManager.GetList(null).NameString;
+							LocationNames = LocationManager.GetList().NameString;
 						}
 					}
 				}
@@ -546,7 +546,7 @@ namespace IxreRio.UI
 					{
 						// remove node
 						treLocations.SelectedNode.Remove();
-						LocationNames = LocationManager.GetList(null).NameString;
+						LocationNames = LocationManager.GetList().NameString;
 					}
 				}
 				else

@@ -294,7 +294,7 @@ namespace IxreRio.UI
 
         private void tmrRefreshLocations_Tick(object sender, EventArgs e)
         {
-            LocationList locations = LocationManager.GetList(null);
+            LocationList locations = LocationManager.GetList();
             this.tsbNotifyLocationChanged.Visible = (locations.NameString != this.LocationNames);
 
             this.NewLockedIDString = SampleManager.GetLockedIDString();

@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using IxreRio.BO;
 using IxreRio.BL;
-using Common = IxreRio.BL.Common;
+using Common = IxreRio.UI.Common;
 using Location = IxreRio.BO.Location;
-using Forms = EZ.WinForms.Shared.Forms;
+using Forms = IxreRio.UI.Forms;
 
 namespace IxreRio.UI
 {

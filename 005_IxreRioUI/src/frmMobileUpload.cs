@@ -153,7 +153,7 @@ namespace IxreRio.UI
 			Int32 locationCount = 0;
 			Int32 samplingDeviceCount = 0;
 
-			MobileManager.GetUploadCounts(SelectedLocation, chkSubLocs.Checked, ref locationCount, ref samplingDeviceCount);
+			MobileManager.GetUploadCounts(SelectedLocation, chkSubLocs.Checked, out locationCount, out samplingDeviceCount);
 
 			lblNoLocs.Text = locationCount.ToString();
 			lblNoSamps.Text = samplingDeviceCount.ToString();

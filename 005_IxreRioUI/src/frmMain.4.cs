@@ -584,7 +584,7 @@ namespace IxreRio.UI
 							string str = string.Empty;
 							if (grdSamples.Rows[i].Visible)
 							{
-								for (var j = 0; j < grdSamples.Cols.Count - 1; j++)
+								for (var j = 0; j < grdSamples.Cols.Count; j++)
 								{
 									if (grdSamples.Cols[j].Visible && grdSamples[i, j] != null)
 									{

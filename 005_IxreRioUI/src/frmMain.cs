@@ -407,6 +407,7 @@ namespace IxreRio.UI
       // Each installed culture becomes a button whose Tag holds the culture name, for example
       // "de-DE". The entry matching the translator's current culture is preselected. If none
       // matches, no entry is selected.
+      rbnCboAdminLanguage.Items.Clear();
       foreach (var culture in Common.GetInstalledCultures())
       {
         var button = new C1.Win.C1Ribbon.RibbonButton(culture.NativeName);

@@ -92,8 +92,13 @@ namespace C1.Win.C1Ribbon
 
         protected override Control Build()
         {
-            var page = new TabPage { Tag = this, BackColor = Color.FromArgb(223, 233, 245) };
-            page.Layout += (s, e) => RibbonLayout.Columns(page, 2, page.ClientSize.Height - 4);
+            var page = new TabPage { Tag = this, BackColor = Color.FromArgb(223, 233, 245), AutoScroll = true };
+            page.Layout += (s, e) =>
+            {
+                // Groups that do not fit scroll sideways; they then leave room for the scroll bar.
+                if (RibbonLayout.Columns(page, 2, page.Height - 4) > page.Width)
+                    RibbonLayout.Columns(page, 2, page.Height - 4 - SystemInformation.HorizontalScrollBarHeight);
+            };
             return page;
         }
 
@@ -178,14 +183,14 @@ namespace C1.Win.C1Ribbon
         /// </summary>
         internal static int Columns(Control host, int top, int height)
         {
-            int x = 3, y = 0, column = 0;
+            int x = 3, y = 0, column = 0, scrolled = ((ScrollableControl)host).AutoScrollPosition.X;
             foreach (Control c in host.Controls)
             {
                 var item = c.Tag as RibbonItem;
                 if (item == null || !item.Visible) continue;
                 if (item.Tall) c.Height = height;
                 if (y > 0 && y + c.Height > height) { x += column + 3; y = 0; column = 0; }
-                c.Location = new Point(x, top + y);
+                c.Location = new Point(scrolled + x, top + y);
                 y += c.Height + 2;
                 column = Math.Max(column, c.Width);
             }

@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace C1.Win.C1Ribbon
@@ -49,13 +50,21 @@ namespace C1.Win.C1Ribbon
             tips.SetToolTip(view, toolTip);
         }
 
-        protected void Changed() { if (view != null) Sync(); }
+        /// <summary>Shows a property change on the item's control, if it has one yet.</summary>
+        internal virtual void Changed() { if (view != null) Sync(); }
 
         public override string ToString() { return Text; }
 
         internal static Image Fit(Image image, int size)
         {
             return image == null || (image.Width == size && image.Height == size) ? image : new Bitmap(image, size, size);
+        }
+
+        /// <summary>Width of a large button: the text wraps onto two lines, but never inside a word.</summary>
+        internal static int LargeWidth(string text, Font font)
+        {
+            int word = text.Split(' ').Max(w => TextRenderer.MeasureText(w, font).Width);
+            return Math.Max(44, Math.Max(word, Math.Min(TextRenderer.MeasureText(text, font).Width, 62)) + 10);
         }
 
         /// <summary>A caption followed by an input control, as the labelled ribbon editors show.</summary>
@@ -110,28 +119,30 @@ namespace C1.Win.C1Ribbon
 
         internal override void Sync()
         {
-            if (HasView)
+            base.Sync();
+            var button = (Button)View;
+            Image source = LargeImage ?? SmallImage;
+            if (source != shownSource) { shownSource = source; shownImage = Fit(source, Tall ? 32 : 16); }
+            button.Text = Text;
+            button.Image = shownImage;
+            int textWidth = TextRenderer.MeasureText(Text, button.Font).Width;
+            if (Tall)
             {
-                base.Sync();
-                var button = (Button)View;
-                Image source = LargeImage ?? SmallImage;
-                if (source != shownSource) { shownSource = source; shownImage = Fit(source, Tall ? 32 : 16); }
-                button.Text = Text;
-                button.Image = shownImage;
-                int textWidth = TextRenderer.MeasureText(Text, button.Font).Width;
-                if (Tall)
-                {
-                    button.TextImageRelation = TextImageRelation.ImageAboveText;
-                    button.Width = Math.Max(44, Math.Min(textWidth + 12, 96));
-                }
-                else
-                {
-                    button.TextImageRelation = TextImageRelation.ImageBeforeText;
-                    button.TextAlign = ContentAlignment.MiddleLeft;
-                    button.ImageAlign = ContentAlignment.MiddleLeft;
-                    button.Size = new Size(textWidth + (shownImage == null ? 12 : 32), 24);
-                }
+                button.TextImageRelation = TextImageRelation.ImageAboveText;
+                button.Width = LargeWidth(Text, button.Font);
             }
+            else
+            {
+                button.TextImageRelation = TextImageRelation.ImageBeforeText;
+                button.TextAlign = ContentAlignment.MiddleLeft;
+                button.ImageAlign = ContentAlignment.MiddleLeft;
+                button.Size = new Size(textWidth + (shownImage == null ? 12 : 32), 24);
+            }
+        }
+
+        internal override void Changed()
+        {
+            base.Changed();
             SyncEntry();
         }
 
@@ -175,9 +186,8 @@ namespace C1.Win.C1Ribbon
             button.Text = Text + " \u25BE";
             button.Image = Fit(LargeImage ?? SmallImage, Tall ? 32 : 16);
             button.TextImageRelation = Tall ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
-            int textWidth = TextRenderer.MeasureText(button.Text, button.Font).Width;
-            if (Tall) button.Width = Math.Max(44, Math.Min(textWidth + 12, 96));
-            else button.Size = new Size(textWidth + 32, 24);
+            if (Tall) button.Width = LargeWidth(button.Text, button.Font);
+            else button.Size = new Size(TextRenderer.MeasureText(button.Text, button.Font).Width + 32, 24);
         }
     }
 

@@ -44,6 +44,8 @@ namespace IxreRio.BL
         public static string DecryptString(string encryptedText)
         {
             byte[] cipheredBytes = Convert.FromBase64String(encryptedText);
+            // Mono's CryptoStream throws on zero bytes where .NET gives an empty string.
+            if (cipheredBytes.Length == 0) return string.Empty;
 
             MemoryStream ms = new MemoryStream();
             Aes decryptor = Aes.Create();

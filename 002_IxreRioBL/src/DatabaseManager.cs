@@ -138,7 +138,7 @@ namespace IxreRio.BL
             RegistryManager.SetValue(RegistryValue.DBPassword, AesEncryptor.EncryptString(password), RegistryValueKind.String);
             // The bool is written as a string such as "True" so that GetSavedConnectionInfo can
             // read it back with Convert.ToBoolean.
-            RegistryManager.SetValue(RegistryValue.DBServerWinAuth, useWinAuth, RegistryValueKind.String);
+            RegistryManager.SetValue(RegistryValue.DBServerWinAuth, useWinAuth.ToString(), RegistryValueKind.String);
 
             // With no provider yet, the settings are only saved, and SetProvider loads them later.
             // Otherwise the live provider gets the plain-text password straight away, without a

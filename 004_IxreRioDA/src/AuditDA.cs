@@ -117,7 +117,7 @@ namespace IxreRio.DA
 				{
 					string query = @"SELECT audits.*, locations.location, locations.longlocation 
 									FROM audits 
-									INNER JOIN locations ON audits.locationid = locations.ID 
+									INNER JOIN locations ON audits.rootlocationid = locations.ID 
 									ORDER BY description;";
 
 					using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, query))

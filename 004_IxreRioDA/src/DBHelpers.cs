@@ -1150,18 +1150,16 @@ namespace IxreRio.DA
         }
 
         /// <summary>
-        /// Doubles single quotes for SQL literals, then escapes LIKE wildcards per engine; other
-        /// engines only get the quote doubling.
+        /// Escapes LIKE wildcards per engine for a value passed as a parameter, so quotes are left
+        /// as they are; other engines get it unchanged.
         /// </summary>
         public static string CleanLike(this string strLike)
         {
-            strLike = strLike.Replace("'", "''");
-
             switch (DBHelpers.CurrentDBProvider.Type)
             {
                 case DBProviderType.MySQL:
                     // Escape for LIKE clause but... http://stackoverflow.com/a/4698361/621029
-                    strLike = strLike.Replace("\\", "\\\\\\\\");
+                    strLike = strLike.Replace("\\", "\\\\");
                     strLike = strLike.Replace("%", "\\%");
                     break;
                 case DBProviderType.MSSQL:

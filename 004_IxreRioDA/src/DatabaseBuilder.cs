@@ -903,7 +903,7 @@ namespace IxreRio.DA
                         "boxrows int NULL," +
                         "boxcolsequencing tinyint NULL," +
                         "boxrowsequencing tinyint NULL," +
-                        "migrated tinyint(1) NOT NULL DEFAULT 1);";
+                        "migrated tinyint(1) NOT NULL DEFAULT 0);";
         // Unlike SQL Server, a MySQL unique index allows many NULL locationid values.
         cmdString += @"CREATE UNIQUE INDEX idx_Locations_FormID ON locations (locationid);";
 

@@ -303,8 +303,7 @@ namespace IxreRio.DA
                     var newLabel = GetSingle(newLabelID, conn, trans);
                     foreach (var element in sourceLabel.Elements)
                     {
-                        // Each element is inserted rather than updated. SaveElement writes
-                        // element.Label.ID, not LabelID.
+                        // Each element is inserted rather than updated.
                         element.ID = 0; //add it
                         element.LabelID = newLabelID;
                         SaveElement(element, conn, trans);

@@ -73,18 +73,15 @@ namespace IxreRio.DA
             return result;
         }
 
-        /// <summary>
-        /// Add(string, DbConnection, DbTransaction) is called with a transaction, but no commit
-        /// appears in this method, so the result depends on what happens when the transaction is
-        /// disposed.
-        /// </summary>
         public static int Add(string newSearchSQL)
         {
             using (DbConnection conn = DBHelpers.GetConnection())
             {
                 using (DbTransaction transaction = conn.BeginTransaction())
                 {
-                    return Add(newSearchSQL, conn, transaction);
+                    int result = Add(newSearchSQL, conn, transaction);
+                    if (result > 0) transaction.Commit();
+                    return result;
                 }
             }
         }

@@ -99,7 +99,7 @@ namespace IxreRio.UI
 
 
                 string periodFrom = DateFrom.ToString("d", Translator.CurrentFormatProvider);
-                string periodTo = DateTo.ToString("d", Translator.CurrentFormatProvider);
+                string periodTo = DateTo.AddDays(-1).ToString("d", Translator.CurrentFormatProvider);
 
                 // The English text is only the fallback. The two dates are also passed as
                 // arguments so a translated pattern can place them.

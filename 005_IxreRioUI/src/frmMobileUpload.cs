@@ -84,6 +84,7 @@ namespace IxreRio.UI
 		{
 			AuditList list = AuditManager.GetList(AuditStatus.Open, null);
 			lstAudits.Items.Clear();
+			lstAudits.DisplayMember = "Description";
 			foreach (Audit open in list)
 				lstAudits.Items.Add(open);
 		}

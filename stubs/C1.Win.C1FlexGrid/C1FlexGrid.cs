@@ -23,6 +23,7 @@ namespace C1.Win.C1FlexGrid
 
     public partial class C1FlexGrid : UserControl, ISupportInitialize
     {
+        internal bool adding;
         internal readonly DataGridView View = new DataGridView
         {
             Dock = DockStyle.Fill,
@@ -42,7 +43,7 @@ namespace C1.Win.C1FlexGrid
             Rows = new RowCollection(this);
             Cols = new ColumnCollection(this);
             Styles = new CellStyleCollection(View.DefaultCellStyle);
-            View.SelectionChanged += (s, e) => AfterSelChange?.Invoke(this, new RangeEventArgs());
+            View.SelectionChanged += (s, e) => { if (!adding) AfterSelChange?.Invoke(this, new RangeEventArgs()); };
             // A value a cell cannot show (e.g. a blob from a query) stays blank instead of raising a dialog.
             View.DataError += (s, e) => e.ThrowException = false;
             View.Click += (s, e) => OnClick(e);
@@ -203,7 +204,9 @@ namespace C1.Win.C1FlexGrid
 
         public Row Add()
         {
-            grid.View.Rows.Add();
+            // A new row is not selected, as in C1.
+            grid.adding = true;
+            try { grid.View.Rows.Add(); grid.View.ClearSelection(); } finally { grid.adding = false; }
             return this[Count - 1];
         }
 

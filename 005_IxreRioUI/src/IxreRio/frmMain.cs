@@ -194,12 +194,12 @@ namespace IxreRio
             }
 
 			/// <summary>
-			/// Both mobile groups end up hidden on every call, whatever the device state.
+			/// Shows the mobile group when a device is present, the no-ActiveSync notice otherwise.
 			/// </summary>
 			private void CheckActiveSync()
 			{
-				rbnGrpMobile.Visible = false;
-				rbnGrpNoActiveSync.Visible = false;
+				rbnGrpMobile.Visible = new MobileManager().DevicePresent();
+				rbnGrpNoActiveSync.Visible = !rbnGrpMobile.Visible;
 			}
 
 			private void FillProjectCombo(int selectedID = 0)

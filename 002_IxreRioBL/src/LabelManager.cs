@@ -104,9 +104,8 @@ namespace IxreRio.BL
 
         public static bool CheckName(int labelID, string newLabelName)
         {
-            // Names are checked only against sample labels, so a location label may share a name
-            // with one.
-            LabelList labels = LabelDA.GetList(LabelType.Sample);
+            // Names are checked against labels of every type, as CheckImport matches them.
+            LabelList labels = LabelDA.GetList();
             DalritroLabel matchedLabel = labels.Find(l => l.ID != labelID && l.Name == newLabelName);
             return matchedLabel == null;
         }
@@ -228,8 +227,8 @@ namespace IxreRio.BL
                 pd.PrintPage += PrintSampleElements;
                 PrintCounter = 0;
                 // Each Print call can print fewer labels than LabelCount, so this loops until the
-                // handler has counted all of them. If a call adds none, for example when the label
-                // has zero Columns, the loop never ends.
+                // handler has counted all of them. A label with zero Columns prints one column, as
+                // its paper width assumes.
                 do
                 {
                     pd.Print();
@@ -266,7 +265,7 @@ namespace IxreRio.BL
 
                 // Each column in a row takes the next item, so PrintCounter advances once per
                 // column, not once per page.
-                for (int col = 0; col < LabelToPrint.Columns; col++)
+                for (int col = 0; col < Math.Max(LabelToPrint.Columns, 1); col++)
                 {
                     float elementLeft = 0f;
                     float elementTop = 0f;
@@ -296,23 +295,26 @@ namespace IxreRio.BL
                             OneDBarcode bc1 = (OneDBarcode) leb.Control;
                             bc1.Data = leb.Data;
                             bc1.BarcodeCtl.Resolution = default(Barcode.Resolutions);
-                            e.Graphics.DrawImage(bc1.BarcodeCtl.Picture, elementLeft, elementTop);
+                            DrawPicture(e.Graphics, bc1.BarcodeCtl.Picture, elementLeft, elementTop);
                         }
                         else if (leb.Control is TwoDBarcode)
                         {
                             TwoDBarcode bc2 = (TwoDBarcode) leb.Control;
                             bc2.Data = leb.Data;
                             bc2.BarcodeCtl.Resolution = default(DataMatrixBarcode.Resolutions);
-                            e.Graphics.DrawImage(bc2.BarcodeCtl.Picture, elementLeft, elementTop);
+                            DrawPicture(e.Graphics, bc2.BarcodeCtl.Picture, elementLeft, elementTop);
                         }
                         else if (leb.Control is TextElement)
                         {
                             // Printed text uses PointSize unscaled, because the page is measured
                             // in millimetres rather than screen zoom.
                             Font f = new Font(leb.Font, leb.PointSize, FontStyle.Regular);
+                            // The text is drawn into a picture first: Mono places and measures
+                            // printer text as if the page were in points or pixels.
+                            Image text = TextPicture(leb.Data, f);
 
                             // Adjust canvas position for each rotation degree to preserve measure/print alignment
-                            SizeF size = e.Graphics.MeasureString(leb.Data, f);
+                            SizeF size = new SizeF(text.Width/text.HorizontalResolution*25.4f, text.Height/text.VerticalResolution*25.4f);
                             float tempLeft = elementLeft;
                             float tempTop = elementTop;
                             switch (leb.Rotation)
@@ -337,7 +339,7 @@ namespace IxreRio.BL
                                     break;
                             }
 
-                            e.Graphics.DrawString(leb.Data, f, Brushes.Black, elementLeft, elementTop);
+                            DrawPicture(e.Graphics, text, elementLeft, elementTop);
                             // Resetting undoes the rotation so later elements are not drawn in the
                             // rotated frame.
                             e.Graphics.ResetTransform();
@@ -352,6 +354,39 @@ namespace IxreRio.BL
                 // On error the counter jumps to the total so the print loop in Print stops.
                 PrintCounter = LabelCount;
             }
+        }
+
+        /// <summary>
+        /// The text in black on a clear 600 dpi picture, sized as MeasureString gives it. The font
+        /// is set in pixels, because not every graphics back end takes the dpi from the bitmap.
+        /// </summary>
+        private static Image TextPicture(string data, Font font)
+        {
+            const float dpi = 600f;
+            using (Font pixelFont = new Font(font.FontFamily, font.SizeInPoints/72f*dpi, font.Style, GraphicsUnit.Pixel))
+            {
+                Size size;
+                using (Bitmap probe = new Bitmap(1, 1))
+                using (Graphics g = Graphics.FromImage(probe))
+                    size = Size.Ceiling(g.MeasureString(data, pixelFont));
+                Bitmap bmp = new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height));
+                bmp.SetResolution(dpi, dpi);
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                    g.DrawString(data, pixelFont, Brushes.Black, 0, 0);
+                }
+                return bmp;
+            }
+        }
+
+        /// <summary>
+        /// Draws a picture at its physical size in millimetres, given explicitly because Mono
+        /// ignores the picture's resolution.
+        /// </summary>
+        private static void DrawPicture(Graphics g, Image picture, float left, float top)
+        {
+            g.DrawImage(picture, left, top, picture.Width/picture.HorizontalResolution*25.4f, picture.Height/picture.VerticalResolution*25.4f);
         }
 
         private static string GetElementFieldData(LabelElement el)

@@ -101,7 +101,7 @@ namespace IxreRio.UI
                     break;
                 case LabelEditMode.Edit:
                     lblTitle.Text = "Edit Label";
-                    Translator.TranslateText("ADD_LABEL", lblTitle);
+                    Translator.TranslateText("EDIT_LABEL", lblTitle);
                     LoadLabel();
                     break;
                 case LabelEditMode.Duplicate:

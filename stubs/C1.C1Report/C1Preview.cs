@@ -68,7 +68,14 @@ namespace C1.Win.C1Preview
         {
             if (counted == null) return;
             using (var dialog = new PrintDialog { Document = counted, UseEXDialog = true })
-                if (dialog.ShowDialog(this) == DialogResult.OK) counted.Print();
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    // Mono's preview leaves its own controller on the document; print with the standard one.
+                    PrintController previous = counted.PrintController;
+                    counted.PrintController = new StandardPrintController();
+                    try { counted.Print(); }
+                    finally { counted.PrintController = previous; }
+                }
         }
 
         void ISupportInitialize.BeginInit() { }

@@ -163,7 +163,28 @@ namespace C1.C1Report
             e.HasMorePages = false;
             if (report.Cancel) return;
             page++;
-            Graphics g = e.Graphics;
+            if (PrintController.IsPreview) { DrawPage(e, e.Graphics); return; }
+            // Mono drops text drawn in a layout rectangle straight onto a printer page, so the page is
+            // drawn into a picture at the printer's resolution (at most 600 dpi) and the picture printed.
+            int dpi = Math.Min(e.PageSettings.PrinterResolution.X > 0 ? e.PageSettings.PrinterResolution.X : 300, 600);
+            Rectangle bounds = e.PageBounds;
+            using (var picture = new Bitmap(bounds.Width * dpi / 100, bounds.Height * dpi / 100))
+            {
+                picture.SetResolution(dpi, dpi);
+                using (Graphics g = Graphics.FromImage(picture))
+                {
+                    // Drawn in hundredths of an inch, as on the page.
+                    g.PageUnit = GraphicsUnit.Pixel;
+                    g.ScaleTransform(dpi / 100f, dpi / 100f);
+                    g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                    DrawPage(e, g);
+                }
+                e.Graphics.DrawImage(picture, bounds);
+            }
+        }
+
+        private void DrawPage(PrintPageEventArgs e, Graphics g)
+        {
             RectangleF area = e.MarginBounds;
             float y = area.Top, bottom = area.Bottom - cellFont.GetHeight(g) * 2;
 

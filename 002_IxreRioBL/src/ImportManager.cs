@@ -309,13 +309,14 @@ namespace IxreRio.BL
             foreach (Sample sample in samples)
             {
                 //Qual 5.16 - Add in sublocations - all samples imported into same sublocation
-                if (sample.Location.Type == LocationType.Box)
+                if (sample.ID == 0 && sample.Location.Type == LocationType.Box)
                 {
                     if (sample.Location.HasSubLocations)
                     {
-                        // Plate-shelf samples take free sublocations in list order, one each; more
-                        // such samples than free slots throws an out-of-range error.
-                        sample.SubLocationXY = importLocation.AvailableSubLocations[sublocationCounter].XY;
+                        // New samples take free sublocations in list order, one each; more such
+                        // samples than free slots throws an out-of-range error. Updated samples stay
+                        // where they are.
+                        sample.SubLocationXY = sample.Location.AvailableSubLocations[sublocationCounter].XY;
                         sublocationCounter++;
                     }
                 }

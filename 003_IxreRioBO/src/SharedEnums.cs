@@ -224,8 +224,7 @@ namespace IxreRio.BO
         Disposed,
         MySamples,
         MyDisposalLocation,
-        NotSelectedLocation,
-        Location
+        NotSelectedLocation
     }
 
     public enum ProjectEditMode

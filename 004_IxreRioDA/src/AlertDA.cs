@@ -133,6 +133,8 @@ namespace IxreRio.DA
                 alert.Project.Name = DBHelpers.ToString(rdr, "projecttitle");
                 alert.BatchNumber = DBHelpers.ToString(rdr, "batchnumber");
                 alert.SampleID = DBHelpers.ToInt32(rdr, "sampleid");
+                // The alert tree shows the number, formed from the ID as SampleDA forms it.
+                alert.SampleNumber = alert.SampleID > 0 ? "S" + alert.SampleID.ToString("00000000") : null;
                 alert.DateFieldID = (AlertDateField)DBHelpers.ToByte(rdr, "datefieldid");
                 alert.Date = DBHelpers.ToNullableDateTime(rdr, "alertdate");
                 alert.IntervalType = (AlertIntervalType)DBHelpers.ToByte(rdr, "intervalid");

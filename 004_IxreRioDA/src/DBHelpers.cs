@@ -728,8 +728,8 @@ namespace IxreRio.DA
 
 
         /// <summary>
-        /// recordsAffected holds the row count of the first table, or -1 when the query or
-        /// connection failed.
+        /// recordsAffected holds the row count of the first table, or -99 (as ExecuteCmd) when the
+        /// query or connection failed.
         /// </summary>
         public static DataTable GetDataTable(string sql, out int recordsAffected) 
         {
@@ -742,7 +742,7 @@ namespace IxreRio.DA
                     using (DbCommand cmd = GetCommand(cnn, CommandType.Text, sql))
                     {
                         // Query errors are not logged, and failure is reported through a null
-                        // result and -1.
+                        // result and -99.
                         DataSet ds = GetDataSet(cmd, logError: false);
                         if (ds != null) 
                         {
@@ -752,7 +752,7 @@ namespace IxreRio.DA
                         else
                         {
                             dt = null;
-                            recordsAffected = -1;
+                            recordsAffected = -99;
                         }
                     }
                 }
@@ -761,7 +761,7 @@ namespace IxreRio.DA
             {
                 LogsDA.WriteErrorLog(ex, "DBHelpers.GetDataTable(sql, recs)");
                 dt = null;
-                recordsAffected = -1;
+                recordsAffected = -99;
             }
             return dt;
         }

@@ -278,7 +278,7 @@ namespace IxreRio.DA
                             else
                             {
                                 sql += "AND (samples.mysamples LIKE @UserName) ";
-                                DBHelpers.AddParameterWithValue(cmd, "@UserName", Config.CurrentUser.UserName + "|%", DbType.String);
+                                DBHelpers.AddParameterWithValue(cmd, "@UserName", "%" + Config.CurrentUser.UserName + "|%", DbType.String);
                             }
 
                             if (!includeRetired)
@@ -481,7 +481,7 @@ namespace IxreRio.DA
                             else
                             {
                                 sql += "AND (samples.mysamples LIKE @UserName) ";
-                                DBHelpers.AddParameterWithValue(cmd, "@UserName", Config.CurrentUser.UserName + "|%", DbType.String);
+                                DBHelpers.AddParameterWithValue(cmd, "@UserName", "%" + Config.CurrentUser.UserName + "|%", DbType.String);
                             }
 
                             if (!includeRetired)

@@ -221,6 +221,8 @@ namespace IxreRio.DA
                 user.UserName = rdr.GetString(rdr.GetOrdinal("username"));
                 user.Password = DBHelpers.ToString(rdr, "userpassword", string.Empty);
                 user.LastPWChangeDate = DBHelpers.ToDateTime(rdr, "lastchanged");
+                // As SecurityManager.Login works it out; the login dialog reads it before the password is typed.
+                user.PasswordExpired = Config.AdvancedSecurity && DateTime.Today > user.LastPWChangeDate.AddDays(Config.PWExpiryDays * 1.00);
                 user.LockedOut = rdr.GetBoolean(rdr.GetOrdinal("lockedout"));
                 user.Retired = rdr.GetBoolean(rdr.GetOrdinal("retired"));
                 user.ForcePasswordChange = rdr.GetBoolean(rdr.GetOrdinal("forcechange"));

@@ -306,6 +306,8 @@ namespace IxreRio.UI
         {
             if (MouseIsDown)
             {
+                // Cleared before the drag: moves during DoDragDrop reach this handler again.
+                MouseIsDown = false;
                 BoxGridCell bgc = (BoxGridCell)sender;
                 // The drag payload is the sample number as text, which is what CellDragEnter
                 // checks for. Only cells in the current project get this handler, so Sample is set

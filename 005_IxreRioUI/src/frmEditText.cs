@@ -54,18 +54,18 @@ namespace IxreRio.UI
 			switch (Mode)
 			{
 				case SingleItemEditMode.DuplicateLocation:
-					lblTitle.Text = "New location name"; key = "NEW_LOCATION_NAME"; break;
+					lblTitle.Text = "New location name"; key = "NEW_LOCATION_NAME"; txtText.MaxLength = 50; break;
 				case SingleItemEditMode.SampleType:
 				case SingleItemEditMode.AddSampleType:
-					lblTitle.Text = "New sample type"; key = "NEW_SAMPLE_TYPE"; break;
+					lblTitle.Text = "New sample type"; key = "NEW_SAMPLE_TYPE"; txtText.MaxLength = 50; break;
 				case SingleItemEditMode.AddUnitOfMeasurement:
-					lblTitle.Text = "New unit of measurement"; key = "NEW_UNIT"; break;
+					lblTitle.Text = "New unit of measurement"; key = "NEW_UNIT"; txtText.MaxLength = 5; break;
 				case SingleItemEditMode.DisposalReason:
 					lblTitle.Text = "New disposal reason"; key = "NEW_DISPOSAL_REASON"; break;
 				case SingleItemEditMode.BookOutReason:
 					lblTitle.Text = "New book-out reason"; key = "NEW_BOOKOUT_REASON"; break;
 				case SingleItemEditMode.NewUserName:
-					lblTitle.Text = "New user name"; key = "NEW_USER_NAME"; break;
+					lblTitle.Text = "New user name"; key = "NEW_USER_NAME"; txtText.MaxLength = 20; break;
 				default:
 					lblTitle.Text = "Name"; key = "NAME"; break;
 			}

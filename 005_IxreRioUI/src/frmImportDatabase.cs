@@ -535,6 +535,10 @@ namespace IxreRio.UI
             lvi.Name = "audits";
             lvwResults.Items.Add(lvi);
 
+            lvi = new ListViewItem(new string[] { "auditresults", "Pending", null });                                   // AuditDetail
+            lvi.Name = "auditresults";
+            lvwResults.Items.Add(lvi);
+
             lvi = new ListViewItem(new string[] { "alerts", "Pending", null });                                         // Alert 
             lvi.Name = "alerts";
             lvwResults.Items.Add(lvi);

@@ -138,7 +138,7 @@ namespace IxreRio.UI
 			this.lblName.Name = "lblName";
 			this.lblName.Text = "Name:";
 			this.txtName.Dock = DockStyle.Fill;
-			this.txtName.MaxLength = 100;
+			this.txtName.MaxLength = 50; // the widths of columns location and externalref
 			this.txtName.Name = "txtName";
 			this.txtName.TextChanged += new EventHandler(this.EnableSave);
 			this.lblExternalRef.Anchor = AnchorStyles.Left;
@@ -146,7 +146,7 @@ namespace IxreRio.UI
 			this.lblExternalRef.Name = "lblExternalRef";
 			this.lblExternalRef.Text = "External reference:";
 			this.txtExternalRef.Dock = DockStyle.Fill;
-			this.txtExternalRef.MaxLength = 100;
+			this.txtExternalRef.MaxLength = 20;
 			this.txtExternalRef.Name = "txtExternalRef";
 			this.txtExternalRef.TextChanged += new EventHandler(this.EnableSave);
 			this.lblError.AutoSize = true;

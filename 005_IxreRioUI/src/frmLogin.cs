@@ -92,14 +92,14 @@ namespace IxreRio.UI
         SystemUser user = SecurityManager.GetUser(cboUserName.Text);
         if (user == null)
         {
-          Translator.TranslateText("USER_NOT_FOUND", lblError);
+          lblError.Text = Translator.GetString("USER_NOT_FOUND", "User not found.");
           lblError.Visible = true;
           return;
         }
 
         if (user.LockedOut)
         {
-          Translator.TranslateText("USER_LOCKED_OUT", lblError);
+          lblError.Text = Translator.GetString("USER_LOCKED_OUT", "This user is locked out.");
           lblError.Visible = true;
           return;
         }
@@ -108,7 +108,7 @@ namespace IxreRio.UI
         if (user.PasswordExpired)
         {
           cmdChangePassword.Enabled = true;
-          Translator.TranslateText("PW_EXPIRED", lblError);
+          lblError.Text = Translator.GetString("PW_EXPIRED", "Your password has expired and must be changed.");
           lblError.Visible = true;
           return;
         }
@@ -116,7 +116,7 @@ namespace IxreRio.UI
         if (user.ForcePasswordChange)
         {
           cmdChangePassword.Enabled = true;
-          Translator.TranslateText("FORCE_PW_CHANGE", lblError);
+          lblError.Text = Translator.GetString("FORCE_PW_CHANGE", "Your password must be changed before you log in.");
           lblError.Visible = true;
           return;
         }
@@ -133,6 +133,8 @@ namespace IxreRio.UI
     {
       frmChangePassword form = new frmChangePassword() { UserName = cboUserName.Text };
       form.ShowDialog();
+      // Disposed here: under Mono an owned dialog left to the finalizer can outlive this one and crash.
+      form.Dispose();
       // A completed password change also closes this dialog with OK.
       if (form.DialogResult == DialogResult.OK)
       {
@@ -149,7 +151,7 @@ namespace IxreRio.UI
       string password = txtPassword.Text.Trim();
       if (string.IsNullOrEmpty(password))
       {
-        Translator.TranslateText("ENTER_PASSWORD", lblError);
+        lblError.Text = Translator.GetString("ENTER_PASSWORD", "Enter your password.");
         lblError.Visible = true;
         txtPassword.Focus();
         return;
@@ -159,7 +161,7 @@ namespace IxreRio.UI
       SystemUser tmpUser = SecurityManager.Login(cboUserName.SelectedValue.ToString(), password);
       if (!tmpUser.Authenticated)
       {
-        Translator.TranslateText("LOGIN_FAILED", lblError);
+        lblError.Text = Translator.GetString("LOGIN_FAILED", "Login failed.");
         lblError.Visible = true;
         txtPassword.Text = null;
         txtPassword.Focus();

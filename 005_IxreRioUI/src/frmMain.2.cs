@@ -45,7 +45,8 @@ namespace IxreRio.UI
 			bool generalDisposalLocation = (selectedLocation.Type == LocationType.Disposed);
 			bool myDisposalLocation = (selectedLocation.Type == LocationType.MyDisposalLocation);
 			bool firstTimeRun = (selectedLocation.Type == LocationType.NotSelectedLocation);
-			bool locationSelected = (selectedLocation.Type == LocationType.Location);
+			// The root and the disposal location are base locations: built in, with no parent node.
+			bool locationSelected = selectedLocation.IsBase;
 
 			// cannot do anything in my samples, my disposal or unselected locations
 			bool canPerformActions = !myDisposalLocation && !mySamplesLocationSelected && !firstTimeRun;
@@ -53,14 +54,11 @@ namespace IxreRio.UI
 			// set locations
 
 			rbnBtnLocationsNew.Enabled = (canPerformActions && !generalDisposalLocation) || firstTimeRun;
-			// The general disposal location blocks only New. Duplicate, Edit and Delete stay
-			// enabled there.
-			rbnBtnLocationsDuplicate.Enabled = canPerformActions;
-			// Move is disabled when a plain Location type is selected, so only the other location
-			// types that reach this line can be moved.
+			// A base location cannot be duplicated, moved, renamed or deleted.
+			rbnBtnLocationsDuplicate.Enabled = canPerformActions && !locationSelected;
 			rbnBtnLocationsMove.Enabled = canPerformActions && !locationSelected;
-			rbnBtnLocationsEdit.Enabled = canPerformActions;
-			rbnBtnLocationsDelete.Enabled = canPerformActions;
+			rbnBtnLocationsEdit.Enabled = canPerformActions && !locationSelected;
+			rbnBtnLocationsDelete.Enabled = canPerformActions && !locationSelected;
 			// Printing a location label also requires Mode to be ViewMode.Locations, in
 			// addition to the type checks.
 			rbnBtnLocationsPrintLabel.Enabled = Mode == ViewMode.Locations && (canPerformActions || firstTimeRun);
@@ -93,14 +91,14 @@ namespace IxreRio.UI
 			if (mySamplesLocationSelected)
 			{
 				// to remove from my samples location
-				Translator.TranslateText("CMNU_REMOVE_MY", cmsSamplesAddMy);
-				Translator.TranslateText("CMNU_REMOVE_MY", rbnBtnSamplesAddMy);
+				cmsSamplesAddMy.Text = Translator.GetString("CMNU_REMOVE_MY", "Remove from My Samples...");
+				rbnBtnSamplesAddMy.Text = Translator.GetString("CMNU_REMOVE_MY", "Remove from My Samples");
 			}
 			else
 			{
 				// to add to my samples location
-				Translator.TranslateText("CMNU_ADD_MY", cmsSamplesAddMy);
-				Translator.TranslateText("CMNU_ADD_MY", rbnBtnSamplesAddMy);
+				cmsSamplesAddMy.Text = Translator.GetString("CMNU_ADD_MY", "Add to My Samples...");
+				rbnBtnSamplesAddMy.Text = Translator.GetString("CMNU_ADD_MY", "Add to My Samples");
 			}
 
 			rbnBtnSamplesRetire.Enabled = anySamplesSelected && !myDisposalLocation;

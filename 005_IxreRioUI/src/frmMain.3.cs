@@ -404,7 +404,7 @@ namespace IxreRio.UI
         {
             SampleList sampleList;
 
-            if (!ValidateAction(SampleEditAction.Retire, out sampleList)) return;
+            if (!ValidateAction(SampleEditAction.RetireBatch, out sampleList)) return;
 
             if (String.IsNullOrEmpty(sampleList[0].BatchNumber))
             {
@@ -833,7 +833,7 @@ namespace IxreRio.UI
         }
 
         /// <summary>
-        /// Loads the selected samples and blocks the action if any are locked. For Retire and
+        /// Loads the selected samples and blocks the action if any are locked. For RetireBatch and
         /// DisposeBatch the list is widened to every sample sharing the first selected sample's
         /// batch number, so a lock on any batch member stops the whole action. Returns false after
         /// showing a message, or when the user answers No to the My Samples warning.
@@ -843,7 +843,7 @@ namespace IxreRio.UI
             List<int> ids = GetSelectedSampleIDs();
             samples = SampleManager.GetList(ids, false);
 
-            if (action == SampleEditAction.Retire || action == SampleEditAction.DisposeBatch)
+            if (action == SampleEditAction.RetireBatch || action == SampleEditAction.DisposeBatch)
             {
                 // Only the first sample's batch number is used, so a mixed selection is judged by
                 // whichever sample comes first.

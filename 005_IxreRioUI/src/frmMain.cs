@@ -277,6 +277,7 @@ namespace IxreRio.UI
       rbnMain.Visible = false;
       splMain.Visible = false;
       tsNotifications.Visible = false;
+      tmrMinute.Enabled = false;
 
       // The handler is detached because Initialize calls SetTimeOutTimer again after the next
       // login. Without this, each logout and login cycle could add another CheckTimeOut
@@ -342,6 +343,7 @@ namespace IxreRio.UI
 
         CheckAlerts();
         CheckMessages();
+        tmrMinute.Enabled = true;
 
         // The style names are the keys used to colour grid rows by sample state and alert level.
         // For example, retired rows are orange and locked rows have red text.

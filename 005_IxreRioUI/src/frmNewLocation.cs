@@ -222,11 +222,11 @@ namespace IxreRio.UI
 			// fields
 			//
 			this.txtName.Dock = DockStyle.Fill;
-			this.txtName.MaxLength = 100;
+			this.txtName.MaxLength = 50; // the widths of columns location and externalref
 			this.txtName.Name = "txtName";
 			this.txtName.TextChanged += new EventHandler(this.EnableSave);
 			this.txtExternalRef.Dock = DockStyle.Fill;
-			this.txtExternalRef.MaxLength = 100;
+			this.txtExternalRef.MaxLength = 20;
 			this.txtExternalRef.Name = "txtExternalRef";
 			this.cboType.Dock = DockStyle.Fill;
 			this.cboType.DropDownStyle = ComboBoxStyle.DropDownList;

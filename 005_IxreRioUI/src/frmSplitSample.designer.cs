@@ -228,7 +228,7 @@ namespace IxreRio.UI
 			this.txtLocation.Text = this.SelectedLocation.FullPath;
 
 			// Sub-locations
-			if (this.SelectedLocation.Type == IxreRio.BO.LocationType.Rack && this.SelectedLocation.HasSubLocations == true)
+			if (this.SelectedLocation.Type == IxreRio.BO.LocationType.Box && this.SelectedLocation.HasSubLocations == true)
 			{
 				this.cboSubLocation.DisplayMember = "XY";
 				this.cboSubLocation.ValueMember = "XY";
@@ -370,7 +370,7 @@ namespace IxreRio.UI
 			}
 
 			// Split into location with sub-locations
-			if (this.SelectedLocation.Type == IxreRio.BO.LocationType.Rack && this.SelectedLocation.HasSubLocations == true)
+			if (this.SelectedLocation.Type == IxreRio.BO.LocationType.Box && this.SelectedLocation.HasSubLocations == true)
 			{
 				int subLocCount = this.SelectedLocation.AvailableSubLocations.Count;
 				int quantity = 0;

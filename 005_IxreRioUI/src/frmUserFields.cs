@@ -253,6 +253,8 @@ namespace IxreRio.UI {
 			frmUserFieldDDItems dlgDD = new frmUserFieldDDItems();
 			dlgDD.Items = CurrentItems.ToArray();
 			dlgDD.ShowDialog();
+			// Disposed here: under Mono an owned dialog left to the finalizer can outlive this one and crash.
+			dlgDD.Dispose();
 
 			if (dlgDD.DialogResult == DialogResult.OK) {
 				// Only OK replaces the items; any other result leaves the previous list untouched.

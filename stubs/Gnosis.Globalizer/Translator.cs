@@ -64,11 +64,11 @@ namespace Gnosis.Globalizer
 
         /// <summary>
         /// The translation of key (or defaultText when there is none), with {0}, {1}... filled from
-        /// args, followed by suffix.
+        /// args, followed by suffix. The token {NEW_LINE} stands for a line break.
         /// </summary>
         public static string GetString(string key, string defaultText, object[] args, string suffix = null)
         {
-            string text = Lookup(key) ?? defaultText;
+            string text = (Lookup(key) ?? defaultText)?.Replace("{NEW_LINE}", Environment.NewLine);
             if (text != null && args != null && args.Length > 0)
                 text = string.Format(CurrentFormatProvider, text, args);
             return text + suffix;

@@ -457,7 +457,9 @@ namespace IxreRio
 				TreeNode nodBaseNode=null;
 				LocationList lstLocations = LocationManager.GetList();
 				Dictionary<int, TreeNode> dicNodes = new Dictionary<int, TreeNode>();
-				foreach (Location objItem in lstLocations)
+				// A parent's path is shorter than its children's, so parents come first whatever
+				// the types (a rack may sit in a drawer).
+				foreach (Location objItem in System.Linq.Enumerable.OrderBy(lstLocations, l => l.FullPath.Length))
 				{
 					string strTooTip = null;
 					// A tooltip is set only when the location has a non-empty external reference.
@@ -486,9 +488,8 @@ namespace IxreRio
 					}
 					else
 					{
-						// The parent must already be in dicNodes, so LocationManager.GetList has
-						// to return each parent before its children. Otherwise this throws
-						// KeyNotFoundException. A repeated ID makes Add throw ArgumentException.
+						// The parent is already in dicNodes (see the ordering above). A repeated
+						// ID makes Add throw ArgumentException.
 						nodNode = dicNodes[objItem.ParentID].Nodes.Add(objItem.Name);						
 						nodNode.ToolTipText = strTooTip;
                         nodNode.Name = objItem.ID.ToString();

@@ -21,6 +21,7 @@ namespace IxreRio.UI
 		private DataGridView grdColumns;
 		private DataGridViewCheckBoxColumn colShow;
 		private DataGridViewTextBoxColumn colName;
+		private DataGridViewTextBoxColumn colImport;
 		private Button cmdUp;
 		private Button cmdDown;
 		private Button cmdOK;
@@ -60,7 +61,7 @@ namespace IxreRio.UI
 					hiddenFields.Add(field);
 					continue;
 				}
-				int row = grdColumns.Rows.Add(field.ShowInList, field.DisplayName);
+				int row = grdColumns.Rows.Add(field.ShowInList, field.DisplayName, field.ImportFieldName);
 				grdColumns.Rows[row].Tag = field;
 			}
 			EnableButtons(this, EventArgs.Empty);
@@ -72,6 +73,7 @@ namespace IxreRio.UI
 			Translator.TranslateText("COLUMNS", lblTitle);
 			colShow.HeaderText = Translator.GetString("SHOW", colShow.HeaderText);
 			colName.HeaderText = Translator.GetString("COLUMNS", colName.HeaderText);
+			colImport.HeaderText = Translator.GetString("IMPORT_FIELD_NAME", colImport.HeaderText);
 			Translator.TranslateText("MOVE_UP", cmdUp);
 			Translator.TranslateText("MOVE_DOWN", cmdDown);
 			Translator.TranslateText("SAVE", cmdOK);
@@ -109,6 +111,8 @@ namespace IxreRio.UI
 			{
 				SampleField field = (SampleField)row.Tag;
 				field.ShowInList = Convert.ToBoolean(row.Cells[colShow.Index].Value);
+				// The CSV column a sample import reads this field from.
+				field.ImportFieldName = Convert.ToString(row.Cells[colImport.Index].Value).Trim();
 				fields.Add(field);
 			}
 			fields.AddRange(hiddenFields);
@@ -141,6 +145,7 @@ namespace IxreRio.UI
 			this.grdColumns = new DataGridView();
 			this.colShow = new DataGridViewCheckBoxColumn();
 			this.colName = new DataGridViewTextBoxColumn();
+			this.colImport = new DataGridViewTextBoxColumn();
 			this.cmdUp = new Button();
 			this.cmdDown = new Button();
 			this.cmdOK = new Button();
@@ -169,11 +174,15 @@ namespace IxreRio.UI
 			this.colName.HeaderText = "Column";
 			this.colName.Name = "colName";
 			this.colName.ReadOnly = true;
+			this.colImport.HeaderText = "Import field name";
+			this.colImport.MaxInputLength = 50;
+			this.colImport.Name = "colImport";
+			this.colImport.Width = 140;
 			this.grdColumns.AllowUserToAddRows = false;
 			this.grdColumns.AllowUserToDeleteRows = false;
 			this.grdColumns.AllowUserToResizeRows = false;
 			this.grdColumns.BackgroundColor = SystemColors.Window;
-			this.grdColumns.Columns.AddRange(new DataGridViewColumn[] { this.colShow, this.colName });
+			this.grdColumns.Columns.AddRange(new DataGridViewColumn[] { this.colShow, this.colName, this.colImport });
 			this.grdColumns.Location = new Point(12, 62);
 			this.grdColumns.MultiSelect = false;
 			this.grdColumns.Name = "grdColumns";

@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using C1.Win.C1FlexGrid;
+using IxreRio.UI;
 using IxreRio.BL;
 using IxreRio.BO;
 using Xunit;
@@ -317,6 +321,75 @@ namespace IxreRio.Tests
             grid = SampleManager.GetGridList(Config.CurrentUser, byField);
             Assert.Equal(new[] { "1", "-1" }, grid.Rows.Cast<DataRow>().OrderBy(r => Convert.ToInt32(r["ID"])).Select(r => (string)r["AlertStatus"]));
             Assert.True(byField.HasActive);
+        }
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        /// <summary>
+        /// Runs act on the main window after a login (frmMain.Initialize), not shown, with the
+        /// location picked in the tree. Message boxes it raises are closed and their count returned.
+        /// </summary>
+        private static int WithMain(Location loc, Action<frmMain, C1FlexGrid> act)
+        {
+            int dialogs = 0;
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer() { Interval = 300 })
+            using (frmMain main = new frmMain())
+            {
+                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { dialogs++; f.Close(); } };
+                timer.Start();
+                Directory.CreateDirectory(Config.LanguageResourcesFolder);
+                typeof(frmMain).GetMethod("Initialize", Private).Invoke(main, null);
+                TreeView tree = (TreeView)typeof(frmMain).GetField("treLocations", Private).GetValue(main);
+                tree.SelectedNode = tree.Nodes.Find(loc.ID.ToString(), true).First();
+                act(main, (C1FlexGrid)typeof(frmMain).GetField("grdSamples", Private).GetValue(main));
+            }
+            return dialogs;
+        }
+
+        private static bool ValidateAction(frmMain main, SampleEditAction action) =>
+            (bool)typeof(frmMain).GetMethod("ValidateAction", Private).Invoke(main, new object[] { action, null });
+
+        private static string Caption(frmMain main, string control)
+        {
+            object item = typeof(frmMain).GetField(control, Private).GetValue(main);
+            return (string)item.GetType().GetProperty("Text").GetValue(item, null);
+        }
+
+        [Fact]
+        public void MainWindowRetiresASampleWithoutBatchAndOffersRemovalInMySamples()
+        {
+            Location loc = NewLocation();
+            List<Sample> added = Add(2, loc);
+            SampleManager.AddMySamples(IDs(added), Config.CurrentUser);
+            int dialogs = WithMain(loc, (main, grid) =>
+            {
+                grid.Rows[1].Selected = true;
+                Assert.True(ValidateAction(main, SampleEditAction.Retire));
+                Assert.True(ValidateAction(main, SampleEditAction.Edit));
+                Assert.Equal("Add to My Samples", Caption(main, "rbnBtnSamplesAddMy"));
+                // Retire batch needs the batch number the sample lacks (a message, then refused).
+                Assert.False(ValidateAction(main, SampleEditAction.RetireBatch));
+
+                TreeView tree = (TreeView)typeof(frmMain).GetField("treLocations", Private).GetValue(main);
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => ((Location)n.Tag).Type == LocationType.MySamples);
+                Assert.Equal("Remove from My Samples", Caption(main, "rbnBtnSamplesAddMy"));
+                Assert.Equal("Remove from My Samples...", Caption(main, "cmsSamplesAddMy"));
+            });
+            Assert.Equal(1, dialogs);
+        }
+
+        [Fact]
+        public void SplitFormOffersTheFreeCellsOfABox()
+        {
+            Sample original = Add(1).Single();
+            using (frmSplitSample form = new frmSplitSample() { OriginalSample = SampleManager.GetSingle(original.ID) })
+            {
+                typeof(frmSplitSample).GetMethod("frmSplitSample_Load", Private).Invoke(form, new object[] { form, EventArgs.Empty });
+                ComboBox cells = (ComboBox)typeof(frmSplitSample).GetField("cboSubLocation", Private).GetValue(form);
+                Assert.True(cells.Enabled);
+                Assert.Equal(LocationManager.GetSingle(box.ID).AvailableSubLocations[0].XY, cells.SelectedValue);
+                typeof(frmSplitSample).GetMethod("frmSplitSample_Closing", Private).Invoke(form, new object[] { form, new FormClosingEventArgs(CloseReason.UserClosing, false) });
+            }
+            Assert.Equal(SampleLockStatus.Unlocked, SampleManager.GetSingle(original.ID).LockStatus);
         }
     }
 }

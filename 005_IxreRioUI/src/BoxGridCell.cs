@@ -113,13 +113,30 @@ namespace IxreRio.UI
 		}
 
 		/// <summary>
-		/// A click that did not start a drag opens the sample.
+		/// A click on the link that did not start a drag opens the sample.
 		/// </summary>
 		protected override void OnMouseClick(MouseEventArgs e)
 		{
 			base.OnMouseClick(e);
-			if (e.Button == MouseButtons.Left && !string.IsNullOrEmpty(LinkText) && LinkClickedEvent != null)
+			if (e.Button != MouseButtons.Left || string.IsNullOrEmpty(LinkText) || LinkClickedEvent == null)
+				return;
+			// Only the link text opens the sample; elsewhere the click just selects the cell.
+			Size size;
+			using (Font linkFont = new Font(LabelFont, FontStyle.Underline))
+				size = TextRenderer.MeasureText(LinkText, linkFont, ClientSize, TextFormatFlags.WordBreak);
+			Rectangle link = new Rectangle((ClientSize.Width - size.Width) / 2, (ClientSize.Height - size.Height) / 2, size.Width, size.Height);
+			if (link.Contains(e.Location))
 				LinkClickedEvent(this);
+		}
+
+		/// <summary>
+		/// A right click opens the grid's sample menu (Mono does not hand it on to the parent as Windows does).
+		/// </summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Right && ContextMenuStrip == null && Parent != null)
+				ContextMenuStrip = Parent.ContextMenuStrip;
+			base.OnMouseDown(e);
 		}
 	}
 }

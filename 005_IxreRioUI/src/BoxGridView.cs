@@ -304,7 +304,9 @@ namespace IxreRio.UI
 
         public static void CellMouseMove(object sender, MouseEventArgs e)
         {
-            if (MouseIsDown)
+            // Only a move with the button still held drags: under Mono a drag started after the
+            // release would take the next click as its drop.
+            if (MouseIsDown && e.Button != MouseButtons.None)
             {
                 // Cleared before the drag: moves during DoDragDrop reach this handler again.
                 MouseIsDown = false;

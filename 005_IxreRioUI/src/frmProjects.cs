@@ -125,7 +125,8 @@ namespace IxreRio.UI
 		private void cmdAdd_Click(object sender, EventArgs e)
 		{
 			lstProjects.ClearSelected();
-			ShowProject(new Project(0));
+			// The box grid shows the sub-location and links the sample number, as for migrated projects.
+			ShowProject(new Project(0) { BoxGridCellIDFieldName = "sublocation", BoxGridLinkFieldName = "samplenumber" });
 			txtName.Focus();
 		}
 

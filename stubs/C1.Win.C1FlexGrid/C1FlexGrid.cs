@@ -24,7 +24,7 @@ namespace C1.Win.C1FlexGrid
     public partial class C1FlexGrid : UserControl, ISupportInitialize
     {
         internal bool adding;
-        internal readonly DataGridView View = new DataGridView
+        internal readonly DataGridView View = new GridView
         {
             Dock = DockStyle.Fill,
             AllowUserToAddRows = false,
@@ -174,6 +174,17 @@ namespace C1.Win.C1FlexGrid
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>C1 keeps the selection when a selected row is right-clicked for the context menu; Mono's grid would re-select.</summary>
+        private class GridView : DataGridView
+        {
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                int row = HitTest(e.X, e.Y).RowIndex;
+                if (e.Button == MouseButtons.Right && row >= 0 && Rows[row].Selected) return;
+                base.OnMouseDown(e);
+            }
+        }
     }
 
     public class RowCollection : IEnumerable<Row>

@@ -69,6 +69,7 @@ namespace IxreRio.BL
                             !String.IsNullOrEmpty(ci.DatabaseName) &&
                             !String.IsNullOrEmpty(ci.UserName) &&
                             !String.IsNullOrEmpty(ci.Password));
+                case DatabaseType.Local:
                 case DatabaseType.Access:
                     return (!String.IsNullOrEmpty(ci.LocalDBPath));
             }

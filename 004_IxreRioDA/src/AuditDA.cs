@@ -738,6 +738,19 @@ namespace IxreRio.DA
                     {
                         ret = Save(audit, conn, trans);
 
+                        // Closing releases the locks this audit set, in the same transaction.
+                        if (audit.LockSamples)
+                        {
+                            foreach (Location location in audit.Locations)
+                            {
+                                foreach (AuditDetail detail in location.AuditDetails)
+                                {
+                                    if (detail.Sample.ID > 0)
+                                        SampleDA.SetLockStatus(detail.Sample, SampleLockStatus.Unlocked, conn, trans);
+                                }
+                            }
+                        }
+
                         try
                         {
                             trans.Commit();

@@ -47,7 +47,7 @@ namespace IxreRio.UI
       Loading = true;
       Forms.Set(this);
       this.Translate();
-      cboUserName.DataSource = SecurityManager.GetUserList(UserListFilter.All, 0, "(Select)".Translate("SELECT_BRACKETS"));
+      cboUserName.DataSource = SecurityManager.GetUserList(UserListFilter.Current, 0, "(Select)".Translate("SELECT_BRACKETS"));
       cboUserName.SelectedIndex = 0;
       Loading = false;
     }

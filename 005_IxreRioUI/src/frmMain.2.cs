@@ -262,9 +262,11 @@ namespace IxreRio.UI
 				timeOutTimer.Interval = 60000; // 60000 = 60 secs
 
 				// attach to the instance of the timer
+				// TimeOutTimer.Instance is shared and this method runs after each login and settings
+				// dialog, so any earlier handler is detached first and idle time starts from zero.
+				timeOutTimer.Tick -= new EventHandler(CheckTimeOut);
 				timeOutTimer.Tick += new EventHandler(CheckTimeOut);
-				// TimeOutTimer.Instance is shared, and this method adds a handler each time it
-				// takes this branch.
+				Forms.MinutesInactivity = 0;
 				timeOutTimer.Enabled = true;
 
 				// Start displaying when the timeout will occur.
@@ -804,8 +806,13 @@ namespace IxreRio.UI
 
 			if (newLocation != null)
 			{
-				// Only general disposal targets that have sub-locations need the sample type
-				// check. SufficientSubLocations showing false cancels the move.
+				// Boxes and general disposal targets that have sub-locations need enough free places.
+				// SufficientSubLocations showing false cancels the move.
+				if (newLocation.Type == LocationType.Box && newLocation.HasSubLocations &&
+					!Common.SufficientSubLocations(selectedSamples, newLocation))
+				{
+					return;
+				}
 				if (newLocation.Type == LocationType.Disposed)
 				{
 					// general disposal locations can have sub locations

@@ -60,6 +60,7 @@ namespace IxreRio.UI
 		private SampleList lockedSamples = new SampleList();	// the samples this form locked
 		private Dictionary<Control, string> initialValues = new Dictionary<Control, string>();
 		private bool loading;
+		private bool viewOnly;	// a single retired or disposed sample, or a user without the edit right
 
 		public frmSample()
 		{
@@ -165,6 +166,8 @@ namespace IxreRio.UI
 			lblQuantity.Visible = false;
 			nudQuantity.Visible = false;
 			Sample first = samples[0];
+			// Several samples are refused before the form opens; a single one is shown but not saved.
+			viewOnly = Mode == SampleEditMode.EditSingle && (first.Retired || first.Disposed || !Config.CurrentUser.CanEditSamples);
 			lblTitle.Text = (Mode == SampleEditMode.EditSingle)
 				? Translator.GetString("EDIT_SAMPLE", "Edit sample") + " " + first.Number
 				: Translator.GetString("EDIT_MULTIPLE_SAMPLES", "Edit {0} samples", new string[] { samples.Count.ToString() });
@@ -407,7 +410,7 @@ namespace IxreRio.UI
 			}
 
 			lblMandatoryInfo.Visible = !save;
-			cmdSave.Enabled = save;
+			cmdSave.Enabled = save && !viewOnly;
 		}
 
 		/// <summary>

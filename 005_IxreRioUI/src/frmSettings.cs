@@ -22,7 +22,7 @@ namespace IxreRio.UI
 
         private void frmSettings_Load(object sender, EventArgs e)
         {
-            Gnosis.Globalizer.Forms.Set(this);
+            Forms.Set(this);
 
             Translate();
             LoadConfig();

@@ -74,5 +74,15 @@ namespace IxreRio.Tests
             TestDb.Connect(db.Name, db.Archive, password: "wrong");
             Assert.Equal(new[] { false, false, false, false }, Test());
         }
+
+        [Fact]
+        public void SavedLocalDatabasePathCountsAsSaved()
+        {
+            // Startup.GetLocalConnection keeps the local file in Access's path value.
+            DatabaseManager.SaveConnectionInfo(localDBPath: "/tmp/IxreRio.sdf", localArchiveDBPath: "/tmp/IxreRioArchive.sdf");
+            Assert.True(DatabaseManager.ConnectionSaved(DatabaseType.Local));
+            DatabaseManager.SaveConnectionInfo();
+            Assert.False(DatabaseManager.ConnectionSaved(DatabaseType.Local));
+        }
     }
 }

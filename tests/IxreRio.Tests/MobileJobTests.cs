@@ -116,7 +116,7 @@ namespace IxreRio.Tests
         }
 
         [Fact]
-        public void AuditIsAddedAndClosed()
+        public void AuditLocksItsSamplesUntilClosed()
         {
             Location root = NewLocation();
             Sample sample = NewSample(NewLocation(root));
@@ -124,18 +124,20 @@ namespace IxreRio.Tests
             Assert.False(AuditManager.NameExists(name));
 
             // frmAudit.cmdOK_Click
-            Audit audit = new Audit() { Description = name, OpenedDateTime = DateTime.Now, Status = AuditStatus.Open, IncludeSubLocations = true, RootLocation = root };
+            Audit audit = new Audit() { Description = name, OpenedDateTime = DateTime.Now, Status = AuditStatus.Open, IncludeSubLocations = true, LockSamples = true, RootLocation = root };
             audit.Locations.Add(root);
             Assert.True(AuditManager.Save(audit) > 0);
             Assert.True(AuditManager.NameExists(name));
             Audit saved = AuditManager.GetSingle(audit.ID);
             Assert.Equal(2, saved.Locations.Count);
             Assert.Contains(saved.Locations.SelectMany(l => l.AuditDetails), d => d.Sample.ID == sample.ID);
+            Assert.Equal(SampleLockStatus.LockedAudit, SampleManager.GetSingle(sample.ID).LockStatus);
 
             // frmAudits.tsbClose_Click
             Assert.Contains(AuditManager.GetList(AuditStatus.Open), a => a.ID == audit.ID);
             Assert.True(AuditManager.Close(saved) > 0);
             Assert.Contains(AuditManager.GetList(AuditStatus.Closed), a => a.ID == audit.ID && a.ClosedDateTime != null);
+            Assert.Equal(SampleLockStatus.Unlocked, SampleManager.GetSingle(sample.ID).LockStatus);
         }
 
         [Fact]

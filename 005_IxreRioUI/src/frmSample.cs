@@ -506,6 +506,14 @@ namespace IxreRio.UI
 
 		private void cmdSave_Click(object sender, EventArgs e)
 		{
+			// Mono leaves a typed quantity in the box's text without taking it into Value, so it is
+			// taken here; ValueChanged then checks the free sub-locations again.
+			decimal typed;
+			if (Mode == SampleEditMode.Add && Decimal.TryParse(nudQuantity.Text, out typed) && typed != nudQuantity.Value)
+			{
+				nudQuantity.Value = Math.Min(Math.Max(typed, nudQuantity.Minimum), nudQuantity.Maximum);
+				if (!cmdSave.Enabled) return;
+			}
 			if (!ValidateData()) return;
 
 			Cursor = Cursors.WaitCursor;

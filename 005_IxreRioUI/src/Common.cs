@@ -108,6 +108,16 @@ namespace IxreRio.UI
 			return true;
 		}
 
+		/// <summary>
+		/// Mono leaves a number typed into an arrow box in its text without taking it into Value; this
+		/// takes it, kept within the box's bounds. A changed Value raises ValueChanged as the arrows do.
+		/// </summary>
+		public static void TakeTypedNumber(NumericUpDown nud)
+		{
+			decimal typed;
+			if (Decimal.TryParse(nud.Text, out typed)) nud.Value = Math.Min(Math.Max(typed, nud.Minimum), nud.Maximum);
+		}
+
 		#endregion  // Support methods
 
 

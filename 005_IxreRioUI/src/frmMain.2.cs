@@ -806,24 +806,12 @@ namespace IxreRio.UI
 
 			if (newLocation != null)
 			{
-				// Boxes and general disposal targets that have sub-locations need enough free places.
-				// SufficientSubLocations showing false cancels the move.
-				if (newLocation.Type == LocationType.Box && newLocation.HasSubLocations &&
-					!Common.SufficientSubLocations(selectedSamples, newLocation))
+				// Boxes and general disposal locations can have sub-locations, and then need enough
+				// free places. SufficientSubLocations showing false cancels the move.
+				if ((newLocation.Type == LocationType.Box || newLocation.Type == LocationType.Disposed) &&
+					newLocation.HasSubLocations && !Common.SufficientSubLocations(selectedSamples, newLocation))
 				{
 					return;
-				}
-				if (newLocation.Type == LocationType.Disposed)
-				{
-					// general disposal locations can have sub locations
-					if (newLocation.HasSubLocations)
-					{
-						// Check that the selected samples are from the sample type of the virtual sub locations
-						if (!Common.SufficientSubLocations(selectedSamples, newLocation))
-						{
-							return;
-						}
-					}
 				}
 
 				try

@@ -126,12 +126,8 @@ namespace IxreRio.UI
 		{
 			string name = txtName.Text.Trim();
 			string extRef = txtExternalRef.Text.Trim();
-			// Mono leaves a typed number in the box's text without taking it into Value, so it is taken here.
-			foreach (NumericUpDown nud in new NumericUpDown[] { nudColumns, nudRows })
-			{
-				decimal typed;
-				if (Decimal.TryParse(nud.Text, out typed)) nud.Value = Math.Min(Math.Max(typed, nud.Minimum), nud.Maximum);
-			}
+			Common.TakeTypedNumber(nudColumns);
+			Common.TakeTypedNumber(nudRows);
 
 			if (!LocationManager.CheckName(name, ParentLocation.ID))
 			{

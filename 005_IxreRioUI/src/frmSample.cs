@@ -506,12 +506,10 @@ namespace IxreRio.UI
 
 		private void cmdSave_Click(object sender, EventArgs e)
 		{
-			// Mono leaves a typed quantity in the box's text without taking it into Value, so it is
-			// taken here; ValueChanged then checks the free sub-locations again.
-			decimal typed;
-			if (Mode == SampleEditMode.Add && Decimal.TryParse(nudQuantity.Text, out typed) && typed != nudQuantity.Value)
+			if (Mode == SampleEditMode.Add)
 			{
-				nudQuantity.Value = Math.Min(Math.Max(typed, nudQuantity.Minimum), nudQuantity.Maximum);
+				// A typed quantity changes Value here, and ValueChanged checks the free sub-locations again.
+				Common.TakeTypedNumber(nudQuantity);
 				if (!cmdSave.Enabled) return;
 			}
 			if (!ValidateData()) return;

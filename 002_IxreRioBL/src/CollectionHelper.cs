@@ -89,9 +89,12 @@ namespace IxreRio.BL
                     PropertyInfo prop = obj.GetType().GetProperty(column.ColumnName);
                     try
                     {
-                        // DBNull values are passed through unchanged, so nullable or object
-                        // properties fail on them unless their types allow it.
+                        // DBNull values are passed to the property as null.
                         object value = row[column.ColumnName];
+                        if (value == DBNull.Value)
+                        {
+                            value = null;
+                        }
                         prop.SetValue(obj, value, null);
                     }
                     catch

@@ -47,13 +47,16 @@ namespace IxreRio.BL
 		}
 
 		/// <summary>
-		/// Only the first ID in the list is read; an empty list throws.
+		/// Each ID in the list is read in order.
 		/// </summary>
 		public static LocationList GetList(System.Collections.Generic.List<Int32> locationIDs)
 		{
 			LocationList list = new LocationList();
-            Location loc = LocationDA.GetSingle(locationIDs[0]);
-            list.Add(loc);
+            foreach (Int32 id in locationIDs)
+            {
+                Location loc = LocationDA.GetSingle(id);
+                list.Add(loc);
+            }
 			return list;
 		}
 

@@ -648,9 +648,8 @@ namespace IxreRio.BL
                 originalSample.BookingStatusText = Translator.GetString("IN", "IN");
                 originalSample.LastBookInDateTime = DateTime.Today;
                 item = HistoryManager.GetItem(originalSample, SampleHistoryAction.BookInAuto);
-                // The original's auto book-in item is added to the child's history list, not the
-                // original's.
-                newSample.HistoryItems.Add(item);
+                // The original's auto book-in item is added to the original's history list.
+                originalSample.HistoryItems.Add(item);
             }
 
             SampleList splitDaughters = new SampleList();

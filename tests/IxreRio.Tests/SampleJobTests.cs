@@ -133,6 +133,24 @@ namespace IxreRio.Tests
         }
 
         [Fact]
+        public void SplitBooksABookedOutOriginalBackInUnderItsOwnHistory()
+        {
+            Config.BookOriginalInAfterSplit = true;
+            Config.BookChildInAfterSplit = false;
+            Location loc = NewLocation();
+            Sample original = Add(1, loc).Single();
+            Assert.Equal(1, SampleManager.BookInOut(SampleManager.GetList(IDs(new[] { original })), SampleBookingStatus.Out));
+            Sample child = new Sample() { Type = "Serum", Project = project, Location = loc };
+            child.UserFieldText[0] = "D1";
+            Assert.True(SampleManager.Split(original, child, 1, SplitSampleAction.Keep, original.Amount, original.AmountUnit, null) > 0);
+
+            Assert.Equal(SampleBookingStatus.In, SampleManager.GetSingle(original.ID).BookingStatus);
+            Assert.Contains(SampleManager.GetHistory(original.ID), h => h.ActionDetails == "Sample automatically booked IN");
+            Sample made = SampleManager.GetSamplesByLocation(loc).Cast<Sample>().Single(s => s.ParentID == original.Number);
+            Assert.DoesNotContain(SampleManager.GetHistory(made.ID), h => h.ActionDetails == "Sample automatically booked IN");
+        }
+
+        [Fact]
         public void SamplesDroppedInTheBoxGridTakeTheDroppedCells()
         {
             List<Sample> added = Add(2);

@@ -63,6 +63,7 @@ namespace IxreRio.BO
             this.SampleTypes = new SampleTypeList();
             this.SampleFields = new SampleFieldList();
             this.UserFields = new SampleFieldList();
+            this.ImportableFields = new SampleFieldList();
         }
 
         public bool Importing { get; set; }

@@ -3,6 +3,7 @@ using System.Text;
 using System.Data.Common;
 using System.Data;
 using System.Dynamic;
+using System.Globalization;
 
 using IxreRio.BO;
 
@@ -715,7 +716,11 @@ namespace IxreRio.DA
                         c.CommandText = "ALTER TABLE {0} AUTO_INCREMENT = {1};";
                         break;
                     case DBProviderType.MSSQLCompact35:
+                    case DBProviderType.MSSQLCompact40:
                         c.CommandText = "ALTER TABLE {0} ALTER COLUMN ID IDENTITY ({1},1);";
+                        break;
+                    case DBProviderType.Access:
+                        c.CommandText = "ALTER TABLE {0} ALTER COLUMN ID COUNTER ({1},1);";
                         break;
                 }
                 // For example table Items and seed 100 give "ALTER TABLE Items AUTO_INCREMENT =
@@ -949,7 +954,7 @@ namespace IxreRio.DA
         /// </summary>
         public static string ToDBDateTimeFormat(this DateTime date)
         {
-            return date.ToString(DBHelpers.DB_DATETIME_FORMAT);
+            return date.ToString(DBHelpers.DB_DATETIME_FORMAT, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -958,7 +963,7 @@ namespace IxreRio.DA
         public static object ToDBDateTimeFormat(this DateTime? date)
         {
             if (!date.HasValue)  return DBNull.Value;
-            return date.Value.ToString(DBHelpers.DB_DATETIME_FORMAT);
+            return date.Value.ToString(DBHelpers.DB_DATETIME_FORMAT, CultureInfo.InvariantCulture);
         }
 
         public static DateTime? ToNullableDateTime(this DbDataReader rdr, string columnName)

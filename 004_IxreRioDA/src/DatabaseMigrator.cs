@@ -576,7 +576,7 @@ namespace IxreRio.DA
 											}
 
 											recordCount++;
-											lastID = project.ID;
+											lastID = Math.Max(lastID, project.ID);
 
 											if (ItemImported != null)
 											{
@@ -588,9 +588,8 @@ namespace IxreRio.DA
 									{
 										// Runs even when the loop returns early or throws, so
 										// identity insert is never left on. The seed is set just
-										// above the last ID read, not the highest one: with source
-										// IDs 3, 9, 5 the next generated ID is 6. With no rows it
-										// is 1.
+										// above the highest ID read: with source IDs 3, 9, 5 the
+										// next generated ID is 10. With no rows it is 1.
 										DBHelpers.SetIdentityInsert(v4conn, tableName, false, trans);
 										DBHelpers.SetIdentitySeed(v4conn, tableName, lastID + 1, trans);
 									}
@@ -766,7 +765,7 @@ namespace IxreRio.DA
 											}
 
 											recordCount++;
-											lastID = loc.ID;
+											lastID = Math.Max(lastID, loc.ID);
 
 											if (ItemImported != null)
 											{
@@ -906,7 +905,7 @@ namespace IxreRio.DA
 											}
 
 											recordCount++;
-											lastID = user.ID;
+											lastID = Math.Max(lastID, user.ID);
 
 											if (ItemImported != null)
 											{
@@ -1022,7 +1021,7 @@ namespace IxreRio.DA
 												}
 
 												recordCount++;
-												lastID = audit.ID;
+												lastID = Math.Max(lastID, audit.ID);
 
 												if (ItemImported != null)
 												{
@@ -1344,7 +1343,7 @@ namespace IxreRio.DA
 											}
 
 											recordCount++;
-											lastID = alert.ID;
+											lastID = Math.Max(lastID, alert.ID);
 
 											if (ItemImported != null)
 											{
@@ -1856,7 +1855,7 @@ namespace IxreRio.DA
 											}
 
 											recordCount++;
-											lastID = label.ID;
+											lastID = Math.Max(lastID, label.ID);
 
 											if (ItemImported != null)
 											{
@@ -2773,7 +2772,7 @@ namespace IxreRio.DA
 											}
 
 											recordCount++;
-											lastID = sample.ID;
+											lastID = Math.Max(lastID, sample.ID);
 
 											if (ItemImported != null)
 											{

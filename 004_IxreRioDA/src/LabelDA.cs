@@ -743,6 +743,10 @@ namespace IxreRio.DA
                             //add each element
                             foreach (DataRow dr in table.Rows)
                             {
+                                if (!table.Columns.Contains("elementtype") || dr["elementtype"] is DBNull)
+                                {
+                                    continue;
+                                }
                                 var element = new LabelElement();
                                 element.Label.ID = newid;
                                 element.Type = (LabelElementType)Convert.ToInt32(dr["elementtype"]);
@@ -776,7 +780,11 @@ namespace IxreRio.DA
                                     element.DataFieldName = Convert.ToString(dr["datafield"]);
                                 }
                                 element.Data = Convert.ToString(dr["fixeddata"]);
-                                SaveElement(element, conn, trans);
+                                if (SaveElement(element, conn, trans) <= 0)
+                                {
+                                    newid = 0;
+                                    break;
+                                }
                             }
                             result = newid;
                             if (result > 0) //success

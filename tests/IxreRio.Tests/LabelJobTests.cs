@@ -87,6 +87,12 @@ namespace IxreRio.Tests
                 DalritroLabel imported = LabelManager.GetSingle(newID);
                 Assert.Equal(label.Name, imported.Name);
                 Assert.Equal(new[] { "10,10", "10,60" }, imported.Elements.Select(e => e.Left + "," + e.Top).OrderBy(p => p));
+
+                // A layout with no elements yet imports as well.
+                DalritroLabel blank = new DalritroLabel { Name = Unique("Lbl"), Type = LabelType.Sample, WidthMM = 50, HeightMM = 25, Columns = 1, DefaultPrinterName = PdfPrinter };
+                Assert.True(LabelManager.Save(blank) > 0);
+                Assert.Equal(1, LabelManager.Export(blank.ID, file));
+                Assert.True(LabelManager.Import(file, blank.ID) > 0);
             }
             finally
             {

@@ -257,16 +257,17 @@ namespace IxreRio.DA
             LocationList llist = new LocationList();
             try
             {
-                // With sub-locations included, the pattern is the root path followed by %, which
-                // matches the root and every path that begins with it. Otherwise the path alone is
-                // used as the pattern.
-                string strQuery = "SELECT * FROM locations WHERE (longlocation LIKE @FullPath) ";
+                // With sub-locations included, the pattern is the root path followed by " /%",
+                // which together with the exact root path matches the root and every path below
+                // it. Otherwise the path alone is used as the pattern.
+                string strQuery = "SELECT * FROM locations WHERE (longlocation LIKE @FullPath OR longlocation = @RootPath) ";
 
                 using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, strQuery, null))
                 {
+                    DBHelpers.AddParameterWithValue(cmd, "@RootPath", uploadData.RootLocation.FullPath, DbType.String);
                     if (uploadData.IncludeSubLocations)
                     {
-                        DBHelpers.AddParameterWithValue(cmd, "@FullPath", uploadData.RootLocation.FullPath + "%", DbType.String);
+                        DBHelpers.AddParameterWithValue(cmd, "@FullPath", uploadData.RootLocation.FullPath + " /%", DbType.String);
                     }
                     else
                     {
@@ -891,6 +892,8 @@ namespace IxreRio.DA
                         newChildLoc.BoxRowSequencing = loc.BoxRowSequencing;
 
                         newChildLoc.ID = Insert(newChildLoc, conn, trans);
+                        if (newChildLoc.ID == 0)
+                            throw new Exception("Child location insert failed.");
 
                         DuplicateChildren(newChildLoc, loc, oldRootName, newRootName, conn, trans);
                     }
@@ -899,6 +902,7 @@ namespace IxreRio.DA
             catch (Exception ex)
             {
                 LogsDA.WriteErrorLog(ex, "LocationDA.DuplicateChildren(location, conn, trans)");
+                throw;
             }
         }
 

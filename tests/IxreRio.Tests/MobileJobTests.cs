@@ -29,10 +29,10 @@ namespace IxreRio.Tests
             Environment.SetEnvironmentVariable("IXRERIO_DEVICE_FOLDER", device);
         }
 
-        private static Location NewLocation(Location parent = null)
+        private static Location NewLocation(Location parent = null, string name = null)
         {
             parent = parent ?? LocationManager.GetRootLocation();
-            string name = "MobLoc" + (++counter);
+            name = name ?? "MobLoc" + (++counter);
             Location loc = new Location(0, name, LocationType.Freezer) { FullPath = parent.FullPath + " / " + name, ParentID = parent.ID };
             Assert.True(LocationManager.Save(loc) > 0);
             return LocationManager.GetSingle(loc.ID);
@@ -52,8 +52,12 @@ namespace IxreRio.Tests
         [Fact]
         public void UploadWritesTheChosenLocationsSamplesToTheDevice()
         {
-            Location chosen = NewLocation(), other = NewLocation();
+            // The sibling's name begins with the chosen location's name.
+            Location chosen = NewLocation(), other = NewLocation(null, chosen.Name + "X");
             Sample inside = NewSample(NewLocation(chosen)), outside = NewSample(other);
+            MobileManager.GetUploadCounts(chosen, true, out int locationCount, out int sampleCount);
+            Assert.Equal(2, locationCount);
+            Assert.Equal(1, sampleCount);
 
             // frmMobileUpload.BuildUpload and Upload
             File.Copy(Config.MobileDBInstallPath, Config.MobileDBBuildPath, true);
@@ -65,11 +69,19 @@ namespace IxreRio.Tests
 
             string onDevice = device + DevicePath(Config.MobileDBUploadPath);
             var numbers = new List<string>();
+            var paths = new List<string>();
             using (DbConnection conn = DBHelpers.GetSQLCompact35Connection(onDevice))
             using (DbCommand cmd = DBHelpers.GetCommand(conn, System.Data.CommandType.Text, "SELECT samplenumber FROM samples"))
-            using (DbDataReader dr = cmd.ExecuteReader())
-                while (dr.Read()) numbers.Add(dr.GetString(0));
+            {
+                using (DbDataReader dr = cmd.ExecuteReader())
+                    while (dr.Read()) numbers.Add(dr.GetString(0));
+                cmd.CommandText = "SELECT longlocation FROM locations";
+                using (DbDataReader dr = cmd.ExecuteReader())
+                    while (dr.Read()) paths.Add(dr.GetString(0));
+            }
             Assert.Equal(new[] { inside.Number }, numbers);
+            Assert.Contains(chosen.FullPath, paths);
+            Assert.DoesNotContain(other.FullPath, paths);
         }
 
         [Fact]

@@ -26,17 +26,18 @@ namespace IxreRio.DA
                 using (DbConnection conn = DBHelpers.GetConnection())
                 {
                     string sql = "SELECT COUNT(ID) AS LocationCount FROM locations" +
-                        " WHERE (longlocation LIKE @FullPath)";
+                        " WHERE (longlocation LIKE @FullPath OR longlocation = @RootPath)";
 
                     using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, sql, null))
                     {
+                        DBHelpers.AddParameterWithValue(cmd, "@RootPath", parentLoc.FullPath, DbType.String);
                         if (includeSubLocs)
                         {
-                            // The trailing "%" makes LIKE match this location and every location
-                            // whose full path starts with its path. For example,
-                            // "Freezer1/Shelf2%" matches "Freezer1/Shelf2" and
-                            // "Freezer1/Shelf2/Box3".
-                            DBHelpers.AddParameterWithValue(cmd, "@FullPath", parentLoc.FullPath + "%",
+                            // The trailing " /%" makes LIKE match every location below this one,
+                            // and @RootPath matches this location itself. For example,
+                            // "Freezer1 / Shelf2 /%" matches "Freezer1 / Shelf2 / Box3" but not
+                            // "Freezer1 / Shelf22".
+                            DBHelpers.AddParameterWithValue(cmd, "@FullPath", parentLoc.FullPath + " /%",
                                 DbType.String);
                         }
                         else
@@ -104,7 +105,7 @@ namespace IxreRio.DA
                 }
 
                 // Then we have to write it into the upload database
-                using (DbConnection conn = DBHelpers.GetSQLCompact35Connection(Config.MobileDBBuildPath, null))
+                using (DbConnection conn = DBHelpers.GetSQLCompact35Connection(dbFilePath, null))
                 {
                     // A null connection means the compact database could not be opened. Nothing is
                     // written in that case, and the method returns false.
@@ -377,6 +378,7 @@ namespace IxreRio.DA
                             {
                                 trans.Rollback();
                                 rowsAffected = 0;
+                                success = false;
                                 LogsDA.WriteErrorLog(ex, "MobileDA.BuildUploadDb().Commit()");
                             }
                         }

@@ -425,12 +425,21 @@ namespace IxreRio.DA
                     // membership steps that follow surface only as exceptions, which become -1.
                     result = DBHelpers.ExecuteCmd(cmd);
 
+                    int userID = user.ID;
+                    if (!user.Importing && user.ID <= 0 && result > 0)
+                    {
+                        cmd.CommandText = "SELECT ID FROM users WHERE username=@UN";
+                        cmd.Parameters.Clear();
+                        DBHelpers.AddParameterWithValue(cmd, "@UN", user.UserName, DbType.String);
+                        userID = Convert.ToInt32(cmd.ExecuteScalar());
+                    }
+
                     // handle the projects...
                     cmd.CommandText = "DELETE FROM projectusers WHERE userid=@UserID";
                     cmd.Parameters.Clear();
-                    // For a brand-new non-imported user, ID is still 0 or less here, so these
-                    // membership rows use that ID rather than a generated one.
-                    DBHelpers.AddParameterWithValue(cmd, "@UserID", user.ID, DbType.Int32);
+                    // For a brand-new non-imported user, the ID just generated for the new row is
+                    // used for these membership rows.
+                    DBHelpers.AddParameterWithValue(cmd, "@UserID", userID, DbType.Int32);
                     DBHelpers.ExecuteCmd(cmd);
 
                     // Projects must not be null. An empty list leaves the user with no
@@ -439,7 +448,7 @@ namespace IxreRio.DA
                     {
                         foreach (Project project in user.Projects)
                         {
-                            ProjectDA.AddUserPermission(user.ID, project.ID, conn, trans);
+                            ProjectDA.AddUserPermission(userID, project.ID, conn, trans);
                         }
                     }
                 }

@@ -147,6 +147,12 @@ namespace IxreRio.Tests
             Assert.Equal(new[] { project.ID }, user.Projects.Select(p => p.ID));
             Assert.Contains(ProjectManager.GetSingle(project.ID).Users, u => u.UserName == name);
 
+            // A brand-new user saved with a project keeps it.
+            string second = Unique("U");
+            users.Add(second);
+            Assert.True(SecurityManager.SaveUser(new SystemUser() { UserName = second, Projects = new ProjectList() { project } }) > 0);
+            Assert.Equal(new[] { project.ID }, SecurityManager.GetUser(second).Projects.Select(p => p.ID));
+
             user.Retired = true;
             SecurityManager.SaveUser(user);
             Assert.DoesNotContain(SecurityManager.GetUserList(UserListFilter.Current), u => u.UserName == name);

@@ -334,6 +334,9 @@ namespace IxreRio.UI
         {
             List<BoxGridCell> destCells = new List<BoxGridCell>();
 
+            if (SelectedItems.Count == 0)
+                return;
+
             // The selected cells are marked empty first so that they count as free destinations
             // for their own samples. A block dragged one cell to the right can therefore overlap
             // its old positions.
@@ -365,6 +368,8 @@ namespace IxreRio.UI
                     }
                     else
                     {
+                        foreach (BoxGridCell cell in SelectedItems)
+                            cell.Empty = false;
                         Messaging.ShowExclamation("There are insufficient adjacent free sub-locations to perform the requested move.", "Move Samples", "INSUFFICIENT_SUBLOCS_MOVE", "MOVE_SAMPLES");   
                         return;
                     }
@@ -375,6 +380,8 @@ namespace IxreRio.UI
             // warning. An example is three selected samples dropped on the second-to-last cell.
             if (numAdded < SelectedItems.Count)
             {
+                foreach (BoxGridCell cell in SelectedItems)
+                    cell.Empty = false;
                 Messaging.ShowExclamation("There are insufficient adjacent free sub-locations to perform the requested move.", "Move Samples", "INSUFFICIENT_SUBLOCS_MOVE", "MOVE_SAMPLES");   
                 return;
             }

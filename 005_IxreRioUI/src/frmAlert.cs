@@ -364,7 +364,7 @@ namespace IxreRio.UI
             if (this.radSample.Checked)
             {
                 this.CurrentAlert.Type = IxreRio.BO.AlertType.Sample;
-                this.CurrentAlert.BatchNumber = cboBatch.Text;
+                this.CurrentAlert.BatchNumber = (String.Equals(cboBatch.Text, Translator.GetString("ANY_BRACKETS", "(Any)"))) ? "(Any)" : cboBatch.Text;
                 this.CurrentAlert.SampleID = (int)this.cboSample.SelectedValue;
             }
 
@@ -528,6 +528,12 @@ namespace IxreRio.UI
 
             this.radUF19.Visible = SelectedProject.UserFields[18].UserFieldInUse;
             this.radUF20.Visible = SelectedProject.UserFields[19].UserFieldInUse;
+
+            // a field the project does not use cannot stay selected
+            if ((radUF19.Checked && !SelectedProject.UserFields[18].UserFieldInUse) || (radUF20.Checked && !SelectedProject.UserFields[19].UserFieldInUse))
+            {
+                radIntroDate.Checked = true;
+            }
 
             // if no user fields are in use, automatically select the introduction date radio button
             if (!radUF19.Visible && !radUF20.Visible)

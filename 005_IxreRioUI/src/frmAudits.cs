@@ -153,6 +153,7 @@ namespace IxreRio.UI
                 }
                 else
                 {
+                    CurrentAudit = null;
                     tsbPrint.Enabled = false;
                     tsbClose.Enabled = false;
                 }
@@ -258,7 +259,8 @@ namespace IxreRio.UI
                     FillAuditList();
                     // Rebuilds the location list for the audit that FillAuditList has just made
                     // current.
-                    FillLocationCombo();
+                    if (CurrentAudit != null)
+                        FillLocationCombo();
                 }
             }
         }
@@ -274,6 +276,8 @@ namespace IxreRio.UI
 
         private void tsbClose_Click(object sender, EventArgs e)
         {
+            if (CurrentAudit == null)
+                return;
             if (Messaging.ShowYesNo(Translator.GetString("CONFIRM_CLOSE_AUDIT", "Are you sure you want to close the selected audit?"), "Close Audit", null, "CLOSE_AUDIT", null, null, null, null, MessageBoxIcon.Question) != DialogResult.Yes) return;
             // Close returns the number of affected rows; the list is reloaded only if something
             // changed.
@@ -284,6 +288,8 @@ namespace IxreRio.UI
 
         private void tsbPrint_Click(object sender, System.EventArgs e)
         {
+            if (CurrentAudit == null)
+                return;
             var title = Translator.GetString("AUDIT_RESULTS", "Audit Results for audit {0}", CurrentAudit.Description);
             title += ", Status: " + CurrentAudit.Status.Description();
             // "g" gives the short date and short time in the user's UI culture.

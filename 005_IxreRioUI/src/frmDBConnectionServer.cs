@@ -84,7 +84,7 @@ namespace IxreRio.UI
 			string name = this.txtDBName.Text.Trim().ToLower();
 			// The name was trimmed and lowered because the reserved list is lowercase. 'Dalritro'
 			// and 'DALRITRO' are both refused.
-			if ("dalritro|dalritro|dalritro.mo|dalritro.mo|".Contains(name))
+			if ("|dalritro|dalritro|dalritro.mo|dalritro.mo|".Contains("|" + name + "|"))
 			{
 				Messaging.ShowExclamation("This Dalritro database cannot be named '" + name + "'. Please enter another name.", "Data Validation", null, "DATA_VALIDATION");
 				// The rejected name is cleared and focused so the user retypes it.
@@ -95,7 +95,7 @@ namespace IxreRio.UI
 
 			// The archive database cannot be named 'DalritroArchive', 'DalritroArchive', 'Dalritro.MO.Archive' or 'Dalritro.MO.Archive'
 			name = this.txtArchiveDBName.Text.Trim().ToLower();
-			if ("dalritroarchive|dalritroarchive|dalritro.mo.archive|dalritro.mo.archive|".Contains(name))
+			if ("|dalritroarchive|dalritroarchive|dalritro.mo.archive|dalritro.mo.archive|".Contains("|" + name + "|"))
 			{
 				Messaging.ShowExclamation("This Dalritro archive database cannot be named '" + name + "'. Please enter another name.", "Data Validation", null, "DATA_VALIDATION");
 				this.txtArchiveDBName.Text = null;

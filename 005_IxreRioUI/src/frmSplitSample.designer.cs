@@ -414,6 +414,11 @@ namespace IxreRio.UI
 						var txtTmp = (TextBox)this.pnlUserFields.Controls[usrFld.UserFieldDataControlName];
 						if (String.IsNullOrEmpty(txtTmp.Text)) { filled = false; }
 					}
+					else if (usrFld.UserFieldNumber <= 20)
+					{
+						var dtpTmp = (DateTimePicker)this.pnlUserFields.Controls[usrFld.UserFieldDataControlName];
+						if (dtpTmp.Checked == false) { filled = false; }
+					}
 				}
 			}
 

@@ -280,6 +280,9 @@ namespace IxreRio.UI {
 				// With unsaved changes, Cancel reverts the controls to the values held in Project
 				// and keeps the form open.
 				this.FillFields();
+				Loading = true;
+				chkDenyDropDownEdit.Checked = this.Project.DenyDropDownEdit;
+				Loading = false;
 				// FillFields runs under Loading and leaves the flag alone, so it is cleared here.
 				this.DataChanged = false;
 			}

@@ -569,14 +569,14 @@ namespace IxreRio.UI
 			// print location label
 			Location selLocation = GetSelectedLocation();
 			// The label dialog takes a list of IDs, so one location is passed as a one-item list.
-			List<int> un = new List<int>();
-			un.Add(selLocation.ID);
+			List<int> ids = new List<int>();
+			ids.Add(selLocation.ID);
 
 			using (frmLabelPrint labelPrint = new frmLabelPrint())
 			{
 				labelPrint.LabelType = LabelType.Location;
 
-				labelPrint.ItemIDs = un;
+				labelPrint.ItemIDs = ids;
 				labelPrint.ShowDialog();
 			}
 		}

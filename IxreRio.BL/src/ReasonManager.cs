@@ -26,9 +26,9 @@ namespace IxreRio.BL
         /// <summary>
         /// Lets callers reject a duplicate reason of the same type before calling Add.
         /// </summary>
-        public static bool CheckExists(BO.ReasonType type, string newReason)
+        public static bool CheckNewReason(BO.ReasonType type, string newReason)
         {
-            return ReasonDA.CheckExists(type, newReason);
+            return ReasonDA.CheckNewReason(type, newReason);
         }
 
 

@@ -120,9 +120,9 @@ namespace IxreRio.BL
             return SecurityDA.GetUserList(filter, projectID, topItemText);
         }
 
-        public static bool CheckUserNameExists(string newName)
+        public static bool CheckNewUserName(string newName)
         {
-            return SecurityDA.CheckUserNameExists(newName);
+            return SecurityDA.CheckNewUserName(newName);
         }
 
         public static int SaveUser(SystemUser user)

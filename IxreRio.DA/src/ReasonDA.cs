@@ -96,8 +96,7 @@ namespace IxreRio.DA
             return reasons;
         }
 
-        // Check to see if a new Reason already exists
-        public static bool CheckExists(ReasonType type, string newReason)
+        public static bool CheckNewReason(ReasonType type, string newReason)
         {
             // Returns true when no reason with this type and text exists, meaning the text is free
             // to add. It returns false when a match exists or the query fails.
@@ -121,7 +120,7 @@ namespace IxreRio.DA
             }
             catch (Exception ex)
             {
-                LogsDA.WriteErrorLog(ex, "ReasonDA.CheckExists(newReason)");
+                LogsDA.WriteErrorLog(ex, "ReasonDA.CheckNewReason(newReason)");
                 // An error reports the text as already present, so an add is not attempted.
                 ret = false;
             }

@@ -45,10 +45,9 @@ namespace IxreRio.DA
         }
 
         /// <summary>
-        /// Despite its name, this returns true when no identical search exists, meaning the insert
-        /// may go ahead. It also returns false on error, which blocks the insert.
+        /// Returns true when no identical search exists, meaning the insert may go ahead. It also returns false on error, which blocks the insert.
         /// </summary>
-        private static bool CheckExists(string newSearchSQL, DbConnection conn, DbTransaction trans)
+        private static bool CheckNewSearch(string newSearchSQL, DbConnection conn, DbTransaction trans)
         {
             bool result = true;
             try
@@ -67,7 +66,7 @@ namespace IxreRio.DA
             }
             catch (Exception ex)
             {
-                LogsDA.WriteErrorLog(ex, "SQLSearchDA.CheckExists(newSearch)");
+                LogsDA.WriteErrorLog(ex, "SQLSearchDA.CheckNewSearch(newSearch)");
                 result = false;
             }
             return result;
@@ -95,7 +94,7 @@ namespace IxreRio.DA
             int result = 0;
             try
             {
-                if (CheckExists(newSearchSQL, conn, trans))
+                if (CheckNewSearch(newSearchSQL, conn, trans))
                 {
                     string qry = "INSERT INTO searches (search) VALUES (@Sql);";
                     using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, qry, trans))

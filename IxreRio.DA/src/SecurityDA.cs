@@ -262,13 +262,12 @@ namespace IxreRio.DA
 
         #endregion FillUser
 
-        #region CheckUserNameExists
+        #region CheckNewUserName
 
         /// <summary>
-        /// Despite the name, this returns true when the name is free, meaning no matching row
-        /// exists. On error it returns false, so a failure is treated like a taken name.
+        /// Returns true when the name is free, meaning no matching row exists. On error it returns false, so a failure is treated like a taken name.
         /// </summary>
-        public static bool CheckUserNameExists(string newName)
+        public static bool CheckNewUserName(string newName)
         {
             bool result = true;
             try
@@ -290,7 +289,7 @@ namespace IxreRio.DA
             }
             catch (Exception ex)
             {
-                LogsDA.WriteErrorLog(ex, "SecurityDA.CheckUserNameExists(newName)");
+                LogsDA.WriteErrorLog(ex, "SecurityDA.CheckNewUserName(newName)");
 
                 result = false;
             }
@@ -298,7 +297,7 @@ namespace IxreRio.DA
             return result;
         }
 
-        #endregion CheckUserNameExists
+        #endregion CheckNewUserName
 
         #region Delete
 

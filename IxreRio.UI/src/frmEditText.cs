@@ -103,11 +103,11 @@ namespace IxreRio.UI
 				case SingleItemEditMode.AddUnitOfMeasurement:
 					return AmountUnitManager.CheckUOMName(text);
 				case SingleItemEditMode.DisposalReason:
-					return ReasonManager.CheckExists(ReasonType.Disposal, text);
+					return ReasonManager.CheckNewReason(ReasonType.Disposal, text);
 				case SingleItemEditMode.BookOutReason:
-					return ReasonManager.CheckExists(ReasonType.BookOut, text);
+					return ReasonManager.CheckNewReason(ReasonType.BookOut, text);
 				case SingleItemEditMode.NewUserName:
-					return SecurityManager.CheckUserNameExists(text);
+					return SecurityManager.CheckNewUserName(text);
 				default:
 					return true;
 			}

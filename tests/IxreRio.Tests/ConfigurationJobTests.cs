@@ -132,8 +132,8 @@ namespace IxreRio.Tests
         [Fact]
         public void NewUserGetsRightsAndProjectsAndRetiringHidesIt()
         {
-            Assert.False(SecurityManager.CheckUserNameExists("ADMIN"));
-            Assert.True(SecurityManager.CheckUserNameExists("NEW" + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            Assert.False(SecurityManager.CheckNewUserName("ADMIN"));
+            Assert.True(SecurityManager.CheckNewUserName("NEW" + Guid.NewGuid().ToString("N").Substring(0, 8)));
             string name = NewUser();
 
             Project project = NewProject();
@@ -310,8 +310,8 @@ namespace IxreRio.Tests
         {
             string text = Unique("Expired");
             Assert.True(ReasonManager.Add(ReasonType.Disposal, text) > 0);
-            Assert.False(ReasonManager.CheckExists(ReasonType.Disposal, text));
-            Assert.True(ReasonManager.CheckExists(ReasonType.BookOut, text));
+            Assert.False(ReasonManager.CheckNewReason(ReasonType.Disposal, text));
+            Assert.True(ReasonManager.CheckNewReason(ReasonType.BookOut, text));
             Assert.True(ReasonManager.Add(ReasonType.BookOut, text) > 0);
 
             List<int> ids = ReasonManager.GetAll().Where(r => r.Text == text).Select(r => r.ID).ToList();

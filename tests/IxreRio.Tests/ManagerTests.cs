@@ -73,7 +73,7 @@ namespace IxreRio.Tests
             SystemUser user = NewUser();
             Assert.True(user.ForcePasswordChange);
             Assert.True(SecurityManager.Login(user.UserName, "PASSWORD").Authenticated);
-            Assert.False(SecurityManager.CheckUserNameExists(user.UserName));
+            Assert.False(SecurityManager.CheckNewUserName(user.UserName));
             string error;
             SecurityManager.ChangePassword(user.UserName, "PASSWORD", "ADMIN", "ADMIN", out error);
             Assert.Equal("The password you entered is not allowed.", error);

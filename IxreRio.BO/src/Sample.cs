@@ -67,7 +67,7 @@ namespace IxreRio.BO
         {
             // The copy constructor reads exactly these lengths from its source. A source whose
             // arrays are shorter or null throws there.
-            this.UserFieldText = new string[15];
+            this.UserFieldText = new string[Config.UserFieldsPerType];
             this.UserFieldNumeric = new double?[3];
             this.UserFieldDate = new DateTime?[2];
             // Location and Project start as empty objects, so nested property reads do not meet
@@ -114,8 +114,8 @@ namespace IxreRio.BO
             this.LockUser = previousSample.LockUser;
             this.LockedOtherUser = previousSample.LockedOtherUser;
             // The loops assume the source has at least 15 text and 3 numeric slots.
-            this.UserFieldText = new string[15];
-            for (int i = 0; i < 15; i++)
+            this.UserFieldText = new string[Config.UserFieldsPerType];
+            for (int i = 0; i < Config.UserFieldsPerType; i++)
             {
                 this.UserFieldText[i] = previousSample.UserFieldText[i];
             }

@@ -246,7 +246,6 @@ namespace IxreRio.BO
 
     /// <summary>
     /// Possible statuses for a sample with respect to locking and whether the current user or domain user has this sample locked
-    /// planned to be updated by a multiuse server lock query
     /// </summary>
     public enum SampleLockStatus
     {

@@ -221,8 +221,7 @@ namespace IxreRio.DA
 
                     if (alert.Date.HasValue)
                     {
-                        DateTime dt = alert.Date.Value;
-                        DBHelpers.AddParameterWithValue(cmd, "@Date", dt, DbType.DateTime);
+                        DBHelpers.AddParameterWithValue(cmd, "@Date", alert.Date.Value, DbType.DateTime);
                     }
                     else
                     {
@@ -248,7 +247,7 @@ namespace IxreRio.DA
         /// Returns the number of rows deleted: 0 when nothing matched, or -1 on error, so callers
         /// can tell "not found" apart from "failed".
         /// </summary>
-        public static int Delete(int messageID)
+        public static int Delete(int alertID)
         {
             int ret = 0;
             try
@@ -257,7 +256,7 @@ namespace IxreRio.DA
                 using (DbConnection conn = DBHelpers.GetConnection())
                 using (DbCommand cmd = DBHelpers.GetCommand(conn, CommandType.Text, sql))
                 {
-                    DBHelpers.AddParameterWithValue(cmd, "@ID", messageID, DbType.String);
+                    DBHelpers.AddParameterWithValue(cmd, "@ID", alertID, DbType.String);
                     ret = DBHelpers.ExecuteCmd(cmd);
                 }
             }

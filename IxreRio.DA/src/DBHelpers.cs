@@ -385,8 +385,7 @@ namespace IxreRio.DA
                 LogsDA.WriteErrorLog(ex, "DBHelpers.GetCommand(conn, type, commandText)");
                 DBHelpers.LastException = ex;
                 c.Dispose();
-                c = null;
-                return c;
+                return null;
             }
         }
 
@@ -567,9 +566,7 @@ namespace IxreRio.DA
         {
             try
             {
-                DbDataReader dataReader = command.ExecuteReader();
-
-                return dataReader;
+                return command.ExecuteReader();
             }
             catch (Exception ex)
             {
@@ -603,8 +600,7 @@ namespace IxreRio.DA
             {
                 DBHelpers.LastException = ex;
                 LogsDA.WriteErrorLog(ex, "DBHelpers.GetDataAdapter(command)");
-                da = null;
-                return da;
+                return null;
             }
         }
 
@@ -1068,12 +1064,12 @@ namespace IxreRio.DA
             }
         }
 
-        public static object DBNullIfNull(this decimal? dblValue)
+        public static object DBNullIfNull(this decimal? value)
         {
             try
             {
-                if (!dblValue.HasValue) return DBNull.Value;
-                return dblValue;
+                if (!value.HasValue) return DBNull.Value;
+                return value;
             }
             catch
             {

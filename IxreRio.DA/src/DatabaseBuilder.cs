@@ -70,7 +70,7 @@ namespace IxreRio.DA
                 // 47 is the running total of inserted rows: 2 locations, 38 sample fields, 5 mass
                 // units, 1 settings row and 1 user (2 + 38 + 5 + 1 + 1). Any change to the default
                 // data in AddDefaultData must keep this number and the checks there in step.
-                if(result == 47)
+                if(result == (int)SQLExecutionResult.SuccessWithDefaultData)
                 {
                   //Build SampleHistoryArchive
                   success = BuildArchiveDB(databaseType , out errorMsg);
@@ -90,7 +90,7 @@ namespace IxreRio.DA
                   return false;
                 }
               }
-              else if(result == -99)
+              else if(result == (int)SQLExecutionResult.Failed)
               {
                 trans.Rollback();
                 errorMsg = DBHelpers.LastException.Message;
@@ -182,7 +182,7 @@ namespace IxreRio.DA
               {
                 success = true;
               }
-              else if(result == -99)
+              else if(result == (int)SQLExecutionResult.Failed)
               {
                 trans.Rollback();
                 errorMsg = DBHelpers.LastException.Message;
@@ -248,8 +248,8 @@ namespace IxreRio.DA
 
       try
       {
-        //Insert default values into tables using individual commands because MySQL doesn't support
-        //IDENTITY_INSERT. Doing each insert separately fixes the problem.
+        //Insert the default values one table at a time, each with its own command, switching
+        //IDENTITY_INSERT on and off per table (SetIdentityInsert does nothing on MySQL).
 
         #region Locations
         using(DbCommand cmd = DBHelpers.GetCommand(conn , CommandType.Text , null , trans))
@@ -276,7 +276,7 @@ namespace IxreRio.DA
             if(result != 2)
             {
               errorMsg = "DatabaseBuilder.AddDefaultData() locations INSERT failed";
-              return -99;
+              return (int)SQLExecutionResult.Failed;
             }
           }
           catch(Exception ex)
@@ -284,7 +284,7 @@ namespace IxreRio.DA
             errorMsg = "DatabaseBuilder.AddDefaultData() locations (" + ex.Message + ")";
             LogsDA.WriteErrorLog(ex , "DatabaseBuilder.AddDefaultData() locations");
 
-            return -99;
+            return (int)SQLExecutionResult.Failed;
           }
           finally
           {
@@ -357,7 +357,7 @@ namespace IxreRio.DA
             if(result != 40) //Include default userfields
             {
               errorMsg = "DatabaseBuilder.AddDefaultData() samplefields INSERT failed";
-              return -99;
+              return (int)SQLExecutionResult.Failed;
             }
           }
           catch(Exception ex)
@@ -365,7 +365,7 @@ namespace IxreRio.DA
             errorMsg = "DatabaseBuilder.AddDefaultData() samplefields (" + ex.Message + ")";
             LogsDA.WriteErrorLog(ex , "DatabaseBuilder.AddDefaultData() samplefields");
 
-            return -99;
+            return (int)SQLExecutionResult.Failed;
           }
           finally
           {
@@ -393,7 +393,7 @@ namespace IxreRio.DA
             if(result != 45) //Include default locations, samplefields and userfields
             {
               errorMsg = "DatabaseBuilder.AddDefaultData() massunits INSERT failed";
-              return -99;
+              return (int)SQLExecutionResult.Failed;
             }
           }
           catch(Exception ex)
@@ -401,7 +401,7 @@ namespace IxreRio.DA
             errorMsg = "DatabaseBuilder.AddDefaultData() massunits (" + ex.Message + ")";
             LogsDA.WriteErrorLog(ex , "DatabaseBuilder.AddDefaultData() massunits");
 
-            return -99;
+            return (int)SQLExecutionResult.Failed;
           }
           finally
           {
@@ -426,7 +426,7 @@ namespace IxreRio.DA
             if(result != 46) //Include default locations, samplefields, userfields and mass units
             {
               errorMsg = "DatabaseBuilder.AddDefaultData() settings INSERT failed";
-              return -99;
+              return (int)SQLExecutionResult.Failed;
             }
           }
           catch(Exception ex)
@@ -434,7 +434,7 @@ namespace IxreRio.DA
             errorMsg = "DatabaseBuilder.AddDefaultData() settings (" + ex.Message + ")";
             LogsDA.WriteErrorLog(ex , "DatabaseBuilder.AddDefaultData() settings");
 
-            return -99;
+            return (int)SQLExecutionResult.Failed;
           }
         }
         #endregion Settings
@@ -452,10 +452,10 @@ namespace IxreRio.DA
             result += ExecuteScript(cmd , cmd.CommandText);
 
             // 46 + 1 user = 47, the value BuildServerDB requires.
-            if(result != 47)  //Include default admin user
+            if(result != (int)SQLExecutionResult.SuccessWithDefaultData)  //Include default admin user
             {
               errorMsg = "DatabaseBuilder.AddDefaultData() users INSERT failed";
-              return -99;
+              return (int)SQLExecutionResult.Failed;
             }
           }
           catch(Exception ex)
@@ -463,7 +463,7 @@ namespace IxreRio.DA
             errorMsg = "DatabaseBuilder.AddDefaultData() users (" + ex.Message + ")";
             LogsDA.WriteErrorLog(ex , "DatabaseBuilder.AddDefaultData() users");
 
-            return -99;
+            return (int)SQLExecutionResult.Failed;
           }
           finally
           {
@@ -477,7 +477,7 @@ namespace IxreRio.DA
         errorMsg = ex.Message;
         LogsDA.WriteErrorLog(ex , "DatabaseBuilder.AddDefaultData()");
 
-        result = -99;
+        result = (int)SQLExecutionResult.Failed;
       }
 
       return result;

@@ -157,7 +157,7 @@ namespace IxreRio.DA
 									break;
 							}
 
-							// hack for MYSQL which has no rows affected
+							// MySQL reports 0 rows for the delete batch; count that as success.
 							if ((DBHelpers.CurrentDBProvider.Type == DBProviderType.MySQL) && (rows == 0))
 							{
 								rows = 1;
@@ -718,8 +718,8 @@ namespace IxreRio.DA
 														// size gives the column count and the total divided
 														// by it gives the row count, e.g. 96 cells with 12
 														// starting "A" gives 12 columns and 8 rows.
-														bool colSeq = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Contains(firstChar);
-														loc.BoxColSequencing = colSeq ? BoxDimensionSequencing.Numeric : BoxDimensionSequencing.Alphabetic;
+														bool startsWithLetter = "ABCDEFGHIJKLMNOPQRSTUVWXYZ".Contains(firstChar);
+														loc.BoxColSequencing = startsWithLetter ? BoxDimensionSequencing.Numeric : BoxDimensionSequencing.Alphabetic;
 														loc.BoxRowSequencing = (loc.BoxColSequencing == BoxDimensionSequencing.Numeric) ? BoxDimensionSequencing.Alphabetic : BoxDimensionSequencing.Numeric;
 														DataRow[] cols = grid.Select("xy Like '" + firstChar + "%'");
 														loc.BoxColumns = cols.Length;
@@ -2749,7 +2749,7 @@ namespace IxreRio.DA
 											// Fields 16 to 18 are numeric and 19 to 20 are dates,
 											// matching the source columns.
 											sample.UserFieldText = new string[16];
-											for (int i = 0; i < 15; i++)
+											for (int i = 0; i < Config.UserFieldsPerType; i++)
 											{
 												string field = "user" + (i + 1).ToString("00");
 												sample.UserFieldText[i] = DBHelpers.ToString(importReader, field, null);
@@ -3563,8 +3563,7 @@ namespace IxreRio.DA
 					DBHelpers.AddParameterWithValue(cmd, "@lastbookin", DBHelpers.DBNullIfNull(sample.LastBookInDateTime), DbType.DateTime);
 					DBHelpers.AddParameterWithValue(cmd, "@lastbookout", DBHelpers.DBNullIfNull(sample.LastBookOutDateTime), DbType.DateTime);
 
-					string notes = sample.Notes;
-					DBHelpers.AddParameterWithValue(cmd, "@notes", DBHelpers.DBNullIfNullOrEmpty(notes), DbType.String);
+					DBHelpers.AddParameterWithValue(cmd, "@notes", DBHelpers.DBNullIfNullOrEmpty(sample.Notes), DbType.String);
 
 					DBHelpers.AddParameterWithValue(cmd, "@parent", DBHelpers.DBNullIfNullOrEmpty(sample.ParentID), DbType.String);
 					DBHelpers.AddParameterWithValue(cmd, "@retired", sample.Retired, DbType.Boolean);

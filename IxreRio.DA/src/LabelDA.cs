@@ -488,8 +488,7 @@ namespace IxreRio.DA
                 result.Top = DBHelpers.ToInt32(rdr, "y", 0);
                 result.Rotation = (RotationDegrees)DBHelpers.ToInt32(rdr, "rotation", 0);
                 result.PointSize = DBHelpers.ToInt32(rdr, "pointsize", 0);
-                int height = DBHelpers.ToInt32(rdr, "height", 0);
-                result.Height = Convert.ToDouble(height);
+                result.Height = DBHelpers.ToInt32(rdr, "height", 0);
                 result.ShowHumanReadable = DBHelpers.ToBoolean(rdr, "showhumanreadable");
                 result.Font = DBHelpers.ToString(rdr, "font", null);
                 result.DataFieldName = DBHelpers.ToString(rdr, "datafield", null);

@@ -436,7 +436,7 @@ namespace IxreRio.DA
                                 yAxis = string.Empty;
                             }
 
-                            //This is a bandaid fix for migrated boxes 
+                            // Boxes migrated from the previous version store their axes swapped (Location.Migrated).
                             if (box.Migrated)
                             {
                                 var temp = xAxis;
@@ -752,8 +752,7 @@ namespace IxreRio.DA
                                 // string. For example, with an old path of "Lab / A" and a new
                                 // path of "Store / A", "Lab / A / Box 3" becomes "Store / A / Box
                                 // 3".
-                                string newpath = dr["longlocation"].ToString().Replace(oldFullPath, location.FullPath);
-                                dr["longlocation"] = newpath;
+                                dr["longlocation"] = dr["longlocation"].ToString().Replace(oldFullPath, location.FullPath);
                             }
 
                             da.Update(ds);

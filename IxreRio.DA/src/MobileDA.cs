@@ -305,12 +305,12 @@ namespace IxreRio.DA
                                     ") VALUES (@ID,@Type, @Text);";
                                 // Reasons are inserted with their production IDs, which are the
                                 // IDs that device transactions return as reasonid.
-                                foreach (Reason loc in uploadData.Reasons)
+                                foreach (Reason reason in uploadData.Reasons)
                                 {
                                     cmd.Parameters.Clear();
-                                    DBHelpers.AddParameterWithValue(cmd, "@ID", loc.ID, DbType.Int32);
-                                    DBHelpers.AddParameterWithValue(cmd, "@Type", loc.Type, DbType.Byte);
-                                    DBHelpers.AddParameterWithValue(cmd, "@Text", loc.Text, DbType.String);
+                                    DBHelpers.AddParameterWithValue(cmd, "@ID", reason.ID, DbType.Int32);
+                                    DBHelpers.AddParameterWithValue(cmd, "@Type", reason.Type, DbType.Byte);
+                                    DBHelpers.AddParameterWithValue(cmd, "@Text", reason.Text, DbType.String);
                                     rowsAffected += DBHelpers.ExecuteCmd(cmd, true);
                                 }
 

@@ -869,8 +869,7 @@ namespace IxreRio.DA
                     {
                         while (rdr.Read())
                         {
-                            Sample sample = Fill(rdr);
-                            samples.Add(sample);
+                            samples.Add(Fill(rdr));
                         }
                         rdr.Close();
                     }
@@ -1420,7 +1419,7 @@ namespace IxreRio.DA
                     DBHelpers.AddParameterWithValue(cmd, "@parent", DBHelpers.DBNullIfNullOrEmpty(sample.ParentID), DbType.String);
                     DBHelpers.AddParameterWithValue(cmd, "@retired", sample.Retired, DbType.Boolean);
                     DBHelpers.AddParameterWithValue(cmd, "@disposed", sample.Disposed, DbType.Boolean);
-                    DBHelpers.AddParameterWithValue(cmd, "@lockstatus", 0, DbType.String);
+                    DBHelpers.AddParameterWithValue(cmd, "@lockstatus", (int)SampleLockStatus.Unlocked, DbType.String);
                     DBHelpers.AddParameterWithValue(cmd, "@user01", DBHelpers.DBNullIfNullOrEmpty(sample.UserFieldText[0]), DbType.String);
                     DBHelpers.AddParameterWithValue(cmd, "@user02", DBHelpers.DBNullIfNullOrEmpty(sample.UserFieldText[1]), DbType.String);
                     DBHelpers.AddParameterWithValue(cmd, "@user03", DBHelpers.DBNullIfNullOrEmpty(sample.UserFieldText[2]), DbType.String);

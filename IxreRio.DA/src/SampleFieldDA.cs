@@ -67,8 +67,7 @@ namespace IxreRio.DA
                                         {
                                             while (rdr2.Read())
                                             {
-                                                string text = DBHelpers.ToString(rdr2, "itemtext");
-                                                sf.UserFieldComboItems.Add(text);
+                                                sf.UserFieldComboItems.Add(DBHelpers.ToString(rdr2, "itemtext"));
                                             }
                                             rdr2.Close();
                                         }

@@ -232,8 +232,7 @@ namespace IxreRio.DA
                 // and OldPasswords must hold at least 5 entries.
                 for (int i = 0; i < 5; i++)
                 {
-                    string pw = DBHelpers.ToString(rdr, "old" + ((i + 1).ToString()), string.Empty);
-                    user.OldPasswords[i] = pw;
+                    user.OldPasswords[i] = DBHelpers.ToString(rdr, "old" + ((i + 1).ToString()), string.Empty);
                 }
 
                 user.CanAdmin = DBHelpers.ToBoolean(rdr, "canadmin");

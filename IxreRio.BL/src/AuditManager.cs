@@ -136,7 +136,7 @@ namespace IxreRio.BL
             exceptionsOccurred = false;
             string auditName = string.Empty;
             TransactionList successfulTransactions = new TransactionList();
-            SampleHistoryItemList dataList = new SampleHistoryItemList();
+            SampleHistoryItemList historyItems = new SampleHistoryItemList();
             try
             {
                 AuditDetailList auditDetails = new AuditDetailList();
@@ -171,7 +171,7 @@ namespace IxreRio.BL
                                 det.ActualLocation = null;
                                 auditDetails.Add(det);
                                 if (Config.LogSampleAudits)
-                                    dataList.Add(HistoryManager.GetItem(det.Sample, SampleHistoryAction.AuditSampleMissing, new string[] { auditName }, false));
+                                    historyItems.Add(HistoryManager.GetItem(det.Sample, SampleHistoryAction.AuditSampleMissing, new string[] { auditName }, false));
                             }
                         }
                         else
@@ -213,7 +213,7 @@ namespace IxreRio.BL
                             temp.Exception = AuditException.None;
                             t.Exception = MobileTransactionException.None;
                             if (Config.LogSampleAudits)
-                                dataList.Add(HistoryManager.GetItem(temp.Sample, SampleHistoryAction.AuditNoException, new string[] { auditName }, false));
+                                historyItems.Add(HistoryManager.GetItem(temp.Sample, SampleHistoryAction.AuditNoException, new string[] { auditName }, false));
                         }
                         else
                         {
@@ -222,7 +222,7 @@ namespace IxreRio.BL
                             temp.Exception = AuditException.LocationMismatch;
                             t.Exception = MobileTransactionException.AuditLocationMismatch;
                             if (Config.LogSampleAudits)
-                                dataList.Add(HistoryManager.GetItem(temp.Sample, SampleHistoryAction.AuditLocationMismatch, new string[] { auditName, temp.Exception.Description(), temp.ActualLocation.FullPath }, false));
+                                historyItems.Add(HistoryManager.GetItem(temp.Sample, SampleHistoryAction.AuditLocationMismatch, new string[] { auditName, temp.Exception.Description(), temp.ActualLocation.FullPath }, false));
                         }
                         successfulTransactions.Add(t);
                         auditDetails.Add(temp);
@@ -244,22 +244,21 @@ namespace IxreRio.BL
                             sysDetail.ActualLocation = null;
                             auditDetails.Add(sysDetail);
                             if (Config.LogSampleAudits)
-                                dataList.Add(HistoryManager.GetItem(sysDetail.Sample, SampleHistoryAction.AuditSampleMissing, new string[] { auditName }, false));
+                                historyItems.Add(HistoryManager.GetItem(sysDetail.Sample, SampleHistoryAction.AuditSampleMissing, new string[] { auditName }, false));
                         }
                     }
                 }
 
                 // Details and history are written together only after every transaction has been
                 // processed.
-                AuditDA.SaveMobileTransactions(auditDetails, dataList);
+                AuditDA.SaveMobileTransactions(auditDetails, historyItems);
 
                 return successfulTransactions;
             }
             catch (Exception ex)
             {
                 Gnosis.Logging.LogManager.WriteErrorLog(ex, "AuditManager.ProcessBatchTransactions(transactions)");
-                successfulTransactions = null;
-                return successfulTransactions;
+                return null;
             }
         }
 

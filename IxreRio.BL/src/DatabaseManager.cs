@@ -28,8 +28,8 @@ namespace IxreRio.BL
         #region Static
         /// <summary>
         /// Picks the provider for the given database type and loads the saved registry settings
-        /// into it. A type with no case here leaves the previous provider in place, so line 50 then
-        /// writes into that one, or fails when none was set.
+        /// into it. A type with no case here leaves the previous provider in place, so the ConnectionInfo
+        /// assignment after the switch then writes into that one, or fails when none was set.
         /// </summary>
         public static void SetProvider(DatabaseType databaseType)
         {
@@ -102,7 +102,7 @@ namespace IxreRio.BL
 
         private static DBConnectionInfo GetNewConnectionInfo(string serverName = "", string dbName = "", string localDBPath = "", string localArchiveDBPath = "", string archiveDBName = "", string userName = "", string password = "", bool useWinAuth = false)
         {
-            DBConnectionInfo ci = new DBConnectionInfo()
+            return new DBConnectionInfo()
             {
                 ServerName = serverName,
                 DatabaseName = dbName,
@@ -113,7 +113,6 @@ namespace IxreRio.BL
                 Password = password,
                 MSSQLUseWinAuth = useWinAuth
             };
-            return ci;
         }
 
         /// <summary>
@@ -175,7 +174,7 @@ namespace IxreRio.BL
                 // The "settings" table counts as the sign that the schema has been built.
                 if (serverDBConnected) { serverDBBuilt = DBHelpers.SQLTableExists("settings"); }
             }
-            else //Access or SQLite DB (i.e not MS SQL...)
+            else // Access or SQL Server Compact (neither SQL Server nor MySQL)
             {
                 serverConnected = true;
                 serverDBExists = true;

@@ -123,7 +123,7 @@ namespace IxreRio.BL
                         // Text user fields 1 to 15 map to UserFieldText slots 0 to 14, e.g.
                         // UserFieldNumber 3 gives ArrayPropertyIndex 2. Any other unlisted column
                         // gets no SamplePropertyName.
-                        if (sf.UserFieldNumber >= 1 && sf.UserFieldNumber <= 15)
+                        if (sf.UserFieldNumber >= 1 && sf.UserFieldNumber <= Config.UserFieldsPerType)
                         {
                             p.MaxTextFieldSize = 50;
                             p.SamplePropertyName = "UserFieldText";
@@ -206,11 +206,11 @@ namespace IxreRio.BL
                 List<string> csvFields = GetCleanedList(GetDataLineArray(dataLines[0]));
 
                 bool fieldNamesOK;
-                string missingCSVFiles;
+                string missingCSVFields;
                 string missingProfileFields;
                 // Header names are cleaned of quotes and whitespace first, so they must match
                 // ImportFieldName only after trimming.
-                importParas = GetImportParameters(project.ImportableFields, csvFields, out fieldNamesOK, out missingCSVFiles, out missingProfileFields);
+                importParas = GetImportParameters(project.ImportableFields, csvFields, out fieldNamesOK, out missingCSVFields, out missingProfileFields);
 
                 if (!fieldNamesOK)
                 {
@@ -219,12 +219,12 @@ namespace IxreRio.BL
                         missingProfileFields = "(" + missingProfileFields + ")";
                         errorMessage = Translator.GetString("MANDATORY_FIELDS_MISSING_PROFILE", "Mandatory field(s) missing from import profile:{0}{1}{0}{0}", new string[] { "\r\n", missingProfileFields });
                     }
-                    if (!String.IsNullOrEmpty(missingCSVFiles))
+                    if (!String.IsNullOrEmpty(missingCSVFields))
                     {
-                        missingCSVFiles = "(" + missingCSVFiles + ")";
+                        missingCSVFields = "(" + missingCSVFields + ")";
                         // Appended with +=, so when both lists are non-empty the message shows the
                         // profile problems followed by the file problems.
-                        errorMessage += Translator.GetString("MANDATORY_FIELDS_MISSING_FILE", "Mandatory field(s) missing from import file:{0}{1}", new string[] { "\r\n", missingCSVFiles });
+                        errorMessage += Translator.GetString("MANDATORY_FIELDS_MISSING_FILE", "Mandatory field(s) missing from import file:{0}{1}", new string[] { "\r\n", missingCSVFields });
                     }
 
 
@@ -308,7 +308,6 @@ namespace IxreRio.BL
 
             foreach (Sample sample in samples)
             {
-                //Qual 5.16 - Add in sublocations - all samples imported into same sublocation
                 if (sample.ID == 0 && sample.Location.Type == LocationType.Box)
                 {
                     if (sample.Location.HasSubLocations)
@@ -390,12 +389,12 @@ namespace IxreRio.BL
                 string s = stringArray[i].Trim();
 
                 // Is this element surrounded by single quotes?
-                bool isQuote = false;
+                bool endsQuote = false;
                 string qual = "\'";
                 bool startsQuote = s.StartsWith(qual);
-                isQuote = s.EndsWith(qual);
+                endsQuote = s.EndsWith(qual);
 
-                if (startsQuote && isQuote)
+                if (startsQuote && endsQuote)
                 {
                     s = s.Replace(qual, string.Empty);
                     stringArray[i] = s.Trim();
@@ -405,9 +404,9 @@ namespace IxreRio.BL
                 // Is this element surrounded by double quotes?
                 qual = "\"";
                 startsQuote = s.StartsWith(qual);
-                isQuote = s.EndsWith(qual);
+                endsQuote = s.EndsWith(qual);
 
-                if (startsQuote && isQuote)
+                if (startsQuote && endsQuote)
                 {
                     s = s.Replace(qual, string.Empty);
                 }

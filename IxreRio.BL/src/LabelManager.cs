@@ -106,8 +106,7 @@ namespace IxreRio.BL
         {
             // Names are checked against labels of every type, as CheckImport matches them.
             LabelList labels = LabelDA.GetList();
-            DalritroLabel matchedLabel = labels.Find(l => l.ID != labelID && l.Name == newLabelName);
-            return matchedLabel == null;
+            return labels.Find(l => l.ID != labelID && l.Name == newLabelName) == null;
         }
 
         public static int Delete(int labelID)
@@ -224,7 +223,7 @@ namespace IxreRio.BL
 
                 // The handler is attached to a new PrintDocument each call, so it fires only for
                 // this job.
-                pd.PrintPage += PrintSampleElements;
+                pd.PrintPage += PrintLabelElements;
                 PrintCounter = 0;
                 // Each Print call can print fewer labels than LabelCount, so this loops until the
                 // handler has counted all of them. A label with zero Columns prints one column, as
@@ -256,7 +255,7 @@ namespace IxreRio.BL
             }
         }
 
-        private static void PrintSampleElements(object sender, PrintPageEventArgs e)
+        private static void PrintLabelElements(object sender, PrintPageEventArgs e)
         {
             try
             {
@@ -350,7 +349,7 @@ namespace IxreRio.BL
             }
             catch (Exception ex)
             {
-                LogsDA.WriteErrorLog(ex, "LabelManager.PrintSampleElements()");
+                LogsDA.WriteErrorLog(ex, "LabelManager.PrintLabelElements()");
                 // On error the counter jumps to the total so the print loop in Print stops.
                 PrintCounter = LabelCount;
             }
@@ -391,7 +390,6 @@ namespace IxreRio.BL
 
         private static string GetElementFieldData(LabelElement el)
         {
-            string fieldData = null;
             try
             {
                 if (el.Label.Type == LabelType.Sample)
@@ -507,7 +505,7 @@ namespace IxreRio.BL
                 LogsDA.WriteErrorLog(ex, "LabelManager.GetElementFieldData()");
             }
             // Unmatched field names or errors return null, and the caller then skips the element.
-            return fieldData;
+            return null;
         }
     }
 }

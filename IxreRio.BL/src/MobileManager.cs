@@ -13,22 +13,22 @@ namespace IxreRio.BL
 {
     public class MobileManager
     {
-        private OpenNETCF.Desktop.Communication.RAPI r;
+        private OpenNETCF.Desktop.Communication.RAPI rapi;
 
         /// <summary>
-        /// If the RAPI layer cannot be created, r stays null and RAPIOK is false; the device checks
+        /// If the RAPI layer cannot be created, rapi stays null and RAPIOK is false; the device checks
         /// below then return false.
         /// </summary>
         public MobileManager()
         {
             try
             {
-                r = new OpenNETCF.Desktop.Communication.RAPI();
+                rapi = new OpenNETCF.Desktop.Communication.RAPI();
                 this.RAPIOK = true;
             }
             catch (Exception)
             {
-                r = null;
+                rapi = null;
                 this.RAPIOK = false;
             }
         }
@@ -37,12 +37,12 @@ namespace IxreRio.BL
 
         public bool DevicePresent()
         {
-            return (r != null) && r.DevicePresent;
+            return (rapi != null) && rapi.DevicePresent;
         }
 
         public bool DeviceConnected()
         {
-            return (r != null) && r.Connected;
+            return (rapi != null) && rapi.Connected;
         }
 
         public bool ConnectDevice()
@@ -50,11 +50,11 @@ namespace IxreRio.BL
             bool deviceAvailable = false;
             try
             {
-                // Connects only when a device is present and not already linked. If r is null the
+                // Connects only when a device is present and not already linked. If rapi is null the
                 // exception is caught and false is returned.
-                if (r.DevicePresent && !r.Connected)
-                    r.Connect();
-                deviceAvailable = r.Connected;
+                if (rapi.DevicePresent && !rapi.Connected)
+                    rapi.Connect();
+                deviceAvailable = rapi.Connected;
             }
             catch
             {
@@ -68,11 +68,11 @@ namespace IxreRio.BL
         /// </summary>
         public void DisconnectDevice()
         {
-            if (r != null)
+            if (rapi != null)
             {
-                if (r.Connected)
-                    r.Disconnect();
-                r.Dispose();
+                if (rapi.Connected)
+                    rapi.Disconnect();
+                rapi.Dispose();
             }
         }
 
@@ -86,7 +86,7 @@ namespace IxreRio.BL
             try
             {
                 if (ConnectDevice())
-                    inScreen = r.DeviceFileExists(Config.MobileTransferScreenFilePath);
+                    inScreen = rapi.DeviceFileExists(Config.MobileTransferScreenFilePath);
             }
             catch
             {
@@ -101,7 +101,7 @@ namespace IxreRio.BL
             try
             {
                 if (ConnectDevice())
-                    ready = r.DeviceFileExists(Config.MobileReadyToTransferFilePath);
+                    ready = rapi.DeviceFileExists(Config.MobileReadyToTransferFilePath);
             }
             catch
             {
@@ -116,7 +116,7 @@ namespace IxreRio.BL
             try
             {
                 if (ConnectDevice())
-                    exists = r.DeviceFileExists(Config.MobileTransactionFilePath);
+                    exists = rapi.DeviceFileExists(Config.MobileTransactionFilePath);
             }
             catch
             {
@@ -136,8 +136,8 @@ namespace IxreRio.BL
             {
                 if (ConnectDevice())
                 {
-                    r.CopyFileToDevice(localFilePath, deviceFilePath, overWrite);
-                    copied = r.DeviceFileExists(deviceFilePath);
+                    rapi.CopyFileToDevice(localFilePath, deviceFilePath, overWrite);
+                    copied = rapi.DeviceFileExists(deviceFilePath);
                 }
             }
             catch
@@ -156,7 +156,7 @@ namespace IxreRio.BL
                 {
                     // Success is judged by whether the local file exists afterwards; a stale local
                     // copy left from before can therefore also count as success.
-                    r.CopyFileFromDevice(localFilePath, deviceFilePath, overWrite);
+                    rapi.CopyFileFromDevice(localFilePath, deviceFilePath, overWrite);
                     got = System.IO.File.Exists(localFilePath);
                 }
             }
@@ -174,8 +174,8 @@ namespace IxreRio.BL
             {
                 if (ConnectDevice())
                 {
-                    r.DeleteDeviceFile(deviceFilePath);
-                    del = !r.DeviceFileExists(deviceFilePath);
+                    rapi.DeleteDeviceFile(deviceFilePath);
+                    del = !rapi.DeviceFileExists(deviceFilePath);
                 }
             }
             catch

@@ -100,8 +100,7 @@ namespace IxreRio.BL
         {
             DataTable dt = SampleDA.GetGridList(location, projectID, includeSubLocs, includeRetired);
 
-            dt = ConfigureDataTable(user, dt, location);
-            return dt;
+            return ConfigureDataTable(user, dt, location);
         }
 
         /// <summary>
@@ -230,8 +229,7 @@ namespace IxreRio.BL
                 dt.Rows[i]["AlertStatus"] = alertDue;
             }
 
-            dt = ConfigureDataTable(user, dt);
-            return dt;
+            return ConfigureDataTable(user, dt);
         }
 
         /// <summary>
@@ -401,9 +399,9 @@ namespace IxreRio.BL
                 // throws.
                 if (sample.Location.Type == LocationType.Box && sample.Location.HasSubLocations)
                 {
-                    foreach (SubLocation subLocCounter in sample.Location.AvailableSubLocations)
+                    foreach (SubLocation subLoc in sample.Location.AvailableSubLocations)
                     {
-                        if (sample.SubLocationXY == subLocCounter.XY)
+                        if (sample.SubLocationXY == subLoc.XY)
                         {
                             break;
                         }
@@ -465,7 +463,7 @@ namespace IxreRio.BL
             // User field layout is fixed by position: indexes 0–14 are text, 15–17 numeric, 18–19
             // date. UserFieldNumeric and UserFieldDate are indexed from 0, so the offsets 15 and
             // 18 are needed.
-            for (int i = 0; i < 15; i++)
+            for (int i = 0; i < Config.UserFieldsPerType; i++)
             {
                 if (sample.Project.UserFields[i].UserFieldInUse)
                 {
@@ -474,9 +472,9 @@ namespace IxreRio.BL
             }
             for (int i = 0; i < 3; i++)
             {
-                if (sample.Project.UserFields[i + 15].UserFieldInUse)
+                if (sample.Project.UserFields[i + Config.UserFieldsPerType].UserFieldInUse)
                 {
-                    item.ActionDetails += "\r\n" + sample.Project.UserFields[i + 15].DisplayName + ": " + sample.UserFieldNumeric[i].ToString();
+                    item.ActionDetails += "\r\n" + sample.Project.UserFields[i + Config.UserFieldsPerType].DisplayName + ": " + sample.UserFieldNumeric[i].ToString();
                 }
             }
             for (int i = 0; i < 2; i++)
@@ -656,9 +654,9 @@ namespace IxreRio.BL
             int locSubLocCount = 0;
             if ((newSample.Location.Type == LocationType.Box && newSample.Location.HasSubLocations))
             {
-                foreach (SubLocation subLocCounter in newSample.Location.AvailableSubLocations)
+                foreach (SubLocation subLoc in newSample.Location.AvailableSubLocations)
                 {
-                    if (newSample.SubLocationXY == subLocCounter.XY)
+                    if (newSample.SubLocationXY == subLoc.XY)
                     {
                         break;
                     }
@@ -858,13 +856,13 @@ namespace IxreRio.BL
         /// <returns></returns>
         public static SampleUpdateResult Unretire(List<int> sampleIDs)
         {
-            SampleList retireSamples;
-            GetUnretireResult(sampleIDs, out retireSamples);
-            foreach (Sample s in retireSamples)
+            SampleList unretireSamples;
+            GetUnretireResult(sampleIDs, out unretireSamples);
+            foreach (Sample s in unretireSamples)
             {
                 s.HistoryItems.Add(HistoryManager.GetItem(s, SampleHistoryAction.Unretired));
             }
-            return SampleDA.Unretire(retireSamples);
+            return SampleDA.Unretire(unretireSamples);
         }
 
         /// <summary>
@@ -1058,13 +1056,13 @@ namespace IxreRio.BL
                 result += GetChange(Translator.GetString("LOCATION", "Location"), oldSample.Location.Name, sample.Location.Name);
                 result += GetChange(Translator.GetString("SUBLOCATION", "Sub-location"), oldSample.SubLocationXY, sample.SubLocationXY);
                 result += GetChange(Translator.GetString("NOTES", "Notes"), oldSample.Notes, sample.Notes);
-                for (int i = 0; i < 15; i++)
+                for (int i = 0; i < Config.UserFieldsPerType; i++)
                 {
                     result += GetChange(sample.Project.UserFields[i].DisplayName, oldSample.UserFieldText[i], sample.UserFieldText[i]);
                 }
                 for (int i = 0; i < 3; i++)
                 {
-                    result += GetChange(sample.Project.UserFields[i+15].DisplayName, oldSample.UserFieldNumeric[i], sample.UserFieldNumeric[i]);
+                    result += GetChange(sample.Project.UserFields[i+Config.UserFieldsPerType].DisplayName, oldSample.UserFieldNumeric[i], sample.UserFieldNumeric[i]);
                 }
                 for (int i = 0; i < 2; i++)
                 {

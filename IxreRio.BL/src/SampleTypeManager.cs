@@ -60,14 +60,12 @@ namespace IxreRio.BL
 
         public static int Add(int projectID, string newType)
         {
-            int ret = SampleTypeDA.Add(projectID, newType);
-            return ret;
+            return SampleTypeDA.Add(projectID, newType);
         }
 
         public static int Save(SampleType sampleType)
         {
-            int ret = SampleTypeDA.Save(sampleType);
-            return ret;
+            return SampleTypeDA.Save(sampleType);
         }
 
         public static bool CheckDelete(string sampleTypeName)

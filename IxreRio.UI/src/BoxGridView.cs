@@ -89,16 +89,14 @@ namespace IxreRio.UI
                     // Percent widths are all equal, so the columns share the grid evenly; the
                     // actual value only matters relative to the others. Integer division happens
                     // before the multiply, so 250 wide over 3 columns gives 83 * 100.
-                    ColumnStyle cs = new ColumnStyle(SizeType.Percent, boxGrid.Width / boxGrid.ColumnCount * 100);
-                    columns.Add(cs);
+                    columns.Add(new ColumnStyle(SizeType.Percent, boxGrid.Width / boxGrid.ColumnCount * 100));
                 }
 
                 // Add rows dynamically.
                 TableLayoutRowStyleCollection rows = boxGrid.RowStyles;
                 for (int r = 0; r < boxGrid.RowCount; r++)
                 {
-                    RowStyle rs = new RowStyle(SizeType.Percent, boxGrid.Height / boxGrid.RowCount * 100);
-                    rows.Add(rs);
+                    rows.Add(new RowStyle(SizeType.Percent, boxGrid.Height / boxGrid.RowCount * 100));
                 }
 
                 SelectedItems = new List<BoxGridCell>();
@@ -135,7 +133,7 @@ namespace IxreRio.UI
                     cellFullImage = new Bitmap(cellFullImage, new Size(iconSize, iconSize));
                 }
 
-                int sampleCounter = 0;
+                int cellID = 0;
                 for (int row = 0; row < SelectedLocation.BoxRows; row++)
                 {
                     for (int col = 0; col < SelectedLocation.BoxColumns; col++)
@@ -143,7 +141,7 @@ namespace IxreRio.UI
                         // Every row and column position is expected to have a SubLocation. If one
                         // is missing, sLoc is null and the catch below reports it as an error.
                         SubLocation sLoc = SelectedLocation.SubLocations.Find(o => o.ColumnID == col && o.RowID == row);
-                        sampleCounter++;
+                        cellID++;
 
                         BoxGridCell boxGridCell = new BoxGridCell(CellWidth, CellHeight);
 
@@ -158,7 +156,7 @@ namespace IxreRio.UI
 
                         boxGridCell.LabelFont = new Font("Segoe UI", labelFontSize);
 
-                        boxGridCell.ID = sampleCounter;
+                        boxGridCell.ID = cellID;
                         boxGridCell.Name = "bgc" + sLoc.XY;
                         // Empty follows Occupied, while Status follows whether a Sample is
                         // attached, so the two are set from different sources.
@@ -346,9 +344,7 @@ namespace IxreRio.UI
             }
 
             // Drop target is chosen by cell ID, which is assigned row by row from 1, so the move
-            // fills consecutive cells in reading order starting at the drop cell. firstID is read
-            // here but not used further on.
-            int firstID = SelectedItems[0].ID;
+            // fills consecutive cells in reading order starting at the drop cell.
             int targetID = ((BoxGridCell)sender).ID;
                         
             int numAdded = 0;

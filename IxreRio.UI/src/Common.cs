@@ -130,7 +130,7 @@ namespace IxreRio.UI
 		public static string GetUpdateResultMessage(SampleUpdateResult result, string updateType)
 		{
 			// Add messages about failed samples
-			string suffix = "";
+			string message = "";
 
 			switch (updateType)
 			{
@@ -141,58 +141,58 @@ namespace IxreRio.UI
 					// Any count other than 1 uses the plural text, so zero reads "0 samples will
 					// be retired."
 					if (result.SuccessCount != 1)
-						suffix = Translator.GetString("RETIRED_SUCCESSFULLY_MULTI", "{0} samples will be retired.", 
+						message = Translator.GetString("RETIRED_SUCCESSFULLY_MULTI", "{0} samples will be retired.", 
 							new string[] { result.SuccessCount.ToString() });
 					else
-						suffix = Translator.GetString("RETIRED_SUCCESSFULLY_SINGLE", "1 sample will be retired.");
+						message = Translator.GetString("RETIRED_SUCCESSFULLY_SINGLE", "1 sample will be retired.");
 
 					if (!result.Success)
 					{
 						// Lines are joined with "\n\r", not "\r\n"; keep the same order so the
 						// spacing matches across all cases.
-						suffix += "\n\r\n\r";
-						suffix += Translator.GetString("CANT_BE_RETIRED", "These samples cannot be retired:");
-						suffix += "\n\r";
+						message += "\n\r\n\r";
+						message += Translator.GetString("CANT_BE_RETIRED", "These samples cannot be retired:");
+						message += "\n\r";
 						// Each reason line appears only for a non-zero count, so a failed result
 						// whose counts are all zero shows just the heading.
 						if (result.LockedEditCount > 0)
 						{
 							if (result.LockedEditCount == 1)
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
+								message += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
 							else
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
+								message += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
 									new string[] { result.LockedEditCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.DisposedCount > 0)
 						{
 							if (result.DisposedCount == 1)
-								suffix += Translator.GetString("SAMPLE_DISPOSED_SINGLE", "1 sample has been disposed.");
+								message += Translator.GetString("SAMPLE_DISPOSED_SINGLE", "1 sample has been disposed.");
 							else
-								suffix += Translator.GetString("SAMPLE_DISPOSED_MULTI", "{0} samples have been disposed.", 
+								message += Translator.GetString("SAMPLE_DISPOSED_MULTI", "{0} samples have been disposed.", 
 									new string[] { result.DisposedCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.RetiredBookedInCount > 0)
 						{
 							if (result.RetiredBookedInCount == 1)
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
+								message += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
 							else
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
+								message += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
 									new string[] { result.RetiredBookedInCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						// The last reason line gets no trailing break, because the confirm block
 						// adds its own blank-line separator.
 						if (result.AlreadyRetiredCount > 0)
 						{
 							if (result.AlreadyRetiredCount == 1)
-								suffix += Translator.GetString("SAMPLE_RETIRED_SINGLE", "1 sample is already retired.");
+								message += Translator.GetString("SAMPLE_RETIRED_SINGLE", "1 sample is already retired.");
 							else
-								suffix += Translator.GetString("SAMPLE_RETIRED_MULTI", "{0} samples are already retired.", 
+								message += Translator.GetString("SAMPLE_RETIRED_MULTI", "{0} samples are already retired.", 
 									new string[] { result.AlreadyRetiredCount.ToString() });
 						}
 					}
@@ -202,8 +202,8 @@ namespace IxreRio.UI
 					// RetireSamples shows then.
 					if (result.SuccessCount > 0)
 					{
-						suffix += "\n\r\n\r";
-						suffix += Translator.GetString("CONFIRM_RETIRE", "Are you sure you want to retire the selected samples?");
+						message += "\n\r\n\r";
+						message += Translator.GetString("CONFIRM_RETIRE", "Are you sure you want to retire the selected samples?");
 					}
 
 					break;
@@ -215,62 +215,62 @@ namespace IxreRio.UI
 
 				case "Unretire":
 					if (result.SuccessCount != 1)
-						suffix = Translator.GetString("UNRETIRED_SUCCESSFULLY_MULTI", "{0} samples will be un-retired.", 
+						message = Translator.GetString("UNRETIRED_SUCCESSFULLY_MULTI", "{0} samples will be un-retired.", 
 							new string[] { result.SuccessCount.ToString() });
 					else
-						suffix = Translator.GetString("UNRETIRED_SUCCESSFULLY_SINGLE", "1 sample will be un-retired.");
+						message = Translator.GetString("UNRETIRED_SUCCESSFULLY_SINGLE", "1 sample will be un-retired.");
 
 					if (!result.Success)
 					{
-						suffix += "\n\r\n\r";
-						suffix += Translator.GetString("CANT_BE_UNRETIRED", "These samples cannot be un-retired:");
-						suffix += "\n\r";
+						message += "\n\r\n\r";
+						message += Translator.GetString("CANT_BE_UNRETIRED", "These samples cannot be un-retired:");
+						message += "\n\r";
 						if (result.LockedEditCount > 0)
 						{
 							if (result.LockedEditCount == 1)
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
+								message += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
 							else
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
+								message += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
 									new string[] { result.LockedEditCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.DisposedCount > 0)
 						{
 							if (result.DisposedCount == 1)
-								suffix += Translator.GetString("SAMPLE_DISPOSED_SINGLE", "1 sample has been disposed.");
+								message += Translator.GetString("SAMPLE_DISPOSED_SINGLE", "1 sample has been disposed.");
 							else
-								suffix += Translator.GetString("SAMPLE_DISPOSED_MULTI", "{0} samples have been disposed.", 
+								message += Translator.GetString("SAMPLE_DISPOSED_MULTI", "{0} samples have been disposed.", 
 									new string[] { result.DisposedCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.RetiredBookedInCount > 0)
 						{
 							if (result.RetiredBookedInCount == 1)
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
+								message += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
 							else
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
+								message += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
 									new string[] { result.RetiredBookedInCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						// Un-retire lists not-retired samples where retire lists already-retired
 						// ones; the other reasons are shared.
 						if (result.NotRetiredCount > 0)
 						{
 							if (result.NotRetiredCount == 1)
-								suffix += Translator.GetString("SAMPLE_UNRETIRED_SINGLE", "1 sample is not retired.");
+								message += Translator.GetString("SAMPLE_UNRETIRED_SINGLE", "1 sample is not retired.");
 							else
-								suffix += Translator.GetString("SAMPLE_UNRETIRED_MULTI", "{0} samples are not retired.", 
+								message += Translator.GetString("SAMPLE_UNRETIRED_MULTI", "{0} samples are not retired.", 
 									new string[] { result.NotRetiredCount.ToString() });
 						}
 					}
 
 					if (result.SuccessCount > 0)
 					{
-						suffix += "\n\r\n\r";
-						suffix += Translator.GetString("CONFIRM_UNRETIRE", "Are you sure you want to un-retire the selected samples?");
+						message += "\n\r\n\r";
+						message += Translator.GetString("CONFIRM_UNRETIRE", "Are you sure you want to un-retire the selected samples?");
 					}
 
 					break;
@@ -282,62 +282,62 @@ namespace IxreRio.UI
 				
 				case "RetireBatch":
 					if (result.SuccessCount != 1)
-						suffix = Translator.GetString("RETIRED_SUCCESSFULLY_MULTI", "{0} samples will be retired.", 
+						message = Translator.GetString("RETIRED_SUCCESSFULLY_MULTI", "{0} samples will be retired.", 
 							new string[] { result.SuccessCount.ToString() });
 					else
-						suffix = Translator.GetString("RETIRED_SUCCESSFULLY_SINGLE", "1 sample will be retired.");
+						message = Translator.GetString("RETIRED_SUCCESSFULLY_SINGLE", "1 sample will be retired.");
 
 					if (!result.Success)
 					{
-						suffix += "\n\r\n\r";
+						message += "\n\r\n\r";
 						// The English fallback differs from the "Retire" case but uses the same
 						// CANT_BE_RETIRED key, so a translation shows one text for both.
-						suffix += Translator.GetString("CANT_BE_RETIRED", "These samples will not be retired:");
-						suffix += "\n\r";
+						message += Translator.GetString("CANT_BE_RETIRED", "These samples will not be retired:");
+						message += "\n\r";
 						if (result.LockedEditCount > 0)
 						{
 							if (result.LockedEditCount == 1)
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
+								message += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
 							else
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
+								message += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
 									new string[] { result.LockedEditCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.DisposedCount > 0)
 						{
 							if (result.DisposedCount == 1)
-								suffix += Translator.GetString("SAMPLE_DISPOSED_SINGLE", "1 sample has been disposed.");
+								message += Translator.GetString("SAMPLE_DISPOSED_SINGLE", "1 sample has been disposed.");
 							else
-								suffix += Translator.GetString("SAMPLE_DISPOSED_MULTI", "{0} samples have been disposed.", 
+								message += Translator.GetString("SAMPLE_DISPOSED_MULTI", "{0} samples have been disposed.", 
 									new string[] { result.DisposedCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.RetiredBookedInCount > 0)
 						{
 							if (result.RetiredBookedInCount == 1)
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
+								message += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
 							else
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
+								message += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
 									new string[] { result.RetiredBookedInCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.AlreadyRetiredCount > 0)
 						{
 							if (result.AlreadyRetiredCount == 1)
-								suffix += Translator.GetString("SAMPLE_RETIRED_SINGLE", "1 sample is already retired.");
+								message += Translator.GetString("SAMPLE_RETIRED_SINGLE", "1 sample is already retired.");
 							else
-								suffix += Translator.GetString("SAMPLE_RETIRED_MULTI", "{0} samples are already retired.", 
+								message += Translator.GetString("SAMPLE_RETIRED_MULTI", "{0} samples are already retired.", 
 									new string[] { result.AlreadyRetiredCount.ToString() });
 						}
 					}
 
 					if (result.SuccessCount > 0)
 					{
-						suffix += "\n\r\n\r";
-						suffix += Translator.GetString("CONFIRM_RETIRE_BATCH", "Are you sure you want to retire all the samples in the selected batch?");
+						message += "\n\r\n\r";
+						message += Translator.GetString("CONFIRM_RETIRE_BATCH", "Are you sure you want to retire all the samples in the selected batch?");
 					}
 
 					break;
@@ -349,25 +349,25 @@ namespace IxreRio.UI
 
 				case "Dispose":
 					if (result.SuccessCount != 1)
-						suffix = Translator.GetString("DISPOSED_SUCCESSFULLY_MULTI", "{0} samples will be disposed.", 
+						message = Translator.GetString("DISPOSED_SUCCESSFULLY_MULTI", "{0} samples will be disposed.", 
 							new string[] { result.SuccessCount.ToString() });
 					else
-						suffix = Translator.GetString("DISPOSED_SUCCESSFULLY_SINGLE", "1 sample will be disposed.");
+						message = Translator.GetString("DISPOSED_SUCCESSFULLY_SINGLE", "1 sample will be disposed.");
 
 					if (!result.Success)
 					{
-						suffix += "\n\r\n\r";
-						suffix += Translator.GetString("CANT_BE_DISPOSED", "These samples will not be disposed:");
-						suffix += "\n\r";
+						message += "\n\r\n\r";
+						message += Translator.GetString("CANT_BE_DISPOSED", "These samples will not be disposed:");
+						message += "\n\r";
 						if (result.LockedEditCount > 0)
 						{
 							if (result.LockedEditCount == 1)
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
+								message += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
 							else
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
+								message += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
 									new string[] { result.LockedEditCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						// Dispose uses DisposedBookedInCount rather than RetiredBookedInCount and
 						// has no disposed-reason line of its own, since already-disposed samples
@@ -375,26 +375,26 @@ namespace IxreRio.UI
 						if (result.DisposedBookedInCount > 0)
 						{
 							if (result.DisposedBookedInCount == 1)
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
+								message += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
 							else
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
+								message += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
 									new string[] { result.DisposedBookedInCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.AlreadyDisposedCount > 0)
 						{
 							if (result.AlreadyDisposedCount == 1)
-								suffix += Translator.GetString("SAMPLE_ALREADY_DISPOSED_SINGLE", "1 sample is already disposed.");
+								message += Translator.GetString("SAMPLE_ALREADY_DISPOSED_SINGLE", "1 sample is already disposed.");
 							else
-								suffix += Translator.GetString("SAMPLE_ALREADY_DISPOSED_MULTI", "{0} samples are already disposed.", 
+								message += Translator.GetString("SAMPLE_ALREADY_DISPOSED_MULTI", "{0} samples are already disposed.", 
 									new string[] { result.AlreadyDisposedCount.ToString() });
 						}
 					}
 					if (result.SuccessCount > 0)
 					{
-						suffix += "\n\r\n\r";
-						suffix += Translator.GetString("CONFIRM_DISPOSE", "Are you sure you want to dispose the selected samples?");
+						message += "\n\r\n\r";
+						message += Translator.GetString("CONFIRM_DISPOSE", "Are you sure you want to dispose the selected samples?");
 					}
 
 					break;
@@ -406,49 +406,49 @@ namespace IxreRio.UI
 
 				case "DisposeBatch":
 					if (result.SuccessCount != 1)
-						suffix = Translator.GetString("DISPOSED_SUCCESSFULLY_MULTI", "{0} samples will be disposed.", 
+						message = Translator.GetString("DISPOSED_SUCCESSFULLY_MULTI", "{0} samples will be disposed.", 
 							new string[] { result.SuccessCount.ToString() });
 					else
-						suffix = Translator.GetString("DISPOSED_SUCCESSFULLY_SINGLE", "1 sample will be disposed.");
+						message = Translator.GetString("DISPOSED_SUCCESSFULLY_SINGLE", "1 sample will be disposed.");
 
 					if (!result.Success)
 					{
-						suffix += "\n\r\n\r";
-						suffix += Translator.GetString("CANT_BE_DISPOSED", "These samples will not be disposed:");
-						suffix += "\n\r";
+						message += "\n\r\n\r";
+						message += Translator.GetString("CANT_BE_DISPOSED", "These samples will not be disposed:");
+						message += "\n\r";
 						if (result.LockedEditCount > 0)
 						{
 							if (result.LockedEditCount == 1)
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
+								message += Translator.GetString("SAMPLE_LOCKED_USER_SINGLE", "1 sample is locked by another user.");
 							else
-								suffix += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
+								message += Translator.GetString("SAMPLE_LOCKED_USER_MULTI", "{0} samples are locked by other users.", 
 									new string[] { result.LockedEditCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.DisposedBookedInCount > 0)
 						{
 							if (result.DisposedBookedInCount == 1)
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
+								message += Translator.GetString("SAMPLE_BOOKEDIN_SINGLE", "1 sample is currently booked in.");
 							else
-								suffix += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
+								message += Translator.GetString("SAMPLE_BOOKEDIN_MULTI", "{0} samples are currently booked in.", 
 									new string[] { result.DisposedBookedInCount.ToString() });
 
-							suffix += "\n\r";
+							message += "\n\r";
 						}
 						if (result.AlreadyDisposedCount > 0)
 						{
 							if (result.AlreadyDisposedCount == 1)
-								suffix += Translator.GetString("SAMPLE_ALREADY_DISPOSED_SINGLE", "1 sample is already disposed.");
+								message += Translator.GetString("SAMPLE_ALREADY_DISPOSED_SINGLE", "1 sample is already disposed.");
 							else
-								suffix += Translator.GetString("SAMPLE_ALREADY_DISPOSED_MULTI", "{0} samples are already disposed.", 
+								message += Translator.GetString("SAMPLE_ALREADY_DISPOSED_MULTI", "{0} samples are already disposed.", 
 									new string[] { result.AlreadyDisposedCount.ToString() });
 						}
 					}
 					if (result.SuccessCount > 0)
 					{
-						suffix += "\n\r\n\r";
-						suffix += Translator.GetString("CONFIRM_DISPOSE_BATCH", "Are you sure you want to dispose all the samples in the selected batch?");
+						message += "\n\r\n\r";
+						message += Translator.GetString("CONFIRM_DISPOSE_BATCH", "Are you sure you want to dispose all the samples in the selected batch?");
 					}
 
 					break;
@@ -456,7 +456,7 @@ namespace IxreRio.UI
 				#endregion // "Dispose" results summary for samples in a batch
 			}
 			
-			return suffix;
+			return message;
 		}
 
 		/// <summary>
@@ -470,19 +470,17 @@ namespace IxreRio.UI
 			// The pre-check result drives the message and the decision to ask; the samples are not
 			// retired yet.
 			SampleUpdateResult result = SampleManager.GetRetireResult(sampleIDs, out failed);
-			string suffix = Common.GetUpdateResultMessage(result, "Retire");  // Add messages about failed samples
+			string message = Common.GetUpdateResultMessage(result, "Retire");  // Add messages about failed samples
 
 			// Nothing can be retired, so the summary is shown without a Yes/No choice.
 			if (result.SuccessCount == 0)
 			{
-				Messaging.ShowInformation(suffix, "Retire Samples", null, "RETIRE_SAMPLES");
+				Messaging.ShowInformation(message, "Retire Samples", null, "RETIRE_SAMPLES");
 				
 				return result;  // No samples can be retired
 			}
 
-			DialogResult oDialogResult = Messaging.ShowYesNo(suffix, "Retire Samples", null, "RETIRE_SAMPLES");
-			
-			if (oDialogResult == DialogResult.No)  // User cancelled
+			if (Messaging.ShowYesNo(message, "Retire Samples", null, "RETIRE_SAMPLES") == DialogResult.No)  // User cancelled
 			{
 				// SuccessCount is cleared so callers reading only the count see that nothing
 				// changed.
@@ -600,8 +598,7 @@ namespace IxreRio.UI
 			installedCultures.Add(new CultureInfo("en-GB"));
 			installedCultures.Add(new CultureInfo("en-US"));
 
-			string[] files = Directory.GetFiles(Config.LanguageResourcesFolder);
-			foreach(string file in files)
+			foreach(string file in Directory.GetFiles(Config.LanguageResourcesFolder))
 			{
 				string fileName = Path.GetFileName(file);
 				// Only the neutral Translations.resources file is skipped; every other file in the
@@ -613,8 +610,7 @@ namespace IxreRio.UI
 					// For "Translations.fr-FR.resources" the last dot sits at 18, so characters 13
 					// to 17 give "fr-FR".
 					string cultureName = fileName.Substring(13, dotPos - 13);  // 13 = Length of "Translations."
-					CultureInfo cultureInfo = new CultureInfo(cultureName);
-					installedCultures.Add(cultureInfo);
+					installedCultures.Add(new CultureInfo(cultureName));
 				}
 			}
 			
@@ -627,7 +623,8 @@ namespace IxreRio.UI
 		#region Alphanumeric Comparer classes
 
 		/// <summary>
-		/// Sorts location tree nodes: image index 0 comes before 9, and all other pairs compare by
+		/// Sorts location tree nodes: image index LocationType.Dalritro (0) comes before
+		/// LocationType.MySamples (9), and all other pairs compare by
 		/// text in alphanumeric order.
 		/// </summary>
 		public class AlphanumLocationNodeSorter : IComparer
@@ -640,9 +637,9 @@ namespace IxreRio.UI
 				int compareValue = 0;
 				// Only the pair 0 and 9 is forced into order; other image indexes fall through to
 				// the text comparison.
-				if (tx.ImageIndex == 0 && ty.ImageIndex == 9) 
+				if (tx.ImageIndex == (int)LocationType.Dalritro && ty.ImageIndex == (int)LocationType.MySamples) 
 					compareValue = -1;
-				else if (tx.ImageIndex == 9 && ty.ImageIndex == 0) 
+				else if (tx.ImageIndex == (int)LocationType.MySamples && ty.ImageIndex == (int)LocationType.Dalritro) 
 					compareValue = 1;
 				else
 					compareValue = AlphanumericStringSort.Compare(tx.Text, ty.Text);

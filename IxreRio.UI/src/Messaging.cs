@@ -44,8 +44,8 @@ namespace IxreRio.UI
 		{
 			// The prefix fills {0}, giving for example "Weight is not a valid number."
 			string text = Translator.GetString("INVALID_NUMBER", "{0} is not a valid number.", prefix);
-			string hzCaption = Translator.GetString("DATA_VALIDATION", "Data Validation");
-			MessageBox.Show(text, hzCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			string caption = Translator.GetString("DATA_VALIDATION", "Data Validation");
+			MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 		}
 
 		public static DialogResult ShowYesNo(string text, string caption,

@@ -82,12 +82,12 @@ namespace IxreRio.UI
             grdDetails.AutoSizeCols();
             
             //Populate audit status combo
-            var mylist = new[]
+            var statusItems = new[]
             {
                 new { ID = (int) AuditStatus.Open, Name = Translator.GetString("OPEN_AUDITS", "Open audits") }, 
                 new { ID = (int) AuditStatus.Closed, Name = Translator.GetString("CLOSED_AUDITS", "Closed audits") }, 
             };
-            tscShow.ComboBox.DataSource = mylist;
+            tscShow.ComboBox.DataSource = statusItems;
             tscShow.ComboBox.DisplayMember = "Name";
             tscShow.ComboBox.ValueMember = "ID";
             // Open audits are shown by default.
@@ -192,10 +192,10 @@ namespace IxreRio.UI
             lblDetails.Text = Translator.GetString("DETAILS_AUDIT", "Details: {0}", CurrentAudit.Description);
             foreach (var location in CurrentAudit.Locations)
             {
-                var thisLocation = (int) (cboLocation.SelectedValue);
+                var selectedLocationID = (int) (cboLocation.SelectedValue);
                 // An ID of 0 is the "(All)" entry added in FillLocationCombo, so it means no
                 // location filter.
-                if (thisLocation != 0 && location.ID != thisLocation)
+                if (selectedLocationID != 0 && location.ID != selectedLocationID)
                     continue;
                 // A location with no details still gets one placeholder row, even when "Exceptions
                 // only" is checked, so every audited location stays visible.

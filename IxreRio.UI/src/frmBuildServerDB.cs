@@ -99,7 +99,6 @@ namespace IxreRio.UI
                 // success flag and error text travel together in one object. e.Result is set only
                 // when the build call returns.
                 var result = new BuildDBResult();
-                var databaseType = (IxreRio.BO.DatabaseType)e.Argument;
                 string errorMessage = null;
                 result.Result = IxreRio.BL.DatabaseManager.BuildServerDB(DatabaseType, out errorMessage);
                 result.ErrorMessage = errorMessage;

@@ -46,9 +46,9 @@ namespace IxreRio.UI
 
             // These are static events on DatabaseManager, so they hold a reference to this form
             // until FormClosing removes the handlers.
-            DatabaseManager.TableImportStarted += new DatabaseManager.TableImportStartedHandler(DatabaseMigrator_TableImportStarted);
-            DatabaseManager.TableImportCompleted += new DatabaseManager.TableImportResultHandler(DatabaseMigrator_TableImportCompleted);
-            DatabaseManager.ItemImported += new DatabaseManager.ItemImportedHandler(DatabaseMigrator_ItemImported);
+            DatabaseManager.TableImportStarted += new DatabaseManager.TableImportStartedHandler(DatabaseManager_TableImportStarted);
+            DatabaseManager.TableImportCompleted += new DatabaseManager.TableImportResultHandler(DatabaseManager_TableImportCompleted);
+            DatabaseManager.ItemImported += new DatabaseManager.ItemImportedHandler(DatabaseManager_ItemImported);
         }
 
         private void frmImportDatabase_FormClosing(object sender, FormClosingEventArgs e)
@@ -64,9 +64,9 @@ namespace IxreRio.UI
 
             // Removing with a new delegate instance works because delegates compare equal by
             // target and method.
-            DatabaseManager.TableImportStarted -= new DatabaseManager.TableImportStartedHandler(DatabaseMigrator_TableImportStarted);
-            DatabaseManager.TableImportCompleted -= new DatabaseManager.TableImportResultHandler(DatabaseMigrator_TableImportCompleted);
-            DatabaseManager.ItemImported -= new DatabaseManager.ItemImportedHandler(DatabaseMigrator_ItemImported);
+            DatabaseManager.TableImportStarted -= new DatabaseManager.TableImportStartedHandler(DatabaseManager_TableImportStarted);
+            DatabaseManager.TableImportCompleted -= new DatabaseManager.TableImportResultHandler(DatabaseManager_TableImportCompleted);
+            DatabaseManager.ItemImported -= new DatabaseManager.ItemImportedHandler(DatabaseManager_ItemImported);
         }
 
         #region "Wizard Tab 1 - Source Database Connection"
@@ -437,7 +437,7 @@ namespace IxreRio.UI
 
         /// <summary>
         /// Runs synchronously on the UI thread. Progress is painted only through the DoEvents in
-        /// DatabaseMigrator_ItemImported. The buttons are disabled and Importing is set so that
+        /// DatabaseManager_ItemImported. The buttons are disabled and Importing is set so that
         /// pumped clicks cannot start a second import, go back or close the form.
         /// </summary>
         private void Import()
@@ -604,7 +604,7 @@ namespace IxreRio.UI
             lvwResults.Items.Add(lvi);
         }
 
-        private void DatabaseMigrator_TableImportStarted(String tableName, int recordCount)
+        private void DatabaseManager_TableImportStarted(String tableName, int recordCount)
         {
             CurrentTableName = tableName;
             ImportRecordCount = recordCount;
@@ -620,7 +620,7 @@ namespace IxreRio.UI
             }
         }
 
-        private void DatabaseMigrator_TableImportCompleted(String tableName, Boolean result, int recordCount, Exception exception)
+        private void DatabaseManager_TableImportCompleted(String tableName, Boolean result, int recordCount, Exception exception)
         {
             // On success the count is shown as complete, for example "Imported (250 of 250)".
             CurrentListItem.SubItems[1].Text = (result == true) ? "Imported (" + recordCount + " of " + recordCount + ")" : "Import failed";
@@ -630,7 +630,7 @@ namespace IxreRio.UI
             ImportException = exception;
         }
 
-        private void DatabaseMigrator_ItemImported(int recordCount)
+        private void DatabaseManager_ItemImported(int recordCount)
         {
             // Records reported before a matching row is found are not displayed, but the UI is
             // still pumped.
@@ -652,11 +652,9 @@ namespace IxreRio.UI
         {
             // Implement behavior for all wizard pages
 
-            int pageNum = wizImportDB.SelectedIndex;
-
             // Page index 2 has no Next button; the migration starts from Migrate instead. The page
             // advances only when its check returns true.
-            switch (pageNum)
+            switch (wizImportDB.SelectedIndex)
             {
                 case 0:                   
                     if (NextTab1() == false)

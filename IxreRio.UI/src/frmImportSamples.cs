@@ -908,16 +908,16 @@ namespace IxreRio.UI
 		/// <param name="e"></param>
 		private void cmdBrowseDataFile_Click(object sender, System.EventArgs e)
 		{
-			OpenFileDialog saveFileDialog1 = new OpenFileDialog();
-			saveFileDialog1.CheckPathExists = true; 
-			saveFileDialog1.DefaultExt = "csv";
-			saveFileDialog1.Filter = "*.csv|*.csv";
-			saveFileDialog1.Title = Translator.GetString("SELECT_IMPORT_FILE", "Select Import File");
+			OpenFileDialog openFileDialog = new OpenFileDialog();
+			openFileDialog.CheckPathExists = true; 
+			openFileDialog.DefaultExt = "csv";
+			openFileDialog.Filter = "*.csv|*.csv";
+			openFileDialog.Title = Translator.GetString("SELECT_IMPORT_FILE", "Select Import File");
 
-			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				txtFilePath.Text = saveFileDialog1.FileName;
-				FillImportGrid(saveFileDialog1.FileName);
+				txtFilePath.Text = openFileDialog.FileName;
+				FillImportGrid(openFileDialog.FileName);
 			}
 		}
 

@@ -169,9 +169,9 @@ namespace IxreRio.UI
         /// </summary>
         private void EnableSave()
         {
-            bool flag = true;
-            flag = !string.IsNullOrEmpty(txtName.Text.Trim()) && cboType.SelectedIndex != -1 && cboDefaultPrinter.SelectedIndex != -1 && !string.IsNullOrEmpty(txtWidth.Text.Trim()) && !string.IsNullOrEmpty(txtHeight.Text.Trim());
-            cmdOK.Enabled = DataChanged & flag;
+            bool requiredFilled = true;
+            requiredFilled = !string.IsNullOrEmpty(txtName.Text.Trim()) && cboType.SelectedIndex != -1 && cboDefaultPrinter.SelectedIndex != -1 && !string.IsNullOrEmpty(txtWidth.Text.Trim()) && !string.IsNullOrEmpty(txtHeight.Text.Trim());
+            cmdOK.Enabled = DataChanged & requiredFilled;
         }
 
         /// <summary>
@@ -182,32 +182,32 @@ namespace IxreRio.UI
         private bool ValidateData()
         {
             int result = 0;
-            if (!string.IsNullOrEmpty(txtWidth.Text.Trim()) && !int.TryParse(txtWidth.Text.Trim(), NumberStyles.None, (IFormatProvider)CultureInfo.CurrentUICulture, out result))
+            if (!string.IsNullOrEmpty(txtWidth.Text.Trim()) && !int.TryParse(txtWidth.Text.Trim(), NumberStyles.None, CultureInfo.CurrentUICulture, out result))
             {
                 Messaging.ShowNotValidNumber(lblWidth.Text);
                 return false;
             }
-            if (!string.IsNullOrEmpty(txtHeight.Text.Trim()) && !int.TryParse(txtHeight.Text.Trim(), NumberStyles.None, (IFormatProvider)CultureInfo.CurrentUICulture, out result))
+            if (!string.IsNullOrEmpty(txtHeight.Text.Trim()) && !int.TryParse(txtHeight.Text.Trim(), NumberStyles.None, CultureInfo.CurrentUICulture, out result))
             {
                 Messaging.ShowNotValidNumber(lblHeight.Text);
                 return false;
             }
-            if (!string.IsNullOrEmpty(txtColumns.Text.Trim()) && !int.TryParse(txtColumns.Text.Trim(), NumberStyles.None, (IFormatProvider)CultureInfo.CurrentUICulture, out result))
+            if (!string.IsNullOrEmpty(txtColumns.Text.Trim()) && !int.TryParse(txtColumns.Text.Trim(), NumberStyles.None, CultureInfo.CurrentUICulture, out result))
             {
                 Messaging.ShowNotValidNumber(lblColumns.Text);
                 return false;
             }
-            if (!string.IsNullOrEmpty(txtGap.Text.Trim()) && !int.TryParse(txtGap.Text.Trim(), NumberStyles.None, (IFormatProvider)CultureInfo.CurrentUICulture, out result))
+            if (!string.IsNullOrEmpty(txtGap.Text.Trim()) && !int.TryParse(txtGap.Text.Trim(), NumberStyles.None, CultureInfo.CurrentUICulture, out result))
             {
                 Messaging.ShowNotValidNumber(lblGap.Text);
                 return false;
             }
-            if (!string.IsNullOrEmpty(txtOffsetH.Text.Trim()) && !int.TryParse(txtOffsetH.Text.Trim(), NumberStyles.None, (IFormatProvider)CultureInfo.CurrentUICulture, out result))
+            if (!string.IsNullOrEmpty(txtOffsetH.Text.Trim()) && !int.TryParse(txtOffsetH.Text.Trim(), NumberStyles.None, CultureInfo.CurrentUICulture, out result))
             {
                 Messaging.ShowNotValidNumber(lblOffsetH.Text);
                 return false;
             }
-            if (!string.IsNullOrEmpty(txtOffsetV.Text.Trim()) && !int.TryParse(txtOffsetV.Text.Trim(), NumberStyles.None, (IFormatProvider)CultureInfo.CurrentUICulture, out result))
+            if (!string.IsNullOrEmpty(txtOffsetV.Text.Trim()) && !int.TryParse(txtOffsetV.Text.Trim(), NumberStyles.None, CultureInfo.CurrentUICulture, out result))
             {
                 Messaging.ShowNotValidNumber(lblOffsetV.Text);
                 return false;
@@ -227,14 +227,14 @@ namespace IxreRio.UI
         private bool Save()
         {
             // Stays 0 for Add and Duplicate, so only Edit passes its own ID to CheckName.
-            int num = 0;
+            int labelID = 0;
             switch (Mode)
             {
                 case LabelEditMode.Add:
                     CurrentLabel = new DalritroLabel();
                     break;
                 case LabelEditMode.Edit:
-                    num = CurrentLabel.ID;
+                    labelID = CurrentLabel.ID;
                     // Fields are applied to a fresh copy from the store; a label deleted meanwhile
                     // makes Save return false.
                     CurrentLabel = LabelManager.GetSingle(CurrentLabel.ID);
@@ -245,7 +245,7 @@ namespace IxreRio.UI
             }
             if (CurrentLabel == null)
                 return false;
-            if (!LabelManager.CheckName(num, txtName.Text.Trim()))
+            if (!LabelManager.CheckName(labelID, txtName.Text.Trim()))
             {
                 Messaging.ShowExclamation("The label name you entered already exists.", "Save Label", "LABEL_NAME_EXISTS", "SAVE_LABEL");
                 return false;

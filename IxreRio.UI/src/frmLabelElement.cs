@@ -189,16 +189,15 @@ namespace IxreRio.UI
             // For any other label type no DataSource is set, so the field combo stays empty.
             if (CurrentElement.Label.Type == LabelType.Sample)
             {
-                var sfl = SampleFieldManager.GetLabelElementList(Config.CurrentUser.ID);
-                cboDataField.DataSource = sfl;
+                cboDataField.DataSource = SampleFieldManager.GetLabelElementList(Config.CurrentUser.ID);
             }
             else if (CurrentElement.Label.Type == LabelType.Location)
             {
-                String t1 = Gnosis.Globalizer.Translator.GetString("LOCATION_ID", "Location ID");
-                String t2 = Gnosis.Globalizer.Translator.GetString("LOCATION_NAME", "Location Name");
-                String t3 = Gnosis.Globalizer.Translator.GetString("LONG_LOCATION", "Long Location");
+                String idText = Gnosis.Globalizer.Translator.GetString("LOCATION_ID", "Location ID");
+                String nameText = Gnosis.Globalizer.Translator.GetString("LOCATION_NAME", "Location Name");
+                String longText = Gnosis.Globalizer.Translator.GetString("LONG_LOCATION", "Long Location");
 
-                var locs = new[] { new { ColumnName = "locationid", DisplayName = t1 }, new { ColumnName = "location", DisplayName = t2 }, new { ColumnName = "longlocation", DisplayName = t3 } };
+                var locs = new[] { new { ColumnName = "locationid", DisplayName = idText }, new { ColumnName = "location", DisplayName = nameText }, new { ColumnName = "longlocation", DisplayName = longText } };
 
                 cboDataField.DataSource = locs;
             }
@@ -210,7 +209,7 @@ namespace IxreRio.UI
             cboDataField.SelectedIndex = -1;
 
             // Rotations
-            var rot = new[] { new { ID = 0, Degrees = 0 }, new { ID = 1, Degrees = 90 }, new { ID = 2, Degrees = 180 }, new { ID = 3, Degrees = 270 } };
+            var rot = new[] { new { ID = (int)RotationDegrees.Zero, Degrees = 0 }, new { ID = (int)RotationDegrees.Ninety, Degrees = 90 }, new { ID = (int)RotationDegrees.OneEighty, Degrees = 180 }, new { ID = (int)RotationDegrees.TwoSeventy, Degrees = 270 } };
 
             // The ID, not the degrees, is the value saved as Rotation. For example, 180 degrees is
             // stored as 2.
@@ -419,10 +418,8 @@ namespace IxreRio.UI
             // Converts the combo ID from 0 to 3 back to the rotation value.
             CurrentElement.Rotation = (RotationDegrees)cboRotation.SelectedValue;
 
-            Int32 r = LabelManager.SaveElement(CurrentElement);
-
             // Only a positive result counts as saved; anything else keeps the dialog open.
-            return r > 0;
+            return LabelManager.SaveElement(CurrentElement) > 0;
         }
 
         private void AssignUserField()
@@ -431,9 +428,7 @@ namespace IxreRio.UI
                 return;
 
             ListViewItem item = lvwUFDetails.SelectedItems[0];
-            String sqlname = item.Text;
-
-            cboDataField.SelectedValue = sqlname;
+            cboDataField.SelectedValue = item.Text;
         }
 
         #endregion Private Methods

@@ -241,8 +241,8 @@ namespace IxreRio
 			{
 				Loading = true;
 				rbnCboReportsFilter.Items.Clear();
-                List<string> lstList = SampleManager.GetBatchNosByUserID(Config.CurrentUser.ID);
-				foreach (string strBatch in lstList)
+                List<string> batchNos = SampleManager.GetBatchNosByUserID(Config.CurrentUser.ID);
+				foreach (string strBatch in batchNos)
 				{
 					RibbonButton btnBatch = new RibbonButton(strBatch);
 					btnBatch.Tag = strBatch;
@@ -446,7 +446,7 @@ namespace IxreRio
 				treLocations.Nodes.Clear();
 				treLocations.BeginUpdate();
 				string strMySamples = Translator.GetString("MY_SAMPLES", "My Samples");
-				TreeNode nodMySamples = new TreeNode(strMySamples, 9, 9);
+				TreeNode nodMySamples = new TreeNode(strMySamples, (int)LocationType.MySamples, (int)LocationType.MySamples);
 				// My Samples is always added first, so it sits at Nodes[0] before sorting. It
 				// carries ID 0 and a pseudo location of type MySamples. GetSelectedLocation falls
 				// back to Nodes[0] when nothing is selected.
@@ -461,19 +461,19 @@ namespace IxreRio
 				// the types (a rack may sit in a drawer).
 				foreach (Location objItem in System.Linq.Enumerable.OrderBy(lstLocations, l => l.FullPath.Length))
 				{
-					string strTooTip = null;
+					string strToolTip = null;
 					// A tooltip is set only when the location has a non-empty external reference.
 					// Otherwise it stays null.
 					if (!string.IsNullOrEmpty(objItem.ExternalRef))
 					{
-						strTooTip =  Translator.GetString("EXTERNAL_REF", "External reference", "", ": ") + objItem.ExternalRef;
+						strToolTip =  Translator.GetString("EXTERNAL_REF", "External reference", "", ": ") + objItem.ExternalRef;
 					}
 					// Base locations go at the top level next to My Samples. They need no
 					// ExpandToRoot, because they are already roots.
 					if (objItem.IsBase)
 					{
 						nodNode = treLocations.Nodes.Add(objItem.Name);
-						nodNode.ToolTipText = strTooTip;
+						nodNode.ToolTipText = strToolTip;
                         nodNode.Name = objItem.ID.ToString();
 						nodNode.Tag = objItem;
 						dicNodes.Add(objItem.ID, nodNode);
@@ -491,7 +491,7 @@ namespace IxreRio
 						// The parent is already in dicNodes (see the ordering above). A repeated
 						// ID makes Add throw ArgumentException.
 						nodNode = dicNodes[objItem.ParentID].Nodes.Add(objItem.Name);						
-						nodNode.ToolTipText = strTooTip;
+						nodNode.ToolTipText = strToolTip;
                         nodNode.Name = objItem.ID.ToString();
 						nodNode.Tag = objItem;
 						nodNode.ImageIndex = (int)objItem.Type;
@@ -505,8 +505,8 @@ namespace IxreRio
 					}
 				}
 				// Top-level nodes are expanded only when their image index equals
-				// LocationType.Dalritro. This skips My Samples, which uses image 9 rather than a type
-				// value.
+				// LocationType.Dalritro. This skips My Samples, which uses the LocationType.MySamples
+				// image.
 				foreach (TreeNode itemBase in treLocations.Nodes)
 				{
 					if (itemBase.ImageIndex == (int)LocationType.Dalritro)

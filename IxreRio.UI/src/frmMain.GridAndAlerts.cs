@@ -74,7 +74,7 @@ namespace IxreRio.UI
 			}
 			else
             {
-				lblLocation.Text += "  (L" + Convert.ToInt32(location.ID).ToString("00000000") + ")";
+				lblLocation.Text += "  (L" + location.ID.ToString("00000000") + ")";
             }
 			if (location.Type == LocationType.Box && location.HasSubLocations)
 			{
@@ -262,8 +262,7 @@ namespace IxreRio.UI
 				grdSamples.EndUpdate();
 
 				SetLocationLabel();
-				string str = Translator.GetString("SAMPLES_IN_CURRENT_VIEW", "Samples in current view", (string)null, ": ");
-				tslSampleCount.Text = str + location.UserSampleCount;
+				tslSampleCount.Text = Translator.GetString("SAMPLES_IN_CURRENT_VIEW", "Samples in current view", (string)null, ": ") + location.UserSampleCount;
 				tsbNotifyLocksChanged.Visible = false;
 
 				// Record a string of locked sample IDs for identifying locks that have changed since the last grid fill
@@ -332,8 +331,7 @@ namespace IxreRio.UI
                 grdSamples.EndUpdate();
 
                 SetLocationLabel();
-                string str = Translator.GetString("SAMPLES_IN_CURRENT_VIEW", "Samples in current view", (string)null, ": ");
-                tslSampleCount.Text = str + (grdSamples.Rows.Count - 1).ToString();
+                tslSampleCount.Text = Translator.GetString("SAMPLES_IN_CURRENT_VIEW", "Samples in current view", (string)null, ": ") + (grdSamples.Rows.Count - 1).ToString();
 
                 // Finally configure the menus
                 ConfigureMenus();
@@ -524,18 +522,18 @@ namespace IxreRio.UI
 			}
 		}
 
-		private void BoxGridView_SelectedItemsChanged(List<BoxGridCell> ddpSelectedItems)
+		private void BoxGridView_SelectedItemsChanged(List<BoxGridCell> bgcSelected)
 		{
-			rbnBtnSamplesEdit.Enabled = ddpSelectedItems.Count > 0;
-			rbnBtnSamplesSplit.Enabled = ddpSelectedItems.Count == 1;
-			rbnBtnSamplesMove.Enabled = ddpSelectedItems.Count > 0;
-			rbnBtnSamplesBookIn.Enabled = ddpSelectedItems.Count > 0;
-			rbnBtnSamplesBookOut.Enabled = ddpSelectedItems.Count > 0;
-			rbnBtnSamplesAddMy.Enabled = ddpSelectedItems.Count > 0;
-			rbnBtnSamplesRetire.Enabled = ddpSelectedItems.Count > 0;
-			rbnBtnSamplesDispose.Enabled = ddpSelectedItems.Count > 0;
-			rbnBtnSamplesHistory.Enabled = ddpSelectedItems.Count == 1;
-			rbnBtnSamplesPrintLabel.Enabled = ddpSelectedItems.Count > 0;
+			rbnBtnSamplesEdit.Enabled = bgcSelected.Count > 0;
+			rbnBtnSamplesSplit.Enabled = bgcSelected.Count == 1;
+			rbnBtnSamplesMove.Enabled = bgcSelected.Count > 0;
+			rbnBtnSamplesBookIn.Enabled = bgcSelected.Count > 0;
+			rbnBtnSamplesBookOut.Enabled = bgcSelected.Count > 0;
+			rbnBtnSamplesAddMy.Enabled = bgcSelected.Count > 0;
+			rbnBtnSamplesRetire.Enabled = bgcSelected.Count > 0;
+			rbnBtnSamplesDispose.Enabled = bgcSelected.Count > 0;
+			rbnBtnSamplesHistory.Enabled = bgcSelected.Count == 1;
+			rbnBtnSamplesPrintLabel.Enabled = bgcSelected.Count > 0;
 
 			cmsSamplesEdit.Enabled = rbnBtnSamplesEdit.Enabled;
 			cmsSamplesSplit.Enabled = rbnBtnSamplesSplit.Enabled;
@@ -563,7 +561,7 @@ namespace IxreRio.UI
 			}
 		}
 
-		private void ExportListCSV(string fieldDelimiter, string txtQualifier)
+		private void ExportListCSV(string fieldDelimiter, string textQualifier)
 		{
 			SaveFileDialog sfd = new SaveFileDialog();
 			sfd.Title = "Export Sample List to CSV";
@@ -575,7 +573,7 @@ namespace IxreRio.UI
 				try
 				{
                     string delim = fieldDelimiter == "(TAB)" ? '\t'.ToString() : fieldDelimiter;
-                    string qualifier = txtQualifier == "(None)" ? string.Empty : txtQualifier;
+                    string qualifier = textQualifier == "(None)" ? string.Empty : textQualifier;
 
 					using (StreamWriter sWriter = new StreamWriter(sfd.FileName))
 					{

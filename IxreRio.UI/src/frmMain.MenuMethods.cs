@@ -37,16 +37,13 @@ namespace IxreRio.UI
 
 			// can't do certain operations on a location type's virtual locations
 			bool anySamplesSelected = (grdSamples.Rows.Selected.Count > 0);
-			// singleSampleSelected is the same value as oneSampleSelected. Split and the admin
-			// batch items use one name, and History uses the other.
 			bool oneSampleSelected = (grdSamples.Rows.Selected.Count == 1);
-			bool singleSampleSelected = oneSampleSelected;
 			bool mySamplesLocationSelected = (selectedLocation.Type == LocationType.MySamples);
 			bool generalDisposalLocation = (selectedLocation.Type == LocationType.Disposed);
 			bool myDisposalLocation = (selectedLocation.Type == LocationType.MyDisposalLocation);
 			bool firstTimeRun = (selectedLocation.Type == LocationType.NotSelectedLocation);
 			// The root and the disposal location are base locations: built in, with no parent node.
-			bool locationSelected = selectedLocation.IsBase;
+			bool baseLocationSelected = selectedLocation.IsBase;
 
 			// cannot do anything in my samples, my disposal or unselected locations
 			bool canPerformActions = !myDisposalLocation && !mySamplesLocationSelected && !firstTimeRun;
@@ -55,10 +52,10 @@ namespace IxreRio.UI
 
 			rbnBtnLocationsNew.Enabled = (canPerformActions && !generalDisposalLocation) || firstTimeRun;
 			// A base location cannot be duplicated, moved, renamed or deleted.
-			rbnBtnLocationsDuplicate.Enabled = canPerformActions && !locationSelected;
-			rbnBtnLocationsMove.Enabled = canPerformActions && !locationSelected;
-			rbnBtnLocationsEdit.Enabled = canPerformActions && !locationSelected;
-			rbnBtnLocationsDelete.Enabled = canPerformActions && !locationSelected;
+			rbnBtnLocationsDuplicate.Enabled = canPerformActions && !baseLocationSelected;
+			rbnBtnLocationsMove.Enabled = canPerformActions && !baseLocationSelected;
+			rbnBtnLocationsEdit.Enabled = canPerformActions && !baseLocationSelected;
+			rbnBtnLocationsDelete.Enabled = canPerformActions && !baseLocationSelected;
 			// Printing a location label also requires Mode to be ViewMode.Locations, in
 			// addition to the type checks.
 			rbnBtnLocationsPrintLabel.Enabled = Mode == ViewMode.Locations && (canPerformActions || firstTimeRun);
@@ -80,7 +77,7 @@ namespace IxreRio.UI
 			// Edit and Print Label do not check myDisposalLocation, so they stay enabled there
 			// when samples are selected.
 			rbnBtnSamplesEdit.Enabled = anySamplesSelected;
-			rbnBtnSamplesSplit.Enabled = singleSampleSelected && !myDisposalLocation;
+			rbnBtnSamplesSplit.Enabled = oneSampleSelected && !myDisposalLocation;
 			rbnBtnSamplesMove.Enabled = anySamplesSelected && !myDisposalLocation;
 			rbnBtnSamplesBookIn.Enabled = anySamplesSelected && !myDisposalLocation;
 			rbnBtnSamplesBookOut.Enabled = anySamplesSelected && !myDisposalLocation;
@@ -110,7 +107,7 @@ namespace IxreRio.UI
 
 			cmsSamplesNew.Enabled = canPerformActions || firstTimeRun;
 			cmsSamplesEdit.Enabled = anySamplesSelected;
-			cmsSamplesSplit.Enabled = singleSampleSelected && !myDisposalLocation;
+			cmsSamplesSplit.Enabled = oneSampleSelected && !myDisposalLocation;
 			cmsSamplesMove.Enabled = anySamplesSelected && !myDisposalLocation;
 			cmsSamplesBookIn.Enabled = anySamplesSelected && !myDisposalLocation;
 			cmsSamplesBookOut.Enabled = anySamplesSelected && !myDisposalLocation;
@@ -123,9 +120,9 @@ namespace IxreRio.UI
 			cmsSamplesExportGrid.Enabled = anySamplesSelected;
 
 			// set admin
-			rbnMnuAdminBatch.Enabled = singleSampleSelected;
-			rbnBtnAdminBatchRetire.Enabled = singleSampleSelected;
-			rbnBtnAdminBatchDispose.Enabled = singleSampleSelected;
+			rbnMnuAdminBatch.Enabled = oneSampleSelected;
+			rbnBtnAdminBatchRetire.Enabled = oneSampleSelected;
+			rbnBtnAdminBatchDispose.Enabled = oneSampleSelected;
 
 			// Un-retire depends on the sample selection, not on the location type, apart from My
 			// Disposal.
@@ -345,7 +342,7 @@ namespace IxreRio.UI
 			{
 				Location parentLocation = GetSelectedLocation();
 				frmNewLocation newLocFrm = new frmNewLocation();
-				newLocFrm.ParentLocation = GetSelectedLocation();
+				newLocFrm.ParentLocation = parentLocation;
 				newLocFrm.ShowDialog();
 
 				if (newLocFrm.DialogResult == DialogResult.OK)
@@ -425,8 +422,7 @@ namespace IxreRio.UI
 				Location movingLocation = GetSelectedLocation();
 				Location currentParentLoc = (Location)treLocations.SelectedNode.Parent.Tag;
 
-				string currentLocFullPath = currentParentLoc.FullPath;
-				Location newParentLoc = Common.GetLocation(LocationSelectorMode.MoveLocation, currentParentLoc, movingLocation, currentLocFullPath, false);
+				Location newParentLoc = Common.GetLocation(LocationSelectorMode.MoveLocation, currentParentLoc, movingLocation, currentParentLoc.FullPath, false);
 
 				if (newParentLoc != null)
 				{
@@ -469,23 +465,23 @@ namespace IxreRio.UI
 			try
 			{
 				Location editLocation = GetSelectedLocation();
-				using (frmLocation newLocFrm = new frmLocation())
+				using (frmLocation editLocFrm = new frmLocation())
 				{
-					newLocFrm.EditLocation = editLocation;
-					newLocFrm.ParentLocation = (Location)treLocations.SelectedNode.Parent.Tag;
-					newLocFrm.ShowDialog();
+					editLocFrm.EditLocation = editLocation;
+					editLocFrm.ParentLocation = (Location)treLocations.SelectedNode.Parent.Tag;
+					editLocFrm.ShowDialog();
 
-					if (newLocFrm.DialogResult == DialogResult.OK)
+					if (editLocFrm.DialogResult == DialogResult.OK)
 					{
 						// User clicked save, attempt to commit new location to database
 						string oldLocName = editLocation.Name;
 
-						editLocation.Name = newLocFrm.NewName;
-						editLocation.ExternalRef = newLocFrm.NewExternalRef;
+						editLocation.Name = editLocFrm.NewName;
+						editLocation.ExternalRef = editLocFrm.NewExternalRef;
 
-						int newLocationID = LocationManager.Save(editLocation, oldLocName);
+						int saveResult = LocationManager.Save(editLocation, oldLocName);
 						// Any nonzero result is treated as a successful save.
-						if (newLocationID != 0)
+						if (saveResult != 0)
 						{
 							// Save successful, update the tree view
 							treLocations.SelectedNode.Text = editLocation.Name;
@@ -706,27 +702,27 @@ namespace IxreRio.UI
 					}
 				}
 
-				frmSample newSampleForm = new frmSample();
-				newSampleForm.SelectedSampleIDs = GetSelectedSampleIDs();
-				newSampleForm.SelectedSamples = selectedSamples;
+				frmSample editSampleForm = new frmSample();
+				editSampleForm.SelectedSampleIDs = GetSelectedSampleIDs();
+				editSampleForm.SelectedSamples = selectedSamples;
 
 				if (selectedSamples.Count == 1)
 				{
-					newSampleForm.Mode = SampleEditMode.EditSingle;
+					editSampleForm.Mode = SampleEditMode.EditSingle;
 				}
 				else
 				{
-					newSampleForm.Mode = SampleEditMode.EditMultiple;
+					editSampleForm.Mode = SampleEditMode.EditMultiple;
 				}
 
-				newSampleForm.ShowDialog();
+				editSampleForm.ShowDialog();
 
-				if (newSampleForm.DialogResult == DialogResult.OK)
+				if (editSampleForm.DialogResult == DialogResult.OK)
 				{
 					FillGrid();
 				}
 
-				newSampleForm.Dispose();
+				editSampleForm.Dispose();
 			}
 			catch (Exception er)
 			{
@@ -770,12 +766,12 @@ namespace IxreRio.UI
 					}
 				}
 
-				frmSplitSample newSampleForm = new frmSplitSample();
+				frmSplitSample splitForm = new frmSplitSample();
 				// The sample is reloaded from storage rather than taken from the grid row.
-				newSampleForm.OriginalSample = SampleManager.GetSingle(selectedSamples[0].ID, false, false);
-				newSampleForm.ShowDialog();
+				splitForm.OriginalSample = SampleManager.GetSingle(selectedSamples[0].ID, false, false);
+				splitForm.ShowDialog();
 
-				if (newSampleForm.DialogResult == DialogResult.OK)
+				if (splitForm.DialogResult == DialogResult.OK)
 				{
 					FillGrid();
 					Messaging.ShowInformation("All child samples were successfully created.", "Split Sample", "SPLIT_SUCCESS", "SPLIT_SAMPLE");
@@ -801,8 +797,7 @@ namespace IxreRio.UI
 
 			Location selectedLocation = GetSelectedLocation();
 
-			string selectedLocFullPath = selectedLocation.FullPath;
-			Location newLocation = Common.GetLocation(LocationSelectorMode.MoveSample, selectedLocation, null, selectedLocFullPath, false);
+			Location newLocation = Common.GetLocation(LocationSelectorMode.MoveSample, selectedLocation, null, selectedLocation.FullPath, false);
 
 			if (newLocation != null)
 			{

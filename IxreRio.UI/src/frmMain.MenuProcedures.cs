@@ -265,10 +265,10 @@ namespace IxreRio.UI
             // Both project selections are captured before the dialog so they can be restored after
             // the combos are refilled. The main combo value is cast directly and must not be null.
             int currPID = (int)this.cboProjectMain.SelectedValue;
-            int currMyPID = 0;
+            int currSearchPID = 0;
             if (this.cboSearchProject.SelectedValue != null)
             {
-                currMyPID = (int)this.cboSearchProject.SelectedValue;
+                currSearchPID = (int)this.cboSearchProject.SelectedValue;
             }
 
             using (frmProjects f = new frmProjects())
@@ -277,7 +277,7 @@ namespace IxreRio.UI
             }
 
             this.FillProjectCombo(currPID);
-            this.FillSearchProjectCombo(currMyPID);
+            this.FillSearchProjectCombo(currSearchPID);
 
             // Clearing the cached field list makes FillGrid rebuild its columns from the possibly
             // edited project settings.
@@ -311,8 +311,7 @@ namespace IxreRio.UI
             //show the project columns editor for the System Default settings
             frmProjectColumns h = new frmProjectColumns();
             // Project ID 0 stands for the system default column layout.
-            Project proj = new Project(0);
-            h.Project = proj;
+            h.Project = new Project(0);
             h.ShowDialog();
 
             this.CurrentListFields = null;

@@ -152,12 +152,12 @@ namespace IxreRio.UI
 		private void SetCounts()
 		{
 			Int32 locationCount = 0;
-			Int32 samplingDeviceCount = 0;
+			Int32 sampleCount = 0;
 
-			MobileManager.GetUploadCounts(SelectedLocation, chkSubLocs.Checked, out locationCount, out samplingDeviceCount);
+			MobileManager.GetUploadCounts(SelectedLocation, chkSubLocs.Checked, out locationCount, out sampleCount);
 
 			lblNoLocs.Text = locationCount.ToString();
-			lblNoSamps.Text = samplingDeviceCount.ToString();
+			lblNoSamps.Text = sampleCount.ToString();
 
 			// A new location or sub-location choice makes an already built file stale.
 			UploadBuilt = false;

@@ -196,7 +196,7 @@ namespace IxreRio.UI
 
 				int n = usrFld.UserFieldNumber;
 				Control c = pnlUserFields.Controls[usrFld.UserFieldDataControlName];
-				if (n <= 15)
+				if (n <= Config.UserFieldsPerType)
 				{
 					string text = SameValue(s => s.UserFieldText[n - 1]);
 					if (text != null) c.Text = text;
@@ -591,7 +591,7 @@ namespace IxreRio.UI
 				if (!usrFld.UserFieldInUse || !Changed(c)) continue;
 
 				int n = usrFld.UserFieldNumber;
-				if (n <= 15) sample.UserFieldText[n - 1] = c.Text.Trim();
+				if (n <= Config.UserFieldsPerType) sample.UserFieldText[n - 1] = c.Text.Trim();
 				else if (n <= 18) sample.UserFieldNumeric[n - 16] = ToNumber(c.Text);
 				else sample.UserFieldDate[n - 19] = ((DateTimePicker)c).Checked ? ((DateTimePicker)c).Value.Date : (DateTime?)null;
 			}

@@ -534,9 +534,7 @@ namespace IxreRio.UI
 				preSplitAmount = this.txtAmountOrig.Text.Trim().ToNullableDouble();
 				if (this.cboAmountUnitOrig.SelectedIndex >= 0) { preSplitAmountUnit = this.cboAmountUnitOrig.SelectedValue.ToString(); }
 			}
-			var intNumberSplit = IxreRio.BL.SampleManager.Split(OriginalSample, newSample, quantity, Action, preSplitAmount, preSplitAmountUnit, reason);
-
-			if (intNumberSplit > 0)
+			if (IxreRio.BL.SampleManager.Split(OriginalSample, newSample, quantity, Action, preSplitAmount, preSplitAmountUnit, reason) > 0)
 			{
 				this.DialogResult = DialogResult.OK;
 				this.Close();
@@ -623,9 +621,9 @@ sample.UserFieldNumeric[2] = this.txtUser18.Text.Trim().ToNullableDouble();
 			string NewMassUnit = this.GetNewUOM();
 			if (!string.IsNullOrEmpty(NewMassUnit))
 			{
-				string StrTmp1 = this.cboAmountUnitOrig.Text;
+				string keptUnitText = this.cboAmountUnitOrig.Text;
 				this.FillAmountUnitCombos();
-				this.cboAmountUnitOrig.Text = StrTmp1;
+				this.cboAmountUnitOrig.Text = keptUnitText;
 				this.cboAmountUnit.Text = NewMassUnit;
 			}
 
@@ -639,9 +637,9 @@ sample.UserFieldNumeric[2] = this.txtUser18.Text.Trim().ToNullableDouble();
 			string NewMassUnit = this.GetNewUOM();
 			if (!string.IsNullOrEmpty(NewMassUnit))
 			{
-				string StrTmp1 = this.cboAmountUnit.Text;
+				string keptUnitText = this.cboAmountUnit.Text;
 				this.FillAmountUnitCombos();
-				this.cboAmountUnit.Text = StrTmp1;
+				this.cboAmountUnit.Text = keptUnitText;
 				this.cboAmountUnitOrig.Text = NewMassUnit;
 			}
 

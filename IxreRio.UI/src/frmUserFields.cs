@@ -248,10 +248,9 @@ namespace IxreRio.UI {
 		private void DropDownItems_Clicked(object sender, EventArgs e) {
 			//This is for user fields 1 to 10
 			int key = System.Convert.ToInt32(((Button)sender).Name.Substring(5)) - 1;
-			List<string> CurrentItems = ddItems[key].UserFieldComboItems;
 
 			frmUserFieldDDItems dlgDD = new frmUserFieldDDItems();
-			dlgDD.Items = CurrentItems.ToArray();
+			dlgDD.Items = ddItems[key].UserFieldComboItems.ToArray();
 			dlgDD.ShowDialog();
 			// Disposed here: under Mono an owned dialog left to the finalizer can outlive this one and crash.
 			dlgDD.Dispose();

@@ -180,7 +180,7 @@ namespace IxreRio.DA
                                 }
 
                                 // Sample Fields
-                                cmd.CommandText = cmd.CommandText = "INSERT INTO samplefields (" +
+                                cmd.CommandText = "INSERT INTO samplefields (" +
                                     "ID, projectid, sqlcolumnname, displayname, displayorderindex, showinlist, userfieldinuse, userfieldmandatory) " +
                                     "VALUES (@ID, @PID, @SQLColName, @DisplayName, @Order, @Show, @UFInUse, @UFMand);";
                                 // Sample fields keep their production IDs and project IDs, so they

@@ -26,7 +26,7 @@ namespace IxreRio.UI
 		}
 
 		/// <summary>
-		/// Each button sets this before the dialog closes, and Cancel sets Unknown. It is
+		/// Each button sets this before the dialog closes, and Cancel sets None. It is
 		/// meaningful only after ShowDialog returns.
 		/// </summary>
 		public DatabaseType DatabaseType { get; set; }

@@ -137,11 +137,11 @@ namespace IxreRio.UI
         {
             List<int> ids = GetSelectedSampleIDs();
 
-            using (frmLabelPrint h = new frmLabelPrint())
+            using (frmLabelPrint frm = new frmLabelPrint())
             {
-                h.LabelType = LabelType.Sample;
-                h.ItemIDs = ids;
-                h.ShowDialog();
+                frm.LabelType = LabelType.Sample;
+                frm.ItemIDs = ids;
+                frm.ShowDialog();
             }
         }
 
@@ -151,16 +151,16 @@ namespace IxreRio.UI
         /// </summary>
         private void rbnBtnSamplesImport_Click(object sender, EventArgs e)
         {
-            frmImportSamples h = new frmImportSamples();
+            frmImportSamples frm = new frmImportSamples();
             int projectID = Convert.ToInt32(cboProjectMain.SelectedValue);
             if (projectID > 0)
             {
-                h.SelectedProject = ProjectManager.GetSingle(projectID);
+                frm.SelectedProject = ProjectManager.GetSingle(projectID);
             }
-            h.ShowDialog();
+            frm.ShowDialog();
 
             FillGrid();
-            h.Dispose();
+            frm.Dispose();
         }
         #endregion
         
@@ -244,9 +244,9 @@ namespace IxreRio.UI
 
         private void rbnBtnConfigCompany_Click(System.Object sender, System.EventArgs e)
         {
-            frmCompany h = new frmCompany();
-            h.ShowDialog();
-            h.Dispose();
+            frmCompany frm = new frmCompany();
+            frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void rbnBtnConfigUsers_Click(System.Object sender, System.EventArgs e)
@@ -287,32 +287,32 @@ namespace IxreRio.UI
 
         private void rbnBtnConfigSampleTypes_Click(System.Object sender, System.EventArgs e)
         {
-            frmSampleTypes h = new frmSampleTypes();
-            h.ShowDialog();
-            h.Dispose();
+            frmSampleTypes frm = new frmSampleTypes();
+            frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void rbnBtnConfigMassUnits_Click(System.Object sender, System.EventArgs e)
         {
-            frmUnits h = new frmUnits();
-            h.ShowDialog();
-            h.Dispose();
+            frmUnits frm = new frmUnits();
+            frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void rbnBtnConfigReasons_Click(System.Object sender, System.EventArgs e)
         {
-            frmReasons h = new frmReasons();
-            h.ShowDialog();
-            h.Dispose();
+            frmReasons frm = new frmReasons();
+            frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void rbnBtnConfigDefColOrder_Click(System.Object sender, System.EventArgs e)
         {
             //show the project columns editor for the System Default settings
-            frmProjectColumns h = new frmProjectColumns();
+            frmProjectColumns frm = new frmProjectColumns();
             // Project ID 0 stands for the system default column layout.
-            h.Project = new Project(0);
-            h.ShowDialog();
+            frm.Project = new Project(0);
+            frm.ShowDialog();
 
             this.CurrentListFields = null;
             this.FillGrid();
@@ -320,8 +320,8 @@ namespace IxreRio.UI
 
         private void rbnBtnConfigLabelDesigner_Click(System.Object sender, System.EventArgs e)
         {
-            frmLabelDesigner h = new frmLabelDesigner();
-            h.Show();
+            frmLabelDesigner frm = new frmLabelDesigner();
+            frm.Show();
         }
 
         /// <summary>
@@ -346,14 +346,14 @@ namespace IxreRio.UI
 
         private void rbnBtnArchiveView_Click(System.Object sender, System.EventArgs e)
         {
-            frmArchiveView h = new frmArchiveView();
-            h.ShowDialog();
+            frmArchiveView frm = new frmArchiveView();
+            frm.ShowDialog();
         }
 
         private void rbnBtnArchiveAdd_Click(System.Object sender, System.EventArgs e)
         {
-            frmArchiveAdd h = new frmArchiveAdd();
-            h.ShowDialog();
+            frmArchiveAdd frm = new frmArchiveAdd();
+            frm.ShowDialog();
         }
 
         /// <summary>
@@ -367,11 +367,11 @@ namespace IxreRio.UI
             
             try
             {
-                using (frmImportDatabase h = new frmImportDatabase())
+                using (frmImportDatabase frm = new frmImportDatabase())
                 {
-                    h.ShowDialog();
+                    frm.ShowDialog();
 
-                    if (h.MigrationSuccessful)
+                    if (frm.MigrationSuccessful)
                     {
                         // After a successful migration the app exits rather than keep working with
                         // the data loaded before the import.
@@ -507,16 +507,16 @@ namespace IxreRio.UI
 
                 if (Config.RequireDisposalReason)
                 {
-                    frmReasonSelect h = new frmReasonSelect();
-                    h.Type = ReasonType.Disposal;
-                    h.ShowDialog();
+                    frmReasonSelect frm = new frmReasonSelect();
+                    frm.Type = ReasonType.Disposal;
+                    frm.ShowDialog();
 
-                    // On Cancel the method returns before h.Dispose, so the reason form is
+                    // On Cancel the method returns before frm.Dispose, so the reason form is
                     // disposed only on the other path.
-                    if (h.DialogResult == System.Windows.Forms.DialogResult.Cancel) return;
+                    if (frm.DialogResult == System.Windows.Forms.DialogResult.Cancel) return;
 
-                    disposeReason = h.SelectedReason;
-                    h.Dispose();
+                    disposeReason = frm.SelectedReason;
+                    frm.Dispose();
                 }
 
                 resMsg = "ARE YOU SURE YOU WANT TO DISPOSE OF ALL THE SAMPLES IN THE SELECTED BATCH?" +
@@ -618,9 +618,9 @@ namespace IxreRio.UI
 
         private void ViewMessages(System.Object sender, System.EventArgs e)
         {
-            frmMessages h = new frmMessages();
-            h.ShowDialog();
-            h.Dispose();
+            frmMessages frm = new frmMessages();
+            frm.ShowDialog();
+            frm.Dispose();
         }
         #endregion
 
@@ -628,16 +628,16 @@ namespace IxreRio.UI
 
         private void rbnBtnHelp_Click(System.Object sender, System.EventArgs e)
         {
-            frmHelp h = new frmHelp();
-            h.ShowDialog();
-            h.Dispose();
+            frmHelp frm = new frmHelp();
+            frm.ShowDialog();
+            frm.Dispose();
         }
 
         private void rbnBtnHelpAbout_Click(System.Object sender, System.EventArgs e)
         {
-            frmAbout h = new frmAbout();
-            h.ShowDialog();
-            h.Dispose();
+            frmAbout frm = new frmAbout();
+            frm.ShowDialog();
+            frm.Dispose();
         }
 
         #endregion
@@ -654,9 +654,9 @@ namespace IxreRio.UI
 
         private void rbnBtnDalritroChangePW_Click(System.Object sender, System.EventArgs e)
         {
-            frmChangePassword h = new frmChangePassword();
-            h.DalritroAdmin = true;
-            h.ShowDialog();
+            frmChangePassword frm = new frmChangePassword();
+            frm.DalritroAdmin = true;
+            frm.ShowDialog();
         }
 
         private void rbnBtnAdminThrowException_Click(object sender, EventArgs e)
@@ -673,18 +673,18 @@ namespace IxreRio.UI
 
         private void rbnBtnMobileAuditMgr_Click(object sender, EventArgs e)
         {
-            using (frmAudits h = new frmAudits())
+            using (frmAudits frm = new frmAudits())
             {
-                h.ShowDialog();
+                frm.ShowDialog();
                 this.FillGrid();
             }
         }
 
         private void rbnBtnOfflineModeMgr_Click(object sender, EventArgs e)
         {
-            using (frmOfflineMode h = new frmOfflineMode())
+            using (frmOfflineMode frm = new frmOfflineMode())
             {
-                h.ShowDialog();
+                frm.ShowDialog();
                 this.FillGrid();
             }
         }
@@ -719,13 +719,13 @@ namespace IxreRio.UI
                     break;
             }
 
-            using (frmScanning h = new frmScanning())
+            using (frmScanning frm = new frmScanning())
             {
-                h.Mode = sm;
+                frm.Mode = sm;
 
-                h.ShowDialog();
+                frm.ShowDialog();
                 // The using block already disposes the form, so this makes a second Dispose call.
-                h.Dispose();
+                frm.Dispose();
             }
 
             this.FillGrid();
@@ -978,23 +978,23 @@ namespace IxreRio.UI
         /// </summary>
         private void cmsSamplesExportGrid_Click(object sender, EventArgs e)
         {
-            frmExportGrid h = new frmExportGrid();
-            h.ShowDialog();
+            frmExportGrid frm = new frmExportGrid();
+            frm.ShowDialog();
             
-            if (h.DialogResult == DialogResult.OK)
+            if (frm.DialogResult == DialogResult.OK)
             {
-                if (h.ExportType == ListExportType.Excel)
+                if (frm.ExportType == ListExportType.Excel)
                 {
                     ExportListXL();
                 }
                 else
                 {
-                    this.ExportListCSV(h.CSVFieldDelimiter, h.CSVTextQualifier);
+                    this.ExportListCSV(frm.CSVFieldDelimiter, frm.CSVTextQualifier);
                 }
             }
 
-            h.Dispose();
-            h = null;
+            frm.Dispose();
+            frm = null;
         }
         #endregion
     }

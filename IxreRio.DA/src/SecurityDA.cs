@@ -425,12 +425,7 @@ namespace IxreRio.DA
 
                     int userID = user.ID;
                     if (!user.Importing && user.ID <= 0 && result > 0)
-                    {
-                        cmd.CommandText = "SELECT ID FROM users WHERE username=@UN";
-                        cmd.Parameters.Clear();
-                        DBHelpers.AddParameterWithValue(cmd, "@UN", user.UserName, DbType.String);
-                        userID = Convert.ToInt32(cmd.ExecuteScalar());
-                    }
+                        userID = DBHelpers.GetInsertID(cmd, "users");
 
                     // handle the projects...
                     cmd.CommandText = "DELETE FROM projectusers WHERE userid=@UserID";

@@ -505,7 +505,8 @@ namespace IxreRio.DA
 									DBHelpers.AddParameterWithValue(cmd, "@LocPath", location.FullPath);
 									DBHelpers.AddParameterWithValue(cmd, "@Done", false, DbType.Boolean);
 
-									ret = DBHelpers.ExecuteCmd(cmd, true);
+									if (DBHelpers.ExecuteCmd(cmd, true) <= 0)
+										ret = -1;
 
 									// Every result of this location is linked to the new
 									// auditlocations row ID, not to the location ID.
@@ -516,7 +517,8 @@ namespace IxreRio.DA
 										foreach (AuditDetail detail in location.AuditDetails)
 										{
 											detail.AuditLocationID = auditLocID;
-											InsertResult(detail, conn, trans);
+											if (InsertResult(detail, conn, trans) <= 0)
+												ret = -1;
 											
 											// Locking runs in the same transaction, so a rollback
 											// also undoes the sample locks.
@@ -723,8 +725,9 @@ namespace IxreRio.DA
 
 
         /// <summary>
-        /// Persists the audit through the same three-way Save inside its own transaction. It
-        /// returns Save's value, or -1 when opening the connection or transaction fails.
+        /// Persists the audit through the same three-way Save inside its own transaction, and
+        /// commits only when Save returns a positive value; otherwise it rolls back. It returns
+        /// Save's value, 0 on a failed commit, or -1 when opening the connection or transaction fails.
         /// </summary>
         public static int Close(Audit audit)
         {
@@ -751,14 +754,22 @@ namespace IxreRio.DA
                             }
                         }
 
-                        try
+                        if (ret > 0)
                         {
-                            trans.Commit();
+                            try
+                            {
+                                trans.Commit();
+                            }
+                            catch (Exception ex)
+                            {
+                                trans.Rollback();
+                                ret = 0;
+                                LogsDA.WriteErrorLog(ex, "AuditDA.Close.Commit()");
+                            }
                         }
-                        catch (Exception ex)
+                        else
                         {
                             trans.Rollback();
-                            LogsDA.WriteErrorLog(ex, "AuditDA.Close.Commit()");
                         }
 
                     }

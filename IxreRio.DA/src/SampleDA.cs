@@ -801,7 +801,7 @@ namespace IxreRio.DA
                 LogsDA.WriteErrorLog(ex, "SampleDA.GetSamplesByLocation(loc,conn)");
                 samples = null;
             }
-            if (samples.Count > 0)
+            if (samples != null && samples.Count > 0)
             {
                 SetListProperties(samples);
             }
@@ -825,7 +825,9 @@ namespace IxreRio.DA
             SampleList samples = new SampleList();
             foreach (int sampleID in sampleIDs)
             {
-                samples.Add(GetSingle(sampleID, conn));
+                Sample sample = GetSingle(sampleID, conn);
+                if (sample != null)
+                    samples.Add(sample);
             }
             if (samples.Count > 0)
             {
@@ -1005,7 +1007,7 @@ namespace IxreRio.DA
                 LogsDA.WriteErrorLog(ex, "SampleDA.GetListByBatchNo(batchNo)");
                 samples = null;
             }
-            if (samples.Count > 0)
+            if (samples != null && samples.Count > 0)
             {
                 SetListProperties(samples);
             }

@@ -374,7 +374,12 @@ namespace IxreRio.UI
 
 					if (Convert.ToByte(grdSamples[row, "lockstatus"]) > 0)
 					{
-						if (style != null) style.ForeColor = Color.Red;
+						if (style != null)
+						{
+							// A locked copy of the row's style, so the shared style keeps its colours.
+							style = grdSamples.Styles.Add(style.Name + "Locked", style);
+							style.ForeColor = Color.Red;
+						}
 						else style = grdSamples.Styles["Locked"];
 						grdSamples.Rows[row].Style = style;
 					}

@@ -84,7 +84,7 @@ namespace IxreRio.UI
 			rbnBtnSamplesAddMy.Enabled = anySamplesSelected && !myDisposalLocation;
 
 			// The same button adds or removes depending on the location. rbnBtnSamplesAddMy_Click
-			// picks the action by testing whether this translated text starts with "Add".
+			// picks the action by comparing its caption with the translated add text.
 			if (mySamplesLocationSelected)
 			{
 				// to remove from my samples location
@@ -899,9 +899,8 @@ namespace IxreRio.UI
 
 		private void rbnBtnSamplesAddMy_Click(object sender, EventArgs e)
 		{
-			// This depends on the translated caption set in ConfigureMenus. A translation not
-			// starting with "Add" always removes.
-			if (((RibbonButton)sender).Text.StartsWith("Add"))
+			// ConfigureMenus sets this caption to the translated add text outside My Samples.
+			if (((RibbonButton)sender).Text == Translator.GetString("CMNU_ADD_MY", "Add to My Samples"))
 			{
 				AddToMySamples();
 			}

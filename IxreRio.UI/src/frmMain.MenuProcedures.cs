@@ -952,13 +952,13 @@ namespace IxreRio.UI
 #region Samples Context Menu Procedures
         
         /// <summary>
-        /// Add or remove is decided from the menu item's text, so the text must start with "Add"
-        /// for the add action; a translated caption would change the behaviour.
+        /// Add or remove is decided from the menu item's text: the translated add text that
+        /// ConfigureMenus sets outside My Samples adds, any other text removes.
         /// </summary>
         private void cmsSamplesAddMy_Click(object sender, EventArgs e)
         {
             // The sender must be a ToolStripMenuItem, or the cast throws.
-            if ((((ToolStripMenuItem)sender).Text.StartsWith("Add")))
+            if (((ToolStripMenuItem)sender).Text == Translator.GetString("CMNU_ADD_MY", "Add to My Samples..."))
             {
                 AddToMySamples();
             }

@@ -360,9 +360,9 @@ namespace IxreRio.UI
 			{
 				bool subLocs = chkSubLocs.Checked;
 
-				chkSubLocs.Checked = true;
 				SelectedLocation = LocationManager.GetRootLocation();
 				txtLocation.Text = SelectedLocation.FullPathNoRoot;
+				chkSubLocs.Checked = true;
 				pnlLocation.Enabled = false;
 
 				// Setting Checked to the value it already has raises no CheckedChanged, so the

@@ -379,6 +379,13 @@ namespace C1.Win.C1FlexGrid
             return style;
         }
 
+        /// <summary>Returns the style of that name, creating it first as a copy of basedOn if there is none.</summary>
+        public CellStyle Add(string name, CellStyle basedOn)
+        {
+            if (!styles.TryGetValue(name, out CellStyle style)) styles[name] = style = new CellStyle(name, new DataGridViewCellStyle(basedOn.Inner));
+            return style;
+        }
+
         public CellStyle this[string name] => styles.TryGetValue(name, out CellStyle style) ? style : null;
 
         internal CellStyle Find(DataGridViewCellStyle inner) => styles.Values.FirstOrDefault(s => s.Inner == inner);

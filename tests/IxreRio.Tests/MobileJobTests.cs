@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using IxreRio.BL;
 using IxreRio.BO;
 using IxreRio.DA;
+using IxreRio.UI;
 using Xunit;
 using static IxreRio.BO.Mobile;
 
@@ -47,6 +50,9 @@ namespace IxreRio.Tests
             return SampleManager.GetSingle(s.ID);
         }
 
+        private static object FormField(Form form, string name) =>
+            form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
         private static string DevicePath(string remote) => remote.Replace('\\', Path.DirectorySeparatorChar);
 
         [Fact]
@@ -58,6 +64,14 @@ namespace IxreRio.Tests
             MobileManager.GetUploadCounts(chosen, true, out int locationCount, out int sampleCount);
             Assert.Equal(2, locationCount);
             Assert.Equal(1, sampleCount);
+
+            // frmMobileUpload: ticking "All locations" counts the whole tree.
+            using (frmMobileUpload form = new frmMobileUpload() { SelectedLocation = chosen })
+            {
+                MobileManager.GetUploadCounts(LocationManager.GetRootLocation(), true, out locationCount, out sampleCount);
+                ((CheckBox)FormField(form, "chkAll")).Checked = true;
+                Assert.Equal(sampleCount.ToString(), ((Label)FormField(form, "lblNoSamps")).Text);
+            }
 
             // frmMobileUpload.BuildUpload and Upload
             File.Copy(Config.MobileDBInstallPath, Config.MobileDBBuildPath, true);
@@ -150,6 +164,12 @@ namespace IxreRio.Tests
             Assert.True(AuditManager.Close(saved) > 0);
             Assert.Contains(AuditManager.GetList(AuditStatus.Closed), a => a.ID == audit.ID && a.ClosedDateTime != null);
             Assert.Equal(SampleLockStatus.Unlocked, SampleManager.GetSingle(sample.ID).LockStatus);
+
+            // A later audit is given back its own new ID.
+            Audit next = new Audit() { Description = name + "B", OpenedDateTime = DateTime.Now, Status = AuditStatus.Open, RootLocation = root };
+            next.Locations.Add(root);
+            int nextID = AuditManager.Save(next);
+            Assert.Equal(next.ID, nextID);
         }
 
         [Fact]

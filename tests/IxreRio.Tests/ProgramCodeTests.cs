@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -173,6 +174,10 @@ namespace IxreRio.Tests
         {
             Location loc = NewLocation();
             List<int> ids = Enumerable.Range(0, 3).Select(i => NewSample(loc).ID).ToList();
+            // All three booked out, the first also locked.
+            SampleManager.BookInOut(SampleManager.GetList(ids), SampleBookingStatus.In);
+            SampleManager.BookInOut(SampleManager.GetList(ids), SampleBookingStatus.Out);
+            SampleManager.SetLockStatus(SampleManager.GetSingle(ids[0]), SampleLockStatus.LockedEdit);
             WithMain(main =>
             {
                 // The user picks the location in the tree: frmMain fills the grid for it.
@@ -180,6 +185,9 @@ namespace IxreRio.Tests
                 tree.SelectedNode = tree.Nodes.Find(loc.ID.ToString(), true).Single();
                 C1FlexGrid grid = Field<C1FlexGrid>(main, "grdSamples");
                 Assert.Equal(4, grid.Rows.Count);
+                Assert.Equal(Color.Red, grid.Rows[1].Style.ForeColor);
+                Assert.NotEqual(Color.Red, grid.Rows[2].Style.ForeColor);
+                Assert.Equal(Color.Bisque, grid.Rows[2].Style.BackColor);
                 grid.Rows[1].Selected = true;
                 grid.Rows[3].Selected = true;
                 Assert.Equal(new[] { ids[0], ids[2] }, (List<int>)Call(main, "GetSelectedSampleIDs"));

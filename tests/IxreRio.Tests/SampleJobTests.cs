@@ -4,8 +4,10 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Resources;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
+using Gnosis.Globalizer;
 using IxreRio.UI;
 using IxreRio.BL;
 using IxreRio.BO;
@@ -98,6 +100,8 @@ namespace IxreRio.Tests
             // frmSample (Multi mode) loads and locks; a second reader sees the lock and refuses.
             SampleList editing = SampleManager.GetDetailedList(IDs(added), true);
             Assert.All(editing.Cast<Sample>(), s => Assert.False(s.LockedOtherUser));
+            // A sample that is gone meanwhile (another user deleted it) is left out.
+            Assert.Equal(2, SampleManager.GetDetailedList(IDs(added).Concat(new[] { int.MaxValue }).ToList()).Count);
             Assert.All(SampleManager.GetDetailedList(IDs(added), true).Cast<Sample>(), s => Assert.True(s.LockedOtherUser));
             foreach (Sample s in editing)
             {
@@ -204,6 +208,37 @@ namespace IxreRio.Tests
             finally
             {
                 Config.CurrentUser = admin;
+            }
+        }
+
+        [Fact]
+        public void AddToMySamplesAddsUnderATranslatedCaption()
+        {
+            Location loc = NewLocation();
+            List<int> ids = IDs(Add(1, loc));
+            string folder = Config.LanguageResourcesFolder, file = Path.Combine(folder, "Translations.de-DE.resources");
+            string oldCulture = Translator.CurrentCulture, oldFolder = Translator.LanguageFolder;
+            try
+            {
+                Directory.CreateDirectory(folder);
+                Translator.LanguageFolder = folder;
+                using (ResourceWriter writer = new ResourceWriter(file))
+                    writer.AddResource("CMNU_ADD_MY", "Zu Meinen Proben");
+                Translator.CurrentCulture = "de-DE";
+                WithMain(loc, (main, grid) =>
+                {
+                    grid.Rows[1].Selected = true;
+                    object button = typeof(frmMain).GetField("rbnBtnSamplesAddMy", Private).GetValue(main);
+                    typeof(frmMain).GetMethod("rbnBtnSamplesAddMy_Click", Private).Invoke(main, new[] { button, EventArgs.Empty });
+                });
+                Assert.Equal(1, SampleManager.GetGridListCount(new Location(0, "My Samples", LocationType.MySamples), project.ID, false, false));
+            }
+            finally
+            {
+                Translator.CurrentCulture = oldCulture;
+                Translator.LanguageFolder = oldFolder;
+                File.Delete(file);
+                SampleManager.RemoveMySamples(ids, Config.CurrentUser);
             }
         }
 
